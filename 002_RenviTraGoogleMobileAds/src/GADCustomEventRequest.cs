@@ -1,0 +1,23 @@
+using Foundation;
+using ObjCRuntime;
+
+namespace RenviTra.Google.MobileAds {
+
+	[BaseType (typeof (NSObject))]
+	interface GADCustomEventRequest {
+
+		/// <summary>
+		/// Null is allowed here and for UserKeywords, so check before reading.
+		/// </summary>
+		[Export ("additionalParameters", ArgumentSemantic.Copy)]
+		[NullAllowed]
+		NSDictionary AdditionalParameters { get; }
+
+		[Export ("isTesting")]
+		bool IsTesting { get; }
+
+		[Export ("userKeywords", ArgumentSemantic.Copy)]
+		[NullAllowed]
+		NSObject[] UserKeywords { get; }
+	}
+}

@@ -1,0 +1,70 @@
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+
+namespace Syncfusion.Maui.PdfViewer
+{
+    /// <summary>
+    /// Represents the bookmark that is used in bookmark pane.
+    /// </summary>
+    /// <seealso cref="INotifyPropertyChanged" />
+    public class Bookmark : INotifyPropertyChanged
+    {
+        private int pageNumber;
+        private string? name;
+
+        #region Constructor
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="Bookmark"/> class.
+        /// </summary>
+        /// <param name="name">The name.</param>
+        /// <param name="pageNumber">The page number.</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Bookmark(string name, int pageNumber)
+        {
+        }
+
+        #endregion
+
+        #region Public Events
+        /// <summary>
+        /// Occurs when a property value changes.
+        /// </summary>
+        public event PropertyChangedEventHandler? PropertyChanged;
+        #endregion
+
+        #region Public Properties
+
+        /// <summary>
+        /// Gets the page number.
+        /// </summary>
+        /// <value>The page number.</value>
+        public int PageNumber
+        {
+            // Only a set accessor is declared, so callers and bindings can write the page number
+            // but cannot read it through this property.
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+              
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the name of the bookmark.
+        /// </summary>
+        /// <value>The name.</value>
+        public string? Name
+        {
+            // Declared nullable, so null can be assigned here even though the constructor's name
+            // parameter is non-nullable.
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+              
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,11 @@
+using Syncfusion.Maui.Core.Localization;
+
+namespace Syncfusion.Maui.PdfViewer
+{
+    /// <summary>
+    /// Represents the remote assembly Syncfusion.Maui.PdfViewer.resx.
+    /// </summary>
+    public class CalvaRoResources : LocalizationResourceAccessor
+    {
+    }
+}

@@ -1,0 +1,7 @@
+using Syncfusion.Pdf.Interactive;
+namespace Syncfusion.Maui.PdfViewer
+{
+    internal class ConversionUtil
+    {        
+    }
+}

@@ -1,0 +1,25 @@
+using Syncfusion.Maui.Core.Internals;
+using System;
+
+namespace Syncfusion.Maui.PdfViewer
+{
+    /// <summary>
+    /// Event data for a pan mode change request: whether panning is enabled, and the pointer device
+    /// type of the request.
+    /// </summary>
+    internal class PanModeChangeRequestedEventArgs : EventArgs
+    {
+        bool enablePan;
+        PointerDeviceType pointerType;
+
+        public PanModeChangeRequestedEventArgs(bool enablePan, PointerDeviceType pointerType)
+        {
+            EnablePan = enablePan;
+            PointerType = pointerType;
+        }
+
+        internal bool EnablePan { set => enablePan=value; }
+
+        internal PointerDeviceType PointerType { set => pointerType = value; }
+    }
+}

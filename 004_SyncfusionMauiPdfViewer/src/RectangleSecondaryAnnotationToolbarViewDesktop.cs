@@ -1,0 +1,9 @@
+namespace Syncfusion.Maui.PdfViewer
+{
+    /// <summary>
+    /// Secondary annotation toolbar of the rectangle shape for desktop.
+    /// </summary>
+    internal class RectangleSecondaryAnnotationToolbarViewDesktop : AnnotationsToolbarViewDesktop
+    {
+    }
+}

@@ -1,0 +1,73 @@
+using System.Collections.Generic;
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.CompilerServices;
+using Microsoft.Maui.Graphics;
+using Syncfusion.Pdf;
+using Syncfusion.Pdf.Interactive;
+
+namespace Syncfusion.Maui.PdfViewer
+{
+    /// <summary>
+    /// Represents a underline annotation.
+    /// </summary>
+    public class UnderlineAnnotation : Annotation
+    {
+        private PdfPageRotateAngle rotation;
+
+        #region Constructor
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="UnderlineAnnotation"/> class.
+        /// </summary>
+        /// <param name="pageNumber">Represents the page number in which the annotation needs to be added.</param>
+        /// <param name="textBoundsCollection">Represents the text bounds collection of the highlighted text in the page.</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public UnderlineAnnotation(int pageNumber, List<RectF> textBoundsCollection)
+        {
+
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="UnderlineAnnotation"/> class.
+        /// </summary>
+        /// <param name="pageNumber">Represents the page number in which the annotation needs to be added.</param>
+        /// <param name="textBoundsCollection">Represents the text bounds collection of the highlighted text in the page.</param>
+        /// <param name="bounds">Represents the bounds of the underline annotation</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal UnderlineAnnotation(int pageNumber, List<RectF> textBoundsCollection, RectF bounds)
+        {
+
+        }
+
+        #endregion
+       
+        #region Internal Properties
+
+        /// <summary>
+        /// Internal and write-only, so only code in this assembly can assign the text rectangles,
+        /// and none can read them through this property.
+        /// </summary>
+        internal List<RectF> TextBoundsCollection
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+               
+            }
+        }
+
+        /// <summary>
+        /// Typed as PdfPageRotateAngle, so the value is one of that enum's named angles unless a
+        /// caller casts some other integer to it.
+        /// </summary>
+        internal PdfPageRotateAngle Rotation
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+              
+            }
+        }
+        #endregion
+    }
+}

@@ -43,6 +43,8 @@ public partial class AppDelegate : MauiUIApplicationDelegate
         });
     }
 
+    protected override MauiApp CreateMauiApp() => MauiProgram.CreateMauiApp();
+
     private void CompletionHandler(RenviTra.Google.MobileAds.GADInitializationStatus status)
     {
     }

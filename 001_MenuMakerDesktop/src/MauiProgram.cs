@@ -2,8 +2,6 @@ using CommunityToolkit.Maui;
 
 using MenuMakerDesktop.Messages;
 
-using Acr.UserDialogs;
-
 using Syncfusion.Maui.Core.Hosting;
 
 
@@ -11,7 +9,6 @@ using Syncfusion.Maui.Core.Hosting;
 using Sentry.Maui;
 
 using FFImageLoading.Maui;
-using Plugin.MauiRenviTra;
 using System.Diagnostics.CodeAnalysis;
 
 using MenuMakerDesktop.ViewModels;
@@ -24,6 +21,7 @@ namespace MenuMakerDesktop
         {
             var builder = MauiApp.CreateBuilder();
             builder
+                .UseMauiApp<App>()
                 .UseFFImageLoading()
                 .UseSentry(options => {
                     // The DSN is the only required setting.

@@ -11,8 +11,6 @@ using Foundation;
 
 using UIKit;
 
-using AVKit;
-
 public class Program
 {
     static void Main(string[] args)

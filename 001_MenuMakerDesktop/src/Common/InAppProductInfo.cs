@@ -5,10 +5,21 @@ namespace MenuMakerDesktop.Common
     /// </summary>
     public class InAppProductInfo
     {
-        public string LocalizedPrice { set; private get; }
-        public string CurrencyCode { set; private get; }
-        public string ProductId { set; private get; }
-        public string Title { set; private get; }
-        public double Price { set; private get; }
+        public string LocalizedPrice { get; set; }
+        public string CurrencyCode { get; set; }
+        public string ProductId { get; set; }
+        public string Title { get; set; }
+        public double Price { get; set; }
+        public string DefaultPrice { get; set; }
+        public bool IsLifetime { get; set; }
+
+        public InAppProductInfo()
+        {
+        }
+
+        public InAppProductInfo(string productId)
+        {
+            ProductId = productId;
+        }
     }
 }

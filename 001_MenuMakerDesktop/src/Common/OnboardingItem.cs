@@ -7,9 +7,10 @@ namespace MenuMakerDesktop.Common
     /// </summary>
     public class OnboardingItem : INotifyPropertyChanged
     {
-        public string ImageUrl { set; private get; }
-        public string Description { set; private get; }
-        public bool IsAnimationPlaying { set; private get; }
+        public string ImageUrl { get; set; }
+        public string Description { get; set; }
+        public string Title { get; set; }
+        public bool IsAnimationPlaying { get; set; }
 
         public event PropertyChangedEventHandler PropertyChanged;
     }

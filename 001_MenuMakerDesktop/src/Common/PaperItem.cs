@@ -19,18 +19,18 @@ namespace MenuMakerDesktop.Common
 
     public class PaperItem : INotifyPropertyChanged
     {
-        public PaperType PaperType { set; private get; }
-        public string PreviewFile { set; private get; }
-        public string Title { set; private get; }
+        public PaperType PaperType { get; set; }
+        public string PreviewFile { get; set; }
+        public string Title { get; set; }
         /// <summary>
         /// Display strings for the size in millimeters and inches; Width and Height hold the
         /// numeric size.
         /// </summary>
-        public string Milimeters { set; private get; }
-        public string Inches { set; private get; }
-        public double Width { set; private get; }
-        public double Height { set; private get; }
-        public bool IsLoading { set; private get; }
+        public string Milimeters { get; set; }
+        public string Inches { get; set; }
+        public double Width { get; set; }
+        public double Height { get; set; }
+        public bool IsLoading { get; set; }
 
         public event PropertyChangedEventHandler PropertyChanged;
     }

@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Xml.Serialization;
+using MenuMakerDesktop.ViewModels;
 
 
 namespace MenuMakerDesktop.Entities
@@ -17,6 +18,8 @@ namespace MenuMakerDesktop.Entities
         public string PreviewFile { get; set; }
         public bool IsLoading { get; set; }
         public string Category { get; set; }
+        public string Name { get; set; }
+        public PageOrientation PageOrientation { get; set; }
 
         public event PropertyChangedEventHandler PropertyChanged;
     }

@@ -390,6 +390,15 @@ namespace MenuMakerDesktop.Resx {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Welcome to MenuMaker.
+        /// </summary>
+        internal static string OnboardingTitle {
+            get {
+                return ResourceManager.GetString("OnboardingTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to UNLOCK.
         /// </summary>
         internal static string UNLOCK {

@@ -1,6 +1,4 @@
 using System.Collections.ObjectModel;
-using CommunityToolkit.Maui.Core;
-using CommunityToolkit.Maui.ImageSources;
 using MenuMakerDesktop.Common;
 using MenuMakerDesktop.Entities;
 using MenuMakerDesktop.Views;
@@ -273,7 +271,7 @@ public partial class MenusViewModel : BaseViewModel
             {
                 if (selectedMenu.Thumbnail == null)
                 {
-                    MenuEditorViewModel.GenerateImage(selectedMenu.FileName);
+                    selectedMenu.Thumbnail = MenuEditorViewModel.GenerateImage(selectedMenu.FileName);
                 }
             }
             // LastSelectedMenuId is set by openMenu before the editor opens, which is how an
@@ -330,6 +328,10 @@ public partial class MenusViewModel : BaseViewModel
         });
 
         SelectMenuCommand = new Command<Syncfusion.Maui.ListView.ItemTappedEventArgs>(openMenu);
+        DeleteMenuCommand = new Command<string>(DeleteMenu);
+        EditMenuCommand = new Command<string>(editMenu);
+        CopyCommand = new Command<string>(copyMenu);
+        SaveCommand = new Command(saveMenus);
 
         ChooseTemplateCommand = new Command<Template>(async (Template template) =>
         {
@@ -506,6 +508,55 @@ public partial class MenusViewModel : BaseViewModel
             LastSelectedMenuId = selectedMenu.FileName;
             await Shell.Current.Navigation.PushAsync(new MenuEditorView(selectedMenu));
         }
+    }
+
+    private async void editMenu(string fileName)
+    {
+        var selectedMenu = Menus.FirstOrDefault(f => f.FileName == fileName);
+        if (selectedMenu != null)
+        {
+            LastSelectedMenuId = selectedMenu.FileName;
+            await Shell.Current.Navigation.PushAsync(new MenuEditorView(selectedMenu));
+        }
+    }
+
+    /// <summary>
+    /// Adds a duplicate of the menu under a file name of its own.
+    /// </summary>
+    private void copyMenu(string fileName)
+    {
+        var menu = Menus.FirstOrDefault(f => f.FileName == fileName);
+        if (menu == null)
+        {
+            return;
+        }
+
+        var id = Guid.NewGuid().ToString();
+        var copy = new Menu { Id = id, Title = menu.Title, FileName = $"menu-{id}.json", Orientation = menu.Orientation, CreateDate = DateTime.UtcNow };
+        File.Copy(Path.Combine(FileMgmtService.LocalDirectory, menu.FileName), Path.Combine(FileMgmtService.LocalDirectory, copy.FileName));
+        copy.Thumbnail = MenuEditorViewModel.GenerateImage(copy.FileName);
+        Menus.Add(copy);
+        saveMenus();
+    }
+
+    /// <summary>
+    /// Removes the menu from the list, with its file and thumbnail.
+    /// </summary>
+    private void DeleteMenu(string fileName)
+    {
+        var menu = Menus.FirstOrDefault(f => f.FileName == fileName);
+        if (menu == null)
+        {
+            return;
+        }
+
+        Menus.Remove(menu);
+        File.Delete(Path.Combine(FileMgmtService.LocalDirectory, menu.FileName));
+        if (menu.Thumbnail != null)
+        {
+            File.Delete(Path.Combine(FileMgmtService.LocalDirectory, menu.Thumbnail));
+        }
+        saveMenus();
     }
 
     private void openPrivacyPolicy()

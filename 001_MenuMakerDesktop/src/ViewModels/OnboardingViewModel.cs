@@ -1,9 +1,6 @@
 using System.Collections.ObjectModel;
 using MenuMakerDesktop.Common;
-using MenuMakerDesktop.Controllers;
-using MenuMakerDesktop.Framework;
-using Syncfusion.Maui.ImageEditor;
-using Syncfusion.Maui.PdfViewer;
+using MenuMakerDesktop.Resx;
 
 namespace MenuMakerDesktop.ViewModels;
 
@@ -69,25 +66,25 @@ public class OnboardingViewModel : BaseViewModel
             {
                 new()
                 {
-                    Content = AppResources.OnboardingFirst,
+                    Description = AppResources.ONBOARDING_1,
                     Title = AppResources.OnboardingTitle,
-                    Image = "first_onboard.png"
+                    ImageUrl = "first_onboard.png"
                 },
                 new()
                 {
-                    Content = AppResources.OnboardingSecond,
+                    Description = AppResources.ONBOARDING_2,
                     Title = AppResources.OnboardingTitle,
-                    Image = "second_onboard.png"
+                    ImageUrl = "second_onboard.png"
                 },
                 new()
                 {
-                    Content = AppResources.OnboardingFourth,
-                    Image = "fourth_onboard.png"
+                    Description = AppResources.ONBOARDING_4,
+                    ImageUrl = "fourth_onboard.png"
                 },
                 new()
                 {
-                    Content = AppResources.OnboardingFifth,
-                    Image = "fifth_onboard.png"
+                    Description = AppResources.ONBOARDING_5,
+                    ImageUrl = "fifth_onboard.png"
                 }
             };
         else
@@ -95,25 +92,25 @@ public class OnboardingViewModel : BaseViewModel
             {
                 new()
                 {
-                    Content = AppResources.OnboardingFirst,
+                    Description = AppResources.ONBOARDING_1,
                     Title = AppResources.OnboardingTitle,
-                    Image = "first_onboard.png"
+                    ImageUrl = "first_onboard.png"
                 },
                 new()
                 {
-                    Content = AppResources.OnboardingSecond,
+                    Description = AppResources.ONBOARDING_2,
                     Title = AppResources.OnboardingTitle,
-                    Image = "second_onboard.png"
+                    ImageUrl = "second_onboard.png"
                 },
                 new()
                 {
-                    Content = AppResources.OnboardingThird,
-                    Image = "third_onboard.png"
+                    Description = AppResources.ONBOARDING_3,
+                    ImageUrl = "third_onboard.png"
                 },
                 new()
                 {
-                    Content = AppResources.OnboardingFifth,
-                    Image = "fifth_onboard.png"
+                    Description = AppResources.ONBOARDING_5,
+                    ImageUrl = "fifth_onboard.png"
                 }
             };
     }

@@ -15,6 +15,9 @@ public class SubscriptionViewModel : BaseViewModel
 {
     #region Fields
 
+    const string WeeklyProductId = "menumaker.subscription.weekly";
+    const string YearlyProductId = "menumaker.subscription.yearly";
+
     readonly IInAppBilling _billing;
     PaymentInterval _selectedPaymentInterval;
     SubscriptionState _subscriptionState;
@@ -36,16 +39,19 @@ public class SubscriptionViewModel : BaseViewModel
 
     public PaymentInterval SelectedPaymentInterval
     {
+        get => _selectedPaymentInterval;
         set { _ = SetProperty(ref _selectedPaymentInterval, value); }
     }
 
     public SubscriptionState SubscriptionState
     {
+        get => _subscriptionState;
         set { _ = SetProperty(ref _subscriptionState, value); }
     }
 
     public InAppProductInfo SubscribedProduct
     {
+        get => _subscribedProduct;
         set
         {
             _ = SetProperty(ref _subscribedProduct, value);
@@ -73,36 +79,43 @@ public class SubscriptionViewModel : BaseViewModel
 
     public Command RestoreSubscriptionCommand
     {
+        get => _restoreSubscriptionCommand;
         set { _ = SetProperty(ref _restoreSubscriptionCommand, value); }
     }
 
     public Command SubscribeCommand
     {
+        get => _subscribeCommand;
         set { _ = SetProperty(ref _subscribeCommand, value); }
     }
 
     public Command CloseCommand
     {
+        get => _closeCommand;
         set { _ = SetProperty(ref _closeCommand, value); }
     }
 
     public Command<PaymentInterval> SelectPaymentCommand
     {
+        get => _selectPaymentCommand;
         set { _ = SetProperty(ref _selectPaymentCommand, value); }
     }
 
     public InAppProductInfo ProductYearly
     {
+        get => _productYearly;
         set { _ = SetProperty(ref _productYearly, value); }
     }
 
     public InAppProductInfo ProductWeekly
     {
+        get => _productWeekly;
         set { _ = SetProperty(ref _productWeekly, value); }
     }
 
     public InAppProductInfo ProductDiscount
     {
+        get => _productDiscount;
         set { _ = SetProperty(ref _productDiscount, value); }
     }
 
@@ -110,26 +123,31 @@ public class SubscriptionViewModel : BaseViewModel
 
     public string LocalizedPrice
     {
+        get => _localizedPrice;
         set { _ = SetProperty(ref _localizedPrice, value); }
     }
 
     public string SubscribedTitle
     {
+        get => _subscribedTitle;
         set { _ = SetProperty(ref _subscribedTitle, value); }
     }
 
     public bool IsSubscribing
     {
+        get => _isSubscribing;
         set { _ = SetProperty(ref _isSubscribing, value); }
     }
 
     public bool IsLoading
     {
+        get => _isLoading;
         set { _ = SetProperty(ref _isLoading, value); }
     }
 
     public string ButtonText
     {
+        get => _buttonText;
         set { _ = SetProperty(ref _buttonText, value); }
     }
 
@@ -162,6 +180,9 @@ public class SubscriptionViewModel : BaseViewModel
         {
             //Check if in-app purchasing is available
             await _billing.ConnectAsync();
+            var products = (await _billing.GetProductInfoAsync(ItemType.Subscription, WeeklyProductId, YearlyProductId)).ToList();
+            ProductWeekly = ToProductInfo(products.FirstOrDefault(p => p.ProductId == WeeklyProductId));
+            ProductYearly = ToProductInfo(products.FirstOrDefault(p => p.ProductId == YearlyProductId));
 
         var purchased = await _billing.GetPurchasesAsync(ItemType.Subscription);
         bool hasActiveSubscription = await GetSubscriptionPurchaseActiveStatusAsync();
@@ -294,10 +315,30 @@ public class SubscriptionViewModel : BaseViewModel
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    void RestoreSubscription()
+    async void RestoreSubscription()
     {
-       
+        IsLoading = true;
+        try
+        {
+            bool hasActiveSubscription = await GetSubscriptionPurchaseActiveStatusAsync();
+            SubscriptionState = hasActiveSubscription ? SubscriptionState.Subscribed : SubscriptionState.Standard;
+            MessagingCenter.Send(this, MessageKeys.SubscriptionStatusChanged, hasActiveSubscription);
+            if (hasActiveSubscription)
+                ShowMessage(MenuMakerDesktop.Resx.AppResources.ALERT_SUBSCRIPTION_SUCCESS);
+        }
+        finally
+        {
+            IsLoading = false;
+        }
     }
+
+    static InAppProductInfo ToProductInfo(InAppBillingProduct product) => product == null ? null : new InAppProductInfo(product.ProductId)
+    {
+        Title = product.Name,
+        LocalizedPrice = product.LocalizedPrice,
+        CurrencyCode = product.CurrencyCode,
+        Price = product.MicrosPrice / 1000000d
+    };
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     async void Close()

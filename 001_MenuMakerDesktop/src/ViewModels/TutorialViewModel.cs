@@ -114,15 +114,15 @@ public class TutorialViewModel: BaseViewModel
         // Slide order follows this list, and OnPositionChanged reads Count to find the last index.
         this.Items = new ObservableCollection<OnboardingItem>
         {
-            new() { Description = AppResources.ONBOARDING_1, Picture = MenuImageData.OnboardingImage1 },
-            new() { Description = AppResources.ONBOARDING_2, Picture = MenuImageData.OnboardingImage2 },
-            new() { Description = AppResources.ONBOARDING_3, Picture = MenuImageData.OnboardingImage3 },
-            new() { Description = AppResources.ONBOARDING_4, Picture = MenuImageData.OnboardingImage4 },
-            new() { Description = AppResources.ONBOARDING_5, Picture = MenuImageData.OnboardingImage5 },
-            new() { Description = AppResources.ONBOARDING_6, Picture = MenuImageData.OnboardingImage6 },
-            new() { Description = AppResources.ONBOARDING_7, Picture = MenuImageData.OnboardingImage7 },
-            new() { Description = AppResources.ONBOARDING_8, Picture = MenuImageData.OnboardingImage8 },
-            new() { Description = AppResources.ONBOARDING_9, Picture = MenuImageData.OnboardingImage9 },
+            new() { Description = AppResources.ONBOARDING_1, ImageUrl = MenuImageData.OnboardingImage1 },
+            new() { Description = AppResources.ONBOARDING_2, ImageUrl = MenuImageData.OnboardingImage2 },
+            new() { Description = AppResources.ONBOARDING_3, ImageUrl = MenuImageData.OnboardingImage3 },
+            new() { Description = AppResources.ONBOARDING_4, ImageUrl = MenuImageData.OnboardingImage4 },
+            new() { Description = AppResources.ONBOARDING_5, ImageUrl = MenuImageData.OnboardingImage5 },
+            new() { Description = AppResources.ONBOARDING_6, ImageUrl = MenuImageData.OnboardingImage6 },
+            new() { Description = AppResources.ONBOARDING_7, ImageUrl = MenuImageData.OnboardingImage7 },
+            new() { Description = AppResources.ONBOARDING_8, ImageUrl = MenuImageData.OnboardingImage8 },
+            new() { Description = AppResources.ONBOARDING_9, ImageUrl = MenuImageData.OnboardingImage9 },
         };
 
         // Commands are created once here and exposed through notifying setters so bindings see

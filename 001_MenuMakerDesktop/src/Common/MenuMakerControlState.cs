@@ -1,0 +1,8 @@
+namespace MenuMakerDesktop.Common
+{
+    public enum MenuMakerControlState
+    {
+        Valid,
+        Invalid
+    }
+}

@@ -1,0 +1,275 @@
+// Stand-in for MAUI's iOS / Mac Catalyst layer (MauiUIApplicationDelegate and the platform
+// services it gives the app): builds the app, gives it the main thread and its dispatcher,
+// preferences, the app data folder, the launcher, device info and answers to page alerts, shows
+// its window, and prints a line each time the shown page changes.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.Json;
+using System.Threading.Tasks;
+using Foundation;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Maui.ApplicationModel;
+using Microsoft.Maui.Controls;
+using Microsoft.Maui.Controls.Internals;
+using Microsoft.Maui.Devices;
+using Microsoft.Maui.Dispatching;
+using Microsoft.Maui.Graphics;
+using Microsoft.Maui.Hosting;
+using Microsoft.Maui.Storage;
+using UIKit;
+
+namespace Microsoft.Maui
+{
+    public abstract class MauiUIApplicationDelegate : NSObject
+    {
+        const string DisplayAlertServiceKey = "Microsoft.Maui.Controls.DisplayAlert";
+
+        Page shownPage;
+
+        public static MauiUIApplicationDelegate Current { get; private set; }
+
+        public IServiceProvider Services { get; private set; }
+
+        public IApplication Application { get; private set; }
+
+        protected MauiUIApplicationDelegate()
+        {
+            Current = this;
+        }
+
+        protected abstract MauiApp CreateMauiApp();
+
+        public virtual bool FinishedLaunching(UIApplication application, NSDictionary launchOptions)
+        {
+            var loop = NSRunLoop.Main;
+            var appName = GetType().Assembly.GetName().Name;
+            var appData = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), appName);
+            Directory.CreateDirectory(appData);
+
+            DispatcherProvider.SetCurrent(new HostDispatcherProvider(loop));
+            SetPlatform(typeof(MainThread), "SetCustomImplementation", (Func<bool>)(() => loop.IsMainThread), (Action<Action>)loop.Post);
+            SetPlatform(typeof(Preferences), "SetDefault", new HostPreferences(Path.Combine(appData, "preferences.json")));
+            SetPlatform(typeof(FileSystem), "SetCurrent", new HostFileSystem(appData));
+            SetPlatform(typeof(Launcher), "SetDefault", new HostLauncher(loop.Output));
+            SetPlatform(typeof(DeviceInfo), "SetCurrent", new HostDeviceInfo());
+
+            var mauiApp = CreateMauiApp();
+            Services = mauiApp.Services;
+            Application = Services.GetRequiredService<IApplication>();
+
+            var context = new MauiContext(new HostServices(Services, (page, alert) => AnswerAlert(loop, alert)));
+            var scene = new UIWindowScene { ActivationState = UISceneActivationState.ForegroundActive };
+            application.Connect(scene);
+            var window = (Window)Application.CreateWindow(new ActivationState(context));
+            window.Handler = new HostElementHandler(context, window);
+            if (window.Page != null)
+                window.Page.Handler = new HostElementHandler(context, window.Page);
+
+            loop.WorkDone += () => ReportShownPage(loop, window);
+            ReportShownPage(loop, window);
+            return true;
+        }
+
+        static void SetPlatform(Type essentials, string method, params object[] implementation) =>
+            essentials.GetMethod(method, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).Invoke(null, implementation);
+
+        void ReportShownPage(NSRunLoop loop, Window window)
+        {
+            // As the platform's shell view does, the shown section's page is made when first shown.
+            if (window.Page is Shell { CurrentItem.CurrentItem.CurrentItem: IShellContentController content })
+                content.GetOrCreateContent();
+            var page = window.Navigation.ModalStack.LastOrDefault()
+                ?? (window.Page is Shell shell ? shell.CurrentPage : window.Page);
+            if (page == null || page == shownPage)
+                return;
+            shownPage = page;
+            loop.Output.WriteLine($"[page] {page.GetType().Name}{(string.IsNullOrEmpty(page.Title) ? "" : $" \"{page.Title}\"")}");
+        }
+
+        static async Task<bool> AnswerAlert(NSRunLoop loop, AlertArguments alert)
+        {
+            loop.Output.WriteLine($"[alert] {alert.Title}: {alert.Message} [{alert.Accept}/{alert.Cancel}]");
+            var answer = await loop.ReadLineAsync();
+            var accepted = alert.Accept != null && string.Equals(answer?.Trim(), alert.Accept, StringComparison.OrdinalIgnoreCase);
+            loop.Output.WriteLine($"[alert] answered {(accepted ? alert.Accept : alert.Cancel)}");
+            return accepted;
+        }
+
+        sealed class HostServices : IServiceProvider, IKeyedServiceProvider
+        {
+            readonly IServiceProvider services;
+            readonly Func<Page, AlertArguments, Task<bool>> alerts;
+
+            public HostServices(IServiceProvider services, Func<Page, AlertArguments, Task<bool>> alerts)
+            {
+                this.services = services;
+                this.alerts = alerts;
+            }
+
+            public object GetService(Type serviceType) => services.GetService(serviceType);
+
+            public object GetKeyedService(Type serviceType, object serviceKey) =>
+                Equals(serviceKey, DisplayAlertServiceKey) && serviceType.IsInstanceOfType(alerts)
+                    ? alerts
+                    : (services as IKeyedServiceProvider)?.GetKeyedService(serviceType, serviceKey);
+
+            public object GetRequiredKeyedService(Type serviceType, object serviceKey) =>
+                GetKeyedService(serviceType, serviceKey) ?? throw new InvalidOperationException($"No service {serviceType} for {serviceKey}");
+        }
+
+        sealed class HostDispatcherProvider : IDispatcherProvider
+        {
+            readonly HostDispatcher dispatcher;
+
+            public HostDispatcherProvider(NSRunLoop loop) { dispatcher = new HostDispatcher(loop); }
+
+            public IDispatcher GetForCurrentThread() => dispatcher;
+        }
+
+        sealed class HostDispatcher : IDispatcher
+        {
+            readonly NSRunLoop loop;
+
+            public HostDispatcher(NSRunLoop loop) { this.loop = loop; }
+
+            public bool IsDispatchRequired => !loop.IsMainThread;
+
+            public bool Dispatch(Action action)
+            {
+                loop.Post(action);
+                return true;
+            }
+
+            public bool DispatchDelayed(TimeSpan delay, Action action)
+            {
+                Task.Delay(delay).ContinueWith(_ => loop.Post(action));
+                return true;
+            }
+
+            public IDispatcherTimer CreateTimer() => throw new NotSupportedException("The app uses no timers.");
+        }
+
+        /// <summary>Preferences kept as one JSON file in the app data folder.</summary>
+        sealed class HostPreferences : IPreferences
+        {
+            readonly string file;
+            readonly Dictionary<string, JsonElement> values;
+
+            public HostPreferences(string file)
+            {
+                this.file = file;
+                values = File.Exists(file)
+                    ? JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(file))
+                    : new Dictionary<string, JsonElement>();
+            }
+
+            static string Key(string key, string sharedName) => sharedName == null ? key : $"{sharedName}/{key}";
+
+            public bool ContainsKey(string key, string sharedName = null) => values.ContainsKey(Key(key, sharedName));
+
+            public void Remove(string key, string sharedName = null)
+            {
+                values.Remove(Key(key, sharedName));
+                Save();
+            }
+
+            public void Clear(string sharedName = null)
+            {
+                foreach (var key in values.Keys.Where(k => sharedName == null ? !k.Contains('/') : k.StartsWith(sharedName + "/")).ToList())
+                    values.Remove(key);
+                Save();
+            }
+
+            public void Set<T>(string key, T value, string sharedName = null)
+            {
+                values[Key(key, sharedName)] = JsonSerializer.SerializeToElement(value);
+                Save();
+            }
+
+            public T Get<T>(string key, T defaultValue, string sharedName = null) =>
+                values.TryGetValue(Key(key, sharedName), out var value) ? value.Deserialize<T>() : defaultValue;
+
+            void Save() => File.WriteAllText(file, JsonSerializer.Serialize(values));
+        }
+
+        /// <summary>The app's own files (its package) are the files beside the program.</summary>
+        sealed class HostFileSystem : IFileSystem
+        {
+            public HostFileSystem(string appDataDirectory) { AppDataDirectory = appDataDirectory; }
+
+            public string CacheDirectory => Path.Combine(AppDataDirectory, "Caches");
+
+            public string AppDataDirectory { get; }
+
+            public Task<Stream> OpenAppPackageFileAsync(string filename) =>
+                Task.FromResult<Stream>(File.OpenRead(Path.Combine(AppContext.BaseDirectory, filename)));
+
+            public Task<bool> AppPackageFileExistsAsync(string filename) =>
+                Task.FromResult(File.Exists(Path.Combine(AppContext.BaseDirectory, filename)));
+        }
+
+        /// <summary>No browser here: the address that would be opened is printed.</summary>
+        sealed class HostLauncher : ILauncher
+        {
+            readonly TextWriter output;
+
+            public HostLauncher(TextWriter output) { this.output = output; }
+
+            public Task<bool> CanOpenAsync(Uri uri) => Task.FromResult(true);
+
+            public Task<bool> OpenAsync(Uri uri)
+            {
+                output.WriteLine($"[open] {uri}");
+                return Task.FromResult(true);
+            }
+
+            public Task<bool> OpenAsync(OpenFileRequest request)
+            {
+                output.WriteLine($"[open] {request.File.FullPath}");
+                return Task.FromResult(true);
+            }
+
+            public Task<bool> TryOpenAsync(Uri uri) => OpenAsync(uri);
+        }
+
+        sealed class HostDeviceInfo : IDeviceInfo
+        {
+            public string Model => "Mac";
+            public string Manufacturer => "Apple";
+            public string Name => Environment.MachineName;
+            public string VersionString => Environment.OSVersion.Version.ToString();
+            public Version Version => Environment.OSVersion.Version;
+            public DevicePlatform Platform => DevicePlatform.MacCatalyst;
+            public DeviceIdiom Idiom => DeviceIdiom.Desktop;
+            public DeviceType DeviceType => DeviceType.Physical;
+        }
+
+        /// <summary>The native side of a window or page: it holds the MAUI context and nothing native.</summary>
+        sealed class HostElementHandler : IViewHandler
+        {
+            public bool HasContainer { get; set; }
+            public object ContainerView => null;
+            IView IViewHandler.VirtualView => VirtualView as IView;
+            public Size GetDesiredSize(double widthConstraint, double heightConstraint) => Size.Zero;
+            public void PlatformArrange(Rect frame) { }
+
+            public HostElementHandler(IMauiContext context, IElement element)
+            {
+                MauiContext = context;
+                VirtualView = element;
+            }
+
+            public object PlatformView => null;
+            public IElement VirtualView { get; private set; }
+            public IMauiContext MauiContext { get; private set; }
+            public void SetMauiContext(IMauiContext mauiContext) => MauiContext = mauiContext;
+            public void SetVirtualView(IElement view) => VirtualView = view;
+            public void UpdateValue(string property) { }
+            public void Invoke(string command, object args = null) { }
+            public void DisconnectHandler() { }
+        }
+    }
+}

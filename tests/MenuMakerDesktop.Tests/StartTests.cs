@@ -1,0 +1,23 @@
+using MenuMakerDesktop.ViewModels;
+using MenuMakerDesktop.Views;
+
+namespace MenuMakerDesktop.Tests;
+
+public class StartTests
+{
+    [Fact]
+    public async Task Program_start_shows_the_gallery_with_its_view_model()
+    {
+        using var app = await RunningApp.StartAsync();
+
+        var (title, state) = await app.OnMainAsync(() =>
+        {
+            var viewModel = (MenusViewModel)app.Gallery.BindingContext;
+            return (viewModel.DisplayTitle, viewModel.CurrentState);
+        });
+
+        Assert.Equal("Gallery", title);
+        Assert.Equal(MenuState.Menu, state);
+        Assert.StartsWith("[page] MenuView \"Gallery\"", app.Output);
+    }
+}

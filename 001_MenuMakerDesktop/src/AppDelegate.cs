@@ -45,6 +45,13 @@ public partial class AppDelegate : MauiUIApplicationDelegate
 
     protected override MauiApp CreateMauiApp() => MauiProgram.CreateMauiApp();
 
+    /// <summary>The ads SDK starts with the app; its answer comes to CompletionHandler.</summary>
+    public override bool FinishedLaunching(UIApplication application, NSDictionary launchOptions)
+    {
+        RenviTra.Google.MobileAds.MobileAds.SharedInstance.Start(CompletionHandler);
+        return base.FinishedLaunching(application, launchOptions);
+    }
+
     private void CompletionHandler(RenviTra.Google.MobileAds.GADInitializationStatus status)
     {
     }

@@ -4,7 +4,7 @@ using ObjCRuntime;
 namespace RenviTra.Google.MobileAds {
 
 	[BaseType (typeof (NSObject))]
-	interface GADCustomEventRequest {
+	public interface GADCustomEventRequest {
 
 		/// <summary>
 		/// Null is allowed here and for UserKeywords, so check before reading.

@@ -7,7 +7,7 @@ using UIKit;
 
 namespace RenviTra.Google.MobileAds {
 	[BaseType (typeof (NSObject))]
-	interface GADCustomNativeAd {
+	public interface GADCustomNativeAd {
 
 		[Export ("availableAssetKeys")]
 		string[] AvailableAssetKeys { get; }

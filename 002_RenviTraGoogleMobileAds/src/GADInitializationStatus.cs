@@ -7,7 +7,7 @@ using UIKit;
 namespace RenviTra.Google.MobileAds {
 	// @interface GADInitializationStatus : NSObject <NSCopying>
 	[BaseType (typeof(NSObject))]
-	interface GADInitializationStatus : INSCopying
+	public interface GADInitializationStatus : INSCopying
 	{
 		// @property (readonly, copy, nonatomic) NSDictionary<NSString *,GADAdapterStatus *> * _Nonnull adapterStatusesByClassName;
 		[Export ("adapterStatusesByClassName")]

@@ -62,7 +62,7 @@ namespace RenviTra.Google.MobileAds {
 
 	// @interface GADMediationAdConfiguration : NSObject
 	[BaseType (typeof(NSObject), Name = "GADMediationAdConfiguration")]
-	interface GADMediationAdConfiguration {
+	public partial class GADMediationAdConfiguration : NSObject {
 		// @property (readonly, nonatomic) BOOL isTestRequest;
 		[Export ("isTestRequest")]
 		bool IsTestRequest { get; }
@@ -92,7 +92,7 @@ namespace RenviTra.Google.MobileAds {
 	[BaseType (typeof(NSObject))]
 	[Model]
 	[Protocol]
-	interface GADMediationAdEventDelegate {
+	public interface GADMediationAdEventDelegate {
 		// @required -(void)reportImpression;
 		[Abstract]
 		[Export ("reportImpression")]

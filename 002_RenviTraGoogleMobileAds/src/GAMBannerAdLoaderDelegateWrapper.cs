@@ -28,5 +28,8 @@ namespace RenviTra.Google.MobileAds
 			NSObject retval = this.InvokeMethod ("adLoader:didFailToReceiveAdWithError:", adLoader, error);
 
 		}
+
+		[Export ("validBannerSizesForAdLoader:")]
+		public NSValue [] ValidBannerSizes (AdLoader adLoader) => null;
 	}
 }

@@ -114,6 +114,8 @@ namespace RenviTra.Google.MobileAds {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void DidFailToReceiveAd(AdLoader adLoader, NSError error) {
         }
+        [Export("customNativeAdFormatIDsForAdLoader:")]
+        public string[] GetCustomNativeAdFormatIDs(AdLoader adLoader) => null;
     }
     /// <summary>
     /// The second Register argument marks this as a binding to an existing native class named

@@ -228,6 +228,8 @@ namespace Syncfusion.Maui.PdfToImageConverter
 
         #region Private Methods
 
+        private static void ThrowIndexException() => throw new ArgumentOutOfRangeException("pageIndex", "The page index is out of range of the document's pages.");
+
         private List<int> CreateRangeIndices(List<int> indices, int start, int end)
         {
             // End is inclusive: (2, 4) adds 2, 3 and 4, and an end below start adds nothing.

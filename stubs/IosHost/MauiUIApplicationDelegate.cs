@@ -29,16 +29,9 @@ namespace Microsoft.Maui
 
         Page shownPage;
 
-        public static MauiUIApplicationDelegate Current { get; private set; }
-
         public IServiceProvider Services { get; private set; }
 
         public IApplication Application { get; private set; }
-
-        protected MauiUIApplicationDelegate()
-        {
-            Current = this;
-        }
 
         protected abstract MauiApp CreateMauiApp();
 

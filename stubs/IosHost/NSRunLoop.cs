@@ -89,6 +89,7 @@ namespace Foundation
                     if (inputEnded && pendingLine == null && work.Count == 0)
                         break;
             }
+            WorkDone = null;
             Main = null;
         }
 

@@ -27,6 +27,9 @@ sealed class RunningApp : IDisposable
 
     RunningApp(string dataHome, Action<string> prepare)
     {
+        // A run is a process of its own: the previous run's message handlers go with it.
+        var handlers = typeof(WeakReferenceMessengerT).GetField("_handlers", BindingFlags.NonPublic | BindingFlags.Instance);
+        handlers.SetValue(WeakReferenceMessengerT.Main, Activator.CreateInstance(handlers.FieldType));
         DataHome = dataHome ?? Directory.CreateTempSubdirectory("menumaker-").FullName;
         Environment.SetEnvironmentVariable("XDG_DATA_HOME", DataHome);
         prepare?.Invoke(AppFolder);
@@ -86,6 +89,7 @@ sealed class RunningApp : IDisposable
         _input.Dispose();
         if (!_main.Join(TimeSpan.FromSeconds(20)))
             throw new TimeoutException("The program did not end when its input ended.");
+        Application.Current = null;
         if (_failure != null)
             throw new InvalidOperationException("The program failed.", _failure);
     }

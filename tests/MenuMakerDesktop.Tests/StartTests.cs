@@ -18,6 +18,15 @@ public class StartTests
 
         Assert.Equal("Gallery", title);
         Assert.Equal(MenuState.Menu, state);
-        Assert.StartsWith("[page] MenuView \"Gallery\"", app.Output);
+        Assert.Contains("[page] MenuView \"Gallery\"", app.Output);
+        Assert.Empty(await app.OnMainAsync(() => ((MenusViewModel)app.Gallery.BindingContext).Menus.ToList()));
+    }
+
+    [Fact]
+    public async Task Finishing_the_launch_starts_the_ads_sdk_with_the_app_delegates_handler()
+    {
+        using var app = await RunningApp.StartAsync();
+
+        Assert.StartsWith("[ads] started; answered AppDelegate.CompletionHandler", app.Output);
     }
 }

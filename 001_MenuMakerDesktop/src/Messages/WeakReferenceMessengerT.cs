@@ -1,8 +1,10 @@
+using System.Runtime.CompilerServices;
+
 namespace MenuMakerDesktop;
 
 /// <summary>
 /// The app's one message bus. Handlers are kept per recipient, which is held weakly, so a page or
-/// view model that is gone stops receiving. A message goes by its type, or by a key and its payload
+/// view model that is gone stops receiving (its handlers go with it). A message goes by its type, or by a key and its payload
 /// type, to every handler registered for it.
 /// </summary>
 public class WeakReferenceMessengerT
@@ -10,7 +12,7 @@ public class WeakReferenceMessengerT
     public static WeakReferenceMessengerT Main { get; } = new WeakReferenceMessengerT();
 
     readonly object _lock = new object();
-    readonly List<(WeakReference Recipient, string Key, Type PayloadType, Action<object> Handler)> _handlers = new();
+    readonly ConditionalWeakTable<object, List<(string Key, Type PayloadType, Action<object> Handler)>> _handlers = new();
 
     public void Register<T>(object recipient, Func<T, Task> handler) =>
         Register<T>(recipient, (T message) => { _ = handler(message); });
@@ -21,14 +23,14 @@ public class WeakReferenceMessengerT
     public void Register<T>(object recipient, string key, Action<T> handler)
     {
         lock (_lock)
-            _handlers.Add((new WeakReference(recipient), key, typeof(T), message => handler((T)message)));
+            _handlers.GetOrCreateValue(recipient).Add((key, typeof(T), message => handler((T)message)));
     }
 
     /// <summary>A handler for a key sent without payload.</summary>
     public void Register(object recipient, string key, Action handler)
     {
         lock (_lock)
-            _handlers.Add((new WeakReference(recipient), key, null, _ => handler()));
+            _handlers.GetOrCreateValue(recipient).Add((key, null, _ => handler()));
     }
 
     public void Send<T>(T message) => Send(typeof(T).FullName, message, typeof(T));
@@ -42,8 +44,8 @@ public class WeakReferenceMessengerT
         List<Action<object>> handlers;
         lock (_lock)
         {
-            _handlers.RemoveAll(h => !h.Recipient.IsAlive);
             handlers = _handlers
+                .SelectMany(recipient => recipient.Value)
                 .Where(h => h.Key == key && (h.PayloadType == null ? payloadType == null : payloadType != null && h.PayloadType.IsAssignableFrom(payloadType)))
                 .Select(h => h.Handler)
                 .ToList();

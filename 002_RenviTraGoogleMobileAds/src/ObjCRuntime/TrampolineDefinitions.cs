@@ -152,6 +152,7 @@ namespace ObjCRuntime {
 
 
 		internal static class SDGADQueryInfoCreationCompletionHandler {
+			internal static unsafe delegate* unmanaged<IntPtr, NativeHandle, NativeHandle, void> Handler => &Invoke;
 #if !XAMCORE_5_0
 			[Preserve (Conditional = true)]
 #endif

@@ -72,8 +72,11 @@ namespace Plugin.InAppBilling
 
         public Task<bool> ConnectAsync() => Task.FromResult(true);
 
-        public Task<IEnumerable<InAppBillingProduct>> GetProductInfoAsync(ItemType itemType, params string[] productIds) =>
-            Task.FromResult<IEnumerable<InAppBillingProduct>>(productIds.Select(id => new InAppBillingProduct { ProductId = id, Name = id }).ToList());
+        public Task<IEnumerable<InAppBillingProduct>> GetProductInfoAsync(ItemType itemType, params string[] productIds)
+        {
+            Console.WriteLine($"[store] products asked: {string.Join(", ", productIds)}");
+            return Task.FromResult<IEnumerable<InAppBillingProduct>>(productIds.Select(id => new InAppBillingProduct { ProductId = id, Name = id }).ToList());
+        }
 
         public Task<IEnumerable<InAppBillingPurchase>> GetPurchasesAsync(ItemType itemType)
         {
@@ -83,6 +86,7 @@ namespace Plugin.InAppBilling
 
         public Task<InAppBillingPurchase> PurchaseAsync(string productId, ItemType itemType)
         {
+            Console.WriteLine($"[store] purchase asked: {productId}");
             lock (purchases)
                 return Task.FromResult(purchases.Where(p => p.ItemType == itemType && p.Purchase.ProductId == productId).Select(p => p.Purchase).FirstOrDefault());
         }

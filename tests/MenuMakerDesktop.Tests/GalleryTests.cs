@@ -209,7 +209,8 @@ public class GalleryTests
         await app.OnMainAsync(() => app.Gallery.Navigation.PopModalAsync());
         await app.OnMainAsync(() => vm.TutorialCommand.Execute(null));
         await app.WaitForOutputAsync("[page] TutorialView");
-        await app.OnMainAsync(() => Shell.Current.GoToAsync("//MenuView"));
+        // Back from the menu list leaves for the MenuView route, the gallery.
+        await app.OnMainAsync(() => vm.BackCommand.Execute(null));
         await app.WaitForAsync(() => Shell.Current.CurrentPage is MenuView);
     }
 }

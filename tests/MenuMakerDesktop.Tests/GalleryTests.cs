@@ -21,14 +21,17 @@ public class GalleryTests
         }));
     }
 
+    /// <summary>One saved menu, "Lunch", in lunch.json.</summary>
+    static void SaveLunchMenu(string folder)
+    {
+        WriteMenu(folder, "lunch.json", "Starters");
+        File.WriteAllText(Path.Combine(folder, "menus.json"), JsonConvert.SerializeObject(new[] { new Menu { Id = "1", Title = "Lunch", FileName = "lunch.json" } }));
+    }
+
     [Fact]
     public async Task Saved_menus_are_listed_and_an_old_list_of_menu_files_is_taken_over()
     {
-        using (var app = await RunningApp.StartAsync(prepare: folder =>
-        {
-            WriteMenu(folder, "lunch.json", "Starters");
-            File.WriteAllText(Path.Combine(folder, "menus.json"), JsonConvert.SerializeObject(new[] { new Menu { Id = "1", Title = "Lunch", FileName = "lunch.json" } }));
-        }))
+        using (var app = await RunningApp.StartAsync(prepare: SaveLunchMenu))
         {
             var vm = await ViewModel(app);
             Assert.Equal(new[] { "Lunch" }, await app.OnMainAsync(() => vm.Menus.Select(m => m.Title).ToArray()));
@@ -138,11 +141,7 @@ public class GalleryTests
     [Fact]
     public async Task Tapping_a_menu_opens_it_and_leaving_draws_its_thumbnail_again()
     {
-        using var app = await RunningApp.StartAsync(prepare: folder =>
-        {
-            WriteMenu(folder, "lunch.json", "Starters");
-            File.WriteAllText(Path.Combine(folder, "menus.json"), JsonConvert.SerializeObject(new[] { new Menu { Id = "1", Title = "Lunch", FileName = "lunch.json" } }));
-        });
+        using var app = await RunningApp.StartAsync(prepare: SaveLunchMenu);
         var vm = await ViewModel(app);
 
         await app.OnMainAsync(() =>
@@ -164,11 +163,7 @@ public class GalleryTests
     [Fact]
     public async Task Copy_edit_delete_and_save_work_on_the_listed_menus()
     {
-        using var app = await RunningApp.StartAsync(prepare: folder =>
-        {
-            WriteMenu(folder, "lunch.json", "Starters");
-            File.WriteAllText(Path.Combine(folder, "menus.json"), JsonConvert.SerializeObject(new[] { new Menu { Id = "1", Title = "Lunch", FileName = "lunch.json" } }));
-        });
+        using var app = await RunningApp.StartAsync(prepare: SaveLunchMenu);
         var vm = await ViewModel(app);
 
         await app.OnMainAsync(() => vm.CopyCommand.Execute("lunch.json"));

@@ -59,86 +59,86 @@ namespace Syncfusion.Maui.ImageEditor
         /// <summary>
         /// Sets the value for RelativeRect.
         /// </summary>
-        internal Rect? RelativeRect { set => _ = relativeRect; }
+        internal Rect? RelativeRect { get => relativeRect; set => relativeRect = value; }
 
         /// <summary>
         /// Sets the value for AnnotationSettings.
         /// </summary>
-        internal ImageEditorAnnotationSettings AnnotationSettings { set => _ = annotationSettings; }
+        internal ImageEditorAnnotationSettings AnnotationSettings { get => annotationSettings; set => annotationSettings = value; }
 
         /// <summary>
         /// Sets the value for ShapeType.
         /// </summary>
-        internal AnnotationShape ShapeType { set => _ = shapeType; }
+        internal AnnotationShape ShapeType { get => shapeType; set => shapeType = value; }
 
         /// <summary>
         /// Sets the value for AnnotationId.
         /// </summary>
-        internal object? AnnotationId { set => _ = annotationId; }
+        internal object? AnnotationId { get => annotationId; set => annotationId = value; }
 
         /// <summary>
         /// Sets the value for CustomView.
         /// </summary>
-        internal View? CustomView { set => _ = customView; }
+        internal View? CustomView { get => customView; set => customView = value; }
 
         /// <summary>
         /// Sets the value for CustomViewMargin.
         /// </summary>
-        internal Thickness CustomViewMargin { set => _ = customViewMargin; }
+        internal Thickness CustomViewMargin { get => customViewMargin; set => customViewMargin = value; }
 
         /// <summary>
         /// Sets the value for CustomViewSize.
         /// </summary>
-        internal Size CustomViewSize { set => _ = value; }
+        internal Size CustomViewSize { get; set; }
 
         /// <summary>
         /// Sets the value for CacheAction.
         /// </summary>
-        internal AnnotationCacheAction CacheAction { set => _ = cacheAction; }
+        internal AnnotationCacheAction CacheAction { get => cacheAction; set => cacheAction = value; }
 
         /// <summary>
         /// Sets the value for PathList.
         /// </summary>
-        internal List<PathF>? PathList { set => _ = pathList; }
+        internal List<PathF>? PathList { get => pathList; set => pathList = value; }
 
         /// <summary>
         /// Sets the value for PolyShapePoints.
         /// </summary>
-        internal PointCollection? PolyShapePoints { set => _ = polyShapePoints; }
+        internal PointCollection? PolyShapePoints { get => polyShapePoints; set => polyShapePoints = value; }
 
         /// <summary>
         /// Sets the value for LineStaringIndex.
         /// </summary>
-        internal int LineStaringIndex { set => _ = lineStaringIndex; }
+        internal int LineStaringIndex { get => lineStaringIndex; set => lineStaringIndex = value; }
 
         /// <summary>
         /// Sets the value for Text.
         /// </summary>
-        internal string? Text { set => _ = text; }
+        internal string? Text { get => text; set => text = value; }
 
         /// <summary>
         /// Sets the value for TextScale.
         /// </summary>
-        internal double TextScale { set => _ = textScale; }
+        internal double TextScale { get => textScale; set => textScale = value; }
 
         /// <summary>
         /// Sets the value for Rotation.
         /// </summary>
-        internal double Rotation { set => _ = rotation; }
+        internal double Rotation { get => rotation; set => rotation = value; }
 
         /// <summary>
         /// Sets the value for ViewSize.
         /// </summary>
-        internal Size ViewSize { set => _ = value; }
+        internal Size ViewSize { get; set; }
 
         /// <summary>
         /// Sets the value for OldZIndex.
         /// </summary>
-        internal int OldZIndex { set => _ = oldZIndex; }
+        internal int OldZIndex { get => oldZIndex; set => oldZIndex = value; }
 
         /// <summary>
         /// Sets the value for CurrentZIndex.
         /// </summary>
-        internal int CurrentZIndex { set => _ = currentZIndex; }
+        internal int CurrentZIndex { get => currentZIndex; set => currentZIndex = value; }
     }
 }

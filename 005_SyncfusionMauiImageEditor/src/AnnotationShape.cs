@@ -60,5 +60,20 @@ namespace Syncfusion.Maui.ImageEditor
         /// Specifies pen shape annotation.
         /// </summary>
         Pen = 0x400,
+
+        /// <summary>
+        /// Text annotation.
+        /// </summary>
+        Text = 0x800,
+
+        /// <summary>
+        /// Freehand line annotation.
+        /// </summary>
+        FreehandLine = 0x1000,
+
+        /// <summary>
+        /// Custom view annotation.
+        /// </summary>
+        CustomView = 0x2000,
     }
 }

@@ -72,6 +72,11 @@ namespace Syncfusion.Maui.ImageEditor
         AnnotationShape IAnnotationView.AnnotationShape => AnnotationShape.CustomView;
 
         /// <summary>
+        /// Gets the view of the app that this annotation holds.
+        /// </summary>
+        internal Microsoft.Maui.Controls.View CustomView => this.customView;
+
+        /// <summary>
         /// Gets the shape identifier.
         /// </summary>
         /// <value>The shape identifier.</value>

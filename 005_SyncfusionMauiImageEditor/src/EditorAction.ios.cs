@@ -6,7 +6,7 @@ namespace Syncfusion.Maui.ImageEditor
     /// <summary>
     /// Class Help to cache the ImageEditor action.
     /// </summary>
-    internal class EditorAction
+    internal partial class EditorAction
     {
         private double rotation;
 
@@ -33,36 +33,36 @@ namespace Syncfusion.Maui.ImageEditor
         /// <summary>
         /// Sets the Rotation value.
         /// </summary>
-        internal double Rotation { set => _ = rotation; }
+        internal double Rotation { get => rotation; set => rotation = value; }
 
         /// <summary>
         /// Sets the RotationX value.
         /// </summary>
-        internal double RotationX { set => _ = rotationX; }
+        internal double RotationX { get => rotationX; set => rotationX = value; }
 
         /// <summary>
         /// Sets the RotationY value.
         /// </summary>
-        internal double RotationY { set => _ = rotationY; }
+        internal double RotationY { get => rotationY; set => rotationY = value; }
 
         /// <summary>
         /// Sets the Action value.
         /// </summary>
-        internal ToolbarAction? Action { set => _ = action; }
+        internal ToolbarAction? Action { get => action; set => action = value; }
 
         /// <summary>
         /// Sets the AnnotationCache.
         /// </summary>
-        internal AnnotationCache AnnotationCache { set => _ = annotationCache; }
+        internal AnnotationCache AnnotationCache { get => annotationCache; set => annotationCache = value; }
 
         /// <summary>
         /// Sets the CachedImage.
         /// </summary>
-        internal UIKit.UIImage CachedImage { set => _ = cachedImage; }
+        internal UIKit.UIImage CachedImage { get => cachedImage; set => cachedImage = value; }
 
         /// <summary>
         /// Sets the Annotations.
         /// </summary>
-        internal List<AnnotationCache> Annotations { set => _ = annotations; }
+        internal List<AnnotationCache> Annotations { get => annotations; set => annotations = value; }
     }
 }

@@ -9,6 +9,24 @@ namespace Syncfusion.Maui.ImageEditor
     public class ImageSavingEventArgs : CancelEventArgs
     {
         /// <summary>
+        /// Initializes a new instance of the <see cref="ImageSavingEventArgs"/> class.
+        /// </summary>
+        public ImageSavingEventArgs()
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ImageSavingEventArgs"/> class for an image
+        /// saved to the file path, or else to the proposed file path.
+        /// </summary>
+        internal ImageSavingEventArgs(ImageFileType fileType, string? filePath, string? proposedFilePath)
+        {
+            this.fileType = fileType;
+            this.filePath = filePath ?? proposedFilePath;
+            this.fileName = Path.GetFileName(this.filePath);
+        }
+
+        /// <summary>
         /// Gets the saved image stream.
         /// </summary>
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -161,6 +179,11 @@ namespace Syncfusion.Maui.ImageEditor
     /// </summary>
     public class ImageSavedEventArgs : EventArgs
     {
+        /// <summary>
+        /// Gets or sets the editor that saved the image.
+        /// </summary>
+        internal SfImageEditor? SfImageEditor { get; set; }
+
         /// <summary>
         /// Gets the location where the file is saved. Used only for a windows platform.
         /// </summary>

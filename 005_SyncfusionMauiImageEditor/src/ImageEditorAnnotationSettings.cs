@@ -98,6 +98,11 @@ namespace Syncfusion.Maui.ImageEditor
         {
             // The value goes through SetValue, so a binding or style can also supply it. Left
             // unset, the bounds stay Rect.Zero.
+            get
+            {
+                return (Rect)this.GetValue(BoundsProperty);
+            }
+
             set
             {
                 this.SetValue(BoundsProperty, value);
@@ -113,6 +118,11 @@ namespace Syncfusion.Maui.ImageEditor
         public bool AllowDrag
         {
             // Dragging defaults to true.
+            get
+            {
+                return (bool)this.GetValue(AllowDragProperty);
+            }
+
             set
             {
                 this.SetValue(AllowDragProperty, value);
@@ -128,6 +138,11 @@ namespace Syncfusion.Maui.ImageEditor
         public bool AllowResize
         {
             // Resizing defaults to true, the same as dragging.
+            get
+            {
+                return (bool)this.GetValue(AllowResizeProperty);
+            }
+
             set
             {
                 this.SetValue(AllowResizeProperty, value);
@@ -144,6 +159,11 @@ namespace Syncfusion.Maui.ImageEditor
         {
             // No validation or coercion callback is registered, so values outside 0 to 1 are
             // stored as given. Left unset, the opacity is 0.5, not fully opaque.
+            get
+            {
+                return (double)this.GetValue(OpacityProperty);
+            }
+
             set
             {
                 this.SetValue(OpacityProperty, value);
@@ -160,6 +180,11 @@ namespace Syncfusion.Maui.ImageEditor
         {
             // The angle is stored without normalizing, so 450 stays 450 rather than becoming 90.
             // It defaults to 0.
+            get
+            {
+                return (double)this.GetValue(RotationAngleProperty);
+            }
+
             set
             {
                 this.SetValue(RotationAngleProperty, value);
@@ -176,6 +201,11 @@ namespace Syncfusion.Maui.ImageEditor
         {
             // Rotation, drag and resize all default to true, so a new settings object allows every
             // gesture until one is turned off.
+            get
+            {
+                return (bool)this.GetValue(IsRotatableProperty);
+            }
+
             set
             {
                 this.SetValue(IsRotatableProperty, value);
@@ -189,6 +219,11 @@ namespace Syncfusion.Maui.ImageEditor
         {
             // The Id is typed as object with a null default, so any value, including null, is
             // accepted. Nothing here checks that it is unique.
+            get
+            {
+                return (object?)this.GetValue(IdProperty);
+            }
+
             set
             {
                 this.SetValue(IdProperty, value);

@@ -58,6 +58,7 @@ namespace Syncfusion.Maui.ImageEditor
         public ToolbarOrientation Orientaion
         {
             // Defaults to horizontal.
+            get { return (ToolbarOrientation)GetValue(OrientaionProperty); }
             set { SetValue(OrientaionProperty, value); }
         }
 
@@ -66,6 +67,7 @@ namespace Syncfusion.Maui.ImageEditor
         /// </summary>
         public ToolbarPosition Position
         {
+            get { return (ToolbarPosition)GetValue(PositionProperty); }
             set { SetValue(PositionProperty, value); }
         }
 
@@ -76,6 +78,7 @@ namespace Syncfusion.Maui.ImageEditor
         public double Size
         {
             // Height for a horizontal toolbar and width for a vertical one. The default is 40.
+            get { return (double)GetValue(SizeProperty); }
             set { SetValue(SizeProperty, value); }
         }
 
@@ -86,6 +89,7 @@ namespace Syncfusion.Maui.ImageEditor
         {
             // Defaults to false. A change is pushed to the toolbar view and to the item views in
             // OnIsVisibleChanged.
+            get { return (bool)GetValue(IsVisibleProperty); }
             set { SetValue(IsVisibleProperty, value); }
         }
 
@@ -104,11 +108,21 @@ namespace Syncfusion.Maui.ImageEditor
         /// </summary>
         internal string? Name
         {
+            get
+            {
+                return name;
+            }
+
             set
             {
                 name = value;
             }
         }
+
+        /// <summary>
+        /// Gets or sets a value indicating whether the toolbar holds the items that lead the editor's toolbars.
+        /// </summary>
+        internal bool IsLeadingToolbarItems { get; set; }
 
         /// <summary>
         /// Gets or sets a value indicating the View.
@@ -127,6 +141,12 @@ namespace Syncfusion.Maui.ImageEditor
                 toolbarView = value;
             }
         }
+
+        /// <summary>
+        /// Gets the toolbar's items, with the items of its groups in place of the groups.
+        /// </summary>
+        internal IEnumerable<ImageEditorToolbarItem> GetToolbarItems() =>
+            ToolbarItems?.SelectMany(item => item is ImageEditorToolbarGroupItem group ? group.Items ?? [] : item is ImageEditorToolbarItem toolbarItem ? [toolbarItem] : []) ?? [];
 
         /// <inheritdoc/>
         protected override void OnBindingContextChanged()

@@ -45,6 +45,11 @@ namespace Syncfusion.Maui.ImageEditor
         public string? Name
         {
             // Defaults to null.
+            get
+            {
+                return (string?)GetValue(NameProperty);
+            }
+
             set
             {
                 SetValue(NameProperty, value);
@@ -57,6 +62,7 @@ namespace Syncfusion.Maui.ImageEditor
         public bool IsVisible
         {
             // Defaults to false. A change is copied to the child items in OnIsVisibleChanged.
+            get { return (bool)GetValue(IsVisibleProperty); }
             set { SetValue(IsVisibleProperty, value); }
         }
 
@@ -66,6 +72,7 @@ namespace Syncfusion.Maui.ImageEditor
         public bool IsEnabled
         {
             // Defaults to false. A change is copied to the child items in OnIsEnableChanged.
+            get { return (bool)GetValue(IsEnabledProperty); }
             set { SetValue(IsEnabledProperty, value); }
         }
 
@@ -85,6 +92,7 @@ namespace Syncfusion.Maui.ImageEditor
         public ToolbarGroupItemAlignment Alignment
         {
             // Defaults to Start.
+            get { return (ToolbarGroupItemAlignment)GetValue(AlignmentProperty); }
             set { SetValue(AlignmentProperty, value); }
         }
 

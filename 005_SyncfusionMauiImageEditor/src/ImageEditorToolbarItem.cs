@@ -70,6 +70,11 @@ namespace Syncfusion.Maui.ImageEditor
         public string? Name
         {
             // The default is an empty string, not null, although the type allows null.
+            get
+            {
+                return (string?)GetValue(NameProperty);
+            }
+
             set
             {
                 SetValue(NameProperty, value);
@@ -82,6 +87,11 @@ namespace Syncfusion.Maui.ImageEditor
         public string? Text
         {
             // The default is an empty string.
+            get
+            {
+                return (string?)GetValue(TextProperty);
+            }
+
             set
             {
                 SetValue(TextProperty, value);
@@ -94,6 +104,7 @@ namespace Syncfusion.Maui.ImageEditor
         public bool IsVisible
         {
             // Defaults to false. A change has no effect on screen while View is null.
+            get { return (bool)GetValue(IsVisibleProperty); }
             set { SetValue(IsVisibleProperty, value); }
         }
 
@@ -103,6 +114,7 @@ namespace Syncfusion.Maui.ImageEditor
         public bool IsEnabled
         {
             // Defaults to false. A change has no effect on screen while View is null.
+            get { return (bool)GetValue(IsEnabledProperty); }
             set { SetValue(IsEnabledProperty, value); }
         }
 
@@ -112,6 +124,7 @@ namespace Syncfusion.Maui.ImageEditor
         public bool ShowTooltip
         {
             // Defaults to false.
+            get { return (bool)GetValue(ShowTooltipProperty); }
             set { SetValue(ShowTooltipProperty, value); }
         }
 
@@ -143,6 +156,7 @@ namespace Syncfusion.Maui.ImageEditor
         public bool SubToolbarOverlay
         {
             // Defaults to true.
+            get { return (bool)GetValue(SubToolbarOverlayProperty); }
             set { SetValue(SubToolbarOverlayProperty, value); }
         }
 

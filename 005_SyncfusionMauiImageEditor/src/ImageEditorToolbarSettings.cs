@@ -97,6 +97,24 @@ namespace Syncfusion.Maui.ImageEditor
         }
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="ImageEditorToolbarSettings"/> class for an editor.
+        /// </summary>
+        internal ImageEditorToolbarSettings(SfImageEditor imageEditor)
+        {
+            this.Parent = imageEditor;
+        }
+
+        /// <summary>
+        /// Gets or sets how the toolbar items are spread along the toolbars.
+        /// </summary>
+        internal ImageEditorToolbarAlignmentOption AlignmentOption { get; set; }
+
+        /// <summary>
+        /// Gets the items of the footer toolbar.
+        /// </summary>
+        internal List<ImageEditorToolbarItem> FooterToolbarItems { get; } = new List<ImageEditorToolbarItem>();
+
+        /// <summary>
         /// Gets or sets a value indicating the background color of the toolbar.
         /// </summary>
         public Brush Background
@@ -145,6 +163,7 @@ namespace Syncfusion.Maui.ImageEditor
         public Size IconSize
         {
             // Defaults to Size.Zero.
+            get { return (Size)GetValue(IconSizeProperty); }
             set { SetValue(IconSizeProperty, value); }
         }
 
@@ -154,6 +173,7 @@ namespace Syncfusion.Maui.ImageEditor
         public ImageCropType CropTypes
         {
             // Defaults to Rectangle.
+            get { return (ImageCropType)GetValue(CropTypesProperty); }
             set { SetValue(CropTypesProperty, value); }
         }
 
@@ -164,6 +184,7 @@ namespace Syncfusion.Maui.ImageEditor
         {
             // Flags value. The default enables all nine effects listed in the property
             // declaration. The backing field is named EffectsTypesProperty.
+            get { return (ImageEffect)GetValue(EffectsTypesProperty); }
             set { SetValue(EffectsTypesProperty, value); }
         }
 
@@ -173,6 +194,7 @@ namespace Syncfusion.Maui.ImageEditor
         public List<Color>? ColorPalette
         {
             // Null by default.
+            get { return (List<Color>?)GetValue(ColorPaletteProperty); }
             set { SetValue(ColorPaletteProperty, value); }
         }
 
@@ -183,6 +205,7 @@ namespace Syncfusion.Maui.ImageEditor
         {
             // Flags value. The default enables line, rectangle, circle, arrow, text and freehand
             // line.
+            get { return (AnnotationShape)GetValue(ShapesProperty); }
             set { SetValue(ShapesProperty, value); }
         }
 
@@ -192,6 +215,7 @@ namespace Syncfusion.Maui.ImageEditor
         public Color DisabledColor
         {
             // Null by default.
+            get { return (Color)GetValue(DisabledColorProperty); }
             set { SetValue(DisabledColorProperty, value); }
         }
 
@@ -200,6 +224,7 @@ namespace Syncfusion.Maui.ImageEditor
         /// </summary>
         public bool ShowTooltip
         {
+            get { return (bool)GetValue(ShowTooltipProperty); }
             set { SetValue(ShowTooltipProperty, value); }
         }
 
@@ -210,6 +235,7 @@ namespace Syncfusion.Maui.ImageEditor
         {
             // The default ImageEditorTextStyle is one instance shared by every settings object
             // that never assigns its own.
+            get { return (ImageEditorTextStyle)GetValue(TextStyleProperty); }
             set { SetValue(TextStyleProperty, value); }
         }
 
@@ -219,6 +245,7 @@ namespace Syncfusion.Maui.ImageEditor
         internal Color SeparatorIconColor
         {
             // Null by default.
+            get { return (Color)GetValue(SeparatorIconColorProperty); }
             set { SetValue(SeparatorIconColorProperty, value); }
         }
 
@@ -358,6 +385,14 @@ namespace Syncfusion.Maui.ImageEditor
                     SetValue(IconColorProperty, primaryColorBrush.ToColor(), true);
                 }
             }
+        }
+
+        /// <summary>
+        /// Sets a value the theme gives.
+        /// </summary>
+        private void SetValue(BindableProperty property, object value, bool isThemeValue)
+        {
+            this.SetValue(property, value);
         }
 
         /// <summary>

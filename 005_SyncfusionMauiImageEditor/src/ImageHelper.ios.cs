@@ -5,14 +5,15 @@ namespace Syncfusion.Maui.ImageEditor
     /// <summary>
     /// General helper class to use for rendering image editor.
     /// </summary>
-    internal static class ImageHelper
+    internal static partial class ImageHelper
     {
         /// <summary>
         /// Raises the ImageSaved event in the specified image editor info based on the provided file path.
         /// </summary>
         /// <param name="filePath">The file path of the image that has been saved.</param>
         /// <param name="imageEditorInfo">The image editor where the event should be raised.</param>
-        internal static void RaiseImageSavedEvent(string filePath, IImageEditor imageEditorInfo) => _ = filePath;
+        internal static void RaiseImageSavedEvent(string filePath, IImageEditor imageEditorInfo) =>
+            imageEditorInfo.RaiseImageSaved(new ImageSavedEventArgs() { Location = filePath, SfImageEditor = imageEditorInfo as SfImageEditor });
 
         /// <summary>
         /// Method to flip the line index.

@@ -462,7 +462,7 @@ namespace Syncfusion.Maui.ImageEditor
             if (this.imageEditorInfo.ActionsCache.CropActionCache.IsCrop)
             {
                 EditorAction action = this.imageEditorInfo.ActionsCache.CurrentEditorAction(true);
-                bool isSaveCrop = (this.annotationsLayout!.IsEditing) && action.EditorActionType == EditorActionType.Cropping;
+                bool isSaveCrop = (this.annotationsLayout!.IsEditing) && action.ActionState == ActionState.Crop;
                 if (isSaveCrop)
                 {
                     this.imageView.IsVisible = false;
@@ -663,7 +663,7 @@ namespace Syncfusion.Maui.ImageEditor
             this.annotationsLayout.UpdatePathSelection(isToggleView);
             this.imageEditorInfo.ActionsCache.UpdateEditorAction(new Rect(), new(), new(), value: 2, mode: CurrentEditMode.NormalEdit);
             EditorAction currentEditorAction = this.imageEditorInfo.ActionsCache.CurrentEditorAction(true);
-            if (this.imageEditorInfo.ActionsCache.CropActionCache.IsCrop && currentEditorAction.EditorActionType == EditorActionType.Cropping && this.annotationsLayout.CropLayout.CropView.IsVisible && this.annotationsLayout.IsCroppingInitialized)
+            if (this.imageEditorInfo.ActionsCache.CropActionCache.IsCrop && currentEditorAction.ActionState == ActionState.Crop && this.annotationsLayout.CropLayout.CropView.IsVisible && this.annotationsLayout.IsCroppingInitialized)
             {
                 if (currentEditorAction.AspectRatio != null)
                 {
@@ -864,13 +864,13 @@ namespace Syncfusion.Maui.ImageEditor
                     {
                         int index = actionsCacheCount - 3;
                         var cropActionCache = this.imageEditorInfo.ActionsCache.EditorActionsCollection![actionsCacheCount - 1];
-                        while (index >= 0 && cropActionCache.EditorActionType is not EditorActionType.Cropping)
+                        while (index >= 0 && cropActionCache.ActionState is not ActionState.Crop)
                         {
                             cropActionCache = this.imageEditorInfo.ActionsCache!.EditorActionsCollection![index];
                             index--;
                         }
 
-                        if (cropActionCache.EditorActionType == EditorActionType.Cropping)
+                        if (cropActionCache.ActionState == ActionState.Crop)
                         {
                             this.annotationsLayout.CropView.CroppedAreaRect = cropActionCache!.Rect;
                             this.imageEditorInfo.ActionsCache!.CropActionCache = cropActionCache;
@@ -897,7 +897,7 @@ namespace Syncfusion.Maui.ImageEditor
                     }
 
                     this.imageEditorInfo!.ImageBounds = new Size(viewWidth, viewHeight);
-                    double originalRotate = action.RotateAngle - 90;
+                    double originalRotate = action.Rotation - 90;
                     if (action.IsRotateApplied)
                     {
                         var canvasWidthRequest = (!isUndo) ? this.annotationsLayout.CanvasView.WidthRequest : this.annotationsLayout.AvailableSize.Height;
@@ -919,7 +919,7 @@ namespace Syncfusion.Maui.ImageEditor
                         }
 
                         await Task.Delay(50);
-                        this.imageView.Rotation = action.RotateAngle;
+                        this.imageView.Rotation = action.Rotation;
                         this.imageView.InvalidateMeasure();
                     }
                     else
@@ -1062,7 +1062,7 @@ namespace Syncfusion.Maui.ImageEditor
             var viewHeight = editorAction.ViewRect.Height;
             var proportionalViewWidth = availableWidth;
             var proportionalViewHeight = availableHeight;
-            double originalRotate = editorAction.RotateAngle - 90;
+            double originalRotate = editorAction.Rotation - 90;
             var canvasWidthRequest = (!isUndo) ? this.annotationsLayout!.CanvasView!.WidthRequest : this.annotationsLayout.AvailableSize.Height;
             var canvasHeightRequest = (!isUndo) ? this.annotationsLayout.CanvasView.HeightRequest : this.annotationsLayout.AvailableSize.Width;
             proportionalViewWidth *= ((int)proportionalViewWidth / (int)viewWidth != 0) ? (int)proportionalViewWidth / (int)viewWidth : 1;
@@ -1090,7 +1090,7 @@ namespace Syncfusion.Maui.ImageEditor
             }
 
             this.imageEditorInfo.ImageBounds = new Size(editorAction.ViewRect.Width, editorAction.ViewRect.Height);
-            this.imageView.Rotation = (originalRotate >= 0 || editorAction.IsMirrorApplied) ? editorAction.RotateAngle : originalRotate;
+            this.imageView.Rotation = (originalRotate >= 0 || editorAction.IsMirrorApplied) ? editorAction.Rotation : originalRotate;
             this.annotationsLayout.RotateAnnotations(this.imageView.Rotation);
             this.imageEditorInfo.ActionsCache.CurrentEditorAction(true);
             this.imageView.InvalidateMeasure();
@@ -1309,9 +1309,9 @@ namespace Syncfusion.Maui.ImageEditor
         /// <param name="imageSource">source.</param>
         private void UpdateImageSoure(ImageSource imageSource)
         {
-            if (this.imageView.Source is ImageFileImageSource)
+            if (this.imageView.Source is FileImageSource)
             {
-                var file = this.imageView.Source as ImageFileImageSource;
+                var file = this.imageView.Source as FileImageSource;
                 var fileName = file!.File;
                 int index = fileName.IndexOf('.');
                 if (index != -1)
@@ -1331,7 +1331,7 @@ namespace Syncfusion.Maui.ImageEditor
                                 return;
                             }
                             
-                            var bytes = new Core.Internals.ImageSaveHelper().GetImageStreamFromUIImage(image!, this.imageEditorInfo.ImageFileFormat!.Value.ToString().ToLower()).ConvertStreamToByteArray();
+                            var bytes = new Core.Internals.ImageSaveHelper().GetImageStreamFromUIImage(image!, this.imageEditorInfo.ImageFileType!.Value.ToString().ToLower()).ConvertStreamToByteArray();
 
                             this.imageView.Source = ImageSource.FromStream(() => new MemoryStream(bytes));
                             this.imageEditorInfo.ImageBytes = bytes;

@@ -47,22 +47,22 @@ namespace Syncfusion.Maui.ImageEditor
 
             // A handler may replace the location; the value read back here is what JPEG writing
             // uses and what ImageSaved reports.
-            fileUri = savingArgs.SavingStreamLocation;
+            fileUri = savingArgs.FilePath;
 
             // A null location ends the save here, with ImageSaved reporting null, before the
             // cancel flag is read.
             if (fileUri == null)
             {
-                imageEditorInfo.InvokeImageSaved(new ImageSavedEventArgs() { FileLocation = null });
+                imageEditorInfo.RaiseImageSaved(new ImageSavedEventArgs() { Location = null });
                 return;
             };
 
-            if (savingArgs.IsCancel)
+            if (savingArgs.Cancel)
                 return;
 
             imageEditorInfo.SaveSettings();
 
-            if (imageFileType == ImageFileType.Jpg)
+            if (imageFileType == ImageFileType.Jpeg)
             {
                 // AsJPEG takes a quality from 0 to 1, so 1 is the highest quality. JPEG goes
                 // straight to fileUri without a picker.
@@ -102,7 +102,7 @@ namespace Syncfusion.Maui.ImageEditor
             // once that controller has been shown.
             didDismiss = () =>
             {
-                imageEditorInfo.InvokeImageSaved(new ImageSavedEventArgs() { FileLocation = fileUri });
+                imageEditorInfo.RaiseImageSaved(new ImageSavedEventArgs() { Location = fileUri });
             };
 
             AppResource.Root.PresentViewController(AppResource.ExportFileManager, true, didDismiss);

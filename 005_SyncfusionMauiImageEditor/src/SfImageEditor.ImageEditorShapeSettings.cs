@@ -38,6 +38,7 @@ namespace Syncfusion.Maui.ImageEditor
         {
             // SetValue rather than a backing field lets two-way bindings and change notifications
             // see the value. The default is red.
+            get { return (Color)GetValue(ColorProperty); }
             set { SetValue(ColorProperty, value); }
         }
 
@@ -48,6 +49,7 @@ namespace Syncfusion.Maui.ImageEditor
         {
             // Defaults to 1. No range check is made here, so zero or negative thicknesses are
             // stored as given.
+            get { return (double)GetValue(StrokeThicknessProperty); }
             set { SetValue(StrokeThicknessProperty, value); }
         }
 
@@ -57,6 +59,7 @@ namespace Syncfusion.Maui.ImageEditor
         public bool IsFilled
         {
             // Defaults to false, so IsFilled is off until it is set.
+            get { return (bool)GetValue(IsFilledProperty); }
             set { SetValue(IsFilledProperty, value); }
         }
 
@@ -67,6 +70,7 @@ namespace Syncfusion.Maui.ImageEditor
         {
             // Defaults to null, so code reading Points must handle a shape that was never given a
             // collection.
+            get { return (PointCollection)GetValue(PointsProperty); }
             set { SetValue(PointsProperty, value); }
         }
     }

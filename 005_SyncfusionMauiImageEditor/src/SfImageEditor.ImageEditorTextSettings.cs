@@ -48,6 +48,7 @@ namespace Syncfusion.Maui.ImageEditor
             // The default ImageEditorTextStyle is created once, in the static property
             // declaration. Every settings object that never assigns its own style therefore shares
             // that one instance, and changing its members changes them all.
+            get { return (ImageEditorTextStyle)GetValue(TextStyleProperty); }
             set { SetValue(TextStyleProperty, value); }
         }
 
@@ -56,6 +57,7 @@ namespace Syncfusion.Maui.ImageEditor
         /// </summary>
         public TextAlignment TextAlignment
         {
+            get { return (TextAlignment)GetValue(TextAlignmentProperty); }
             set { SetValue(TextAlignmentProperty, value); }
         }
 
@@ -64,6 +66,7 @@ namespace Syncfusion.Maui.ImageEditor
         /// </summary>
         public bool IsEditable
         {
+            get { return (bool)GetValue(IsEditableProperty); }
             set { SetValue(IsEditableProperty, value); }
         }
 
@@ -74,6 +77,7 @@ namespace Syncfusion.Maui.ImageEditor
         {
             // The default transparent brush is also a single instance shared by every settings
             // object that keeps the default.
+            get { return (Brush)GetValue(BackgroundProperty); }
             set { SetValue(BackgroundProperty, value); }
         }
     }

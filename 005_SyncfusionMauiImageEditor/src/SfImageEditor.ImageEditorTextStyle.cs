@@ -1,5 +1,6 @@
 using Syncfusion.Maui.Graphics.Internals;
 using Syncfusion.Maui.Themes;
+using Font = Microsoft.Maui.Font;
 
 namespace Syncfusion.Maui.ImageEditor
 {
@@ -40,6 +41,7 @@ namespace Syncfusion.Maui.ImageEditor
         {
             // Defaults to red. Every property in this class is two-way, so UI bound to the style
             // can write back into it.
+            get { return (Color)GetValue(TextColorProperty); }
             set { SetValue(TextColorProperty, value); }
         }
 
@@ -50,6 +52,7 @@ namespace Syncfusion.Maui.ImageEditor
         {
             // Defaults to 12. No lower bound is applied here, so zero or negative sizes are stored
             // as given.
+            get { return (double)GetValue(FontSizeProperty); }
             set { SetValue(FontSizeProperty, value); }
         }
 
@@ -58,6 +61,7 @@ namespace Syncfusion.Maui.ImageEditor
         /// </summary>
         public string FontFamily
         {
+            get { return (string)GetValue(FontFamilyProperty); }
             set { SetValue(FontFamilyProperty, value); }
         }
 
@@ -68,6 +72,7 @@ namespace Syncfusion.Maui.ImageEditor
         {
             // The default is the enum's zero value, FontAttributes.None, so text is neither bold
             // nor italic until this is set.
+            get { return (FontAttributes)GetValue(FontAttributesProperty); }
             set { SetValue(FontAttributesProperty, value); }
         }
 
@@ -79,6 +84,7 @@ namespace Syncfusion.Maui.ImageEditor
             // Defaults to true. The ITextElement change callbacks below do nothing. A font change
             // is therefore picked up only when Font is read again, which rebuilds it from the
             // current values.
+            get { return (bool)GetValue(FontAutoScalingEnabledProperty); }
             set { SetValue(FontAutoScalingEnabledProperty, value); }
         }
 

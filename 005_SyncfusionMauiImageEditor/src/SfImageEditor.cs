@@ -10,7 +10,6 @@ using Microsoft.Maui.Devices;
 using Microsoft.Maui.Graphics;
 using Syncfusion.Maui.Core;
 using Syncfusion.Maui.Core.Internals;
-using Syncfusion.Maui.Core.StateManager;
 using Syncfusion.Maui.Themes;
 
 namespace Syncfusion.Maui.ImageEditor
@@ -241,6 +240,11 @@ namespace Syncfusion.Maui.ImageEditor
         /// </summary>
         public ImageSource Source
         {
+            get
+            {
+                return (ImageSource)GetValue(SourceProperty);
+            }
+
             set
             {
                 SetValue(SourceProperty, value);
@@ -663,13 +667,13 @@ namespace Syncfusion.Maui.ImageEditor
             {
                 foreach (ImageEditorToolbar toolbar in this.Toolbars)
                 {
-                    toolbar.OnItemsLayoutPropertyChanged += this.OnToolbarSettingsPropertyChanged;
+                    toolbar.PropertyChanged += this.OnToolbarSettingsPropertyChanged;
                 }
             }
 
             if (this.ToolbarSettings != null)
             {
-                this.ToolbarSettings.OnToolbarPropertyChanged += this.OnToolbarSettingsPropertyChanged;
+                this.ToolbarSettings.PropertyChanged += this.OnToolbarSettingsPropertyChanged;
             }
         }
 
@@ -682,13 +686,13 @@ namespace Syncfusion.Maui.ImageEditor
             {
                 foreach (ImageEditorToolbar toolbar in this.Toolbars)
                 {
-                    toolbar.OnItemsLayoutPropertyChanged -= this.OnToolbarSettingsPropertyChanged;
+                    toolbar.PropertyChanged -= this.OnToolbarSettingsPropertyChanged;
                 }
             }
 
             if (this.ToolbarSettings != null)
             {
-                this.ToolbarSettings.OnToolbarPropertyChanged -= this.OnToolbarSettingsPropertyChanged;
+                this.ToolbarSettings.PropertyChanged -= this.OnToolbarSettingsPropertyChanged;
             }
         }
 
@@ -753,12 +757,6 @@ namespace Syncfusion.Maui.ImageEditor
                     return;    
                 }
 
-                var args = this.OnImageSaving();
-                if (args.Cancel)
-                {
-                    return;
-                }
-
                 var platformPath = string.Empty;
 #if ANDROID
                 if (DeviceInfo.Platform == DevicePlatform.Android)
@@ -812,6 +810,12 @@ namespace Syncfusion.Maui.ImageEditor
  
                 var finalStream = await this.Renderer.CreateSaveImageStreamAsync(imageSize, fileType, fileName);
                 this.finalImageStream = finalStream;
+                var args = this.OnImageSaving();
+                if (args.Cancel)
+                {
+                    return;
+                }
+
                 if (this.canSaveDocument)
                 {
                     ((IImageEditor)this).InvokeToolbarItemSelected(FooterToolbarDictionary.Done.ToString());
@@ -826,11 +830,9 @@ namespace Syncfusion.Maui.ImageEditor
                         case ImageFileType.Png:
                             SaveAsImage(path, ImageFileType.Png);
                             break;
-                        #if ANDROID || IOS
                         case ImageFileType.Pdf:
                             SaveAsPdf(path);
                             break;
-                        #endif
                     }
                 }
 
@@ -848,7 +850,7 @@ namespace Syncfusion.Maui.ImageEditor
         /// <param name="flipDirection">Direction of the flip.</param>
         public void Flip(ImageFlipDirection flipDirection)
         {
-            this.Renderer.ImageActions.Flip(flipDirection);
+            this.Renderer.ImageActions.FlipImage(flipDirection);
         }
 
         /// <summary>
@@ -864,7 +866,14 @@ namespace Syncfusion.Maui.ImageEditor
         /// </summary>
         public void Reset()
         {
-            this.Renderer.ImageActions.Reset();
+            CancelEventArgs args = new CancelEventArgs();
+            this.BeginReset?.Invoke(this, args);
+            if (args.Cancel)
+            {
+                return;
+            }
+
+            this.Renderer.ImageActions.Reset(false);
         }
 
         /// <summary>
@@ -898,7 +907,7 @@ namespace Syncfusion.Maui.ImageEditor
         /// </summary>
         public void AddCustomAnnotationView(View view, ImageEditorAnnotationSettings? annotationSettings = null)
         {
-            this.Renderer.ImageActions.AddCustomAnnotationView(view, annotationSettings);
+            this.Renderer.ImageActions.AddCustomView(view, annotationSettings);
         }
 
         /// <summary>
@@ -914,7 +923,7 @@ namespace Syncfusion.Maui.ImageEditor
         /// </summary>
         public void DeleteAnnotation()
         {
-            this.Renderer.ImageActions.DeleteSelectedAnnotation();
+            this.Renderer.ImageActions.DeleteAnnotaion();
         }
 
         /// <summary>
@@ -968,7 +977,7 @@ namespace Syncfusion.Maui.ImageEditor
         /// </summary>
         public void SaveEdits()
         {
-            this.Renderer.ImageActions.SaveEdits();
+            this.Renderer.ImageActions.SaveEdit();
         }
 
         /// <summary>
@@ -976,7 +985,7 @@ namespace Syncfusion.Maui.ImageEditor
         /// </summary>
         public void CancelEdits()
         {
-            this.Renderer.ImageActions.CancelEdits();
+            this.Renderer.ImageActions.CancelEdit();
         }
 
         /// <summary>
@@ -999,7 +1008,7 @@ namespace Syncfusion.Maui.ImageEditor
         /// <param name="textSettings">Settings for text annotation.</param>
         public void AddText(string text = "", ImageEditorTextSettings? textSettings = null)
         {
-            this.Renderer.ImageActions.AddTextAnnotation(text, textSettings);
+            this.Renderer.ImageActions.AddText(text, textSettings);
         }
 
         /// <summary>

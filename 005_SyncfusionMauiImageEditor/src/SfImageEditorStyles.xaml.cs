@@ -8,7 +8,6 @@ namespace Syncfusion.Maui.ImageEditor
 	/// <summary>
 	/// Represents the SfImageEditorStyles.
 	/// </summary>
-	[XamlFilePath("Theme\\SfImageEditorStyles.xaml")]
 	public partial class SfImageEditorStyles : ResourceDictionary
 	{
 		/// <summary>

@@ -58,8 +58,8 @@ namespace Syncfusion.Maui.ImageEditor
         internal ImageEditLayout(IImageEditor imageEditor)
         {
             this.imageEditorInfo = imageEditor;
-            this.undoStack = new Stack<EditorAction>();
-            this.redoStack = new Stack<EditorAction>();
+            this.undoStack = imageEditor.ActionsCache.ActionCollection;
+            this.redoStack = imageEditor.ActionsCache.Cache;
         }
 
         #endregion
@@ -69,17 +69,17 @@ namespace Syncfusion.Maui.ImageEditor
         /// <summary>
         /// Gets or sets a value indicating whether HasUnsavedDrawnAnnotations.
         /// </summary>
-        public bool HasUnsavedDrawnAnnotations { private get; set; }
+        public bool HasUnsavedDrawnAnnotations { get; set; }
 
         /// <summary>
         /// Gets or sets a value indicating whether HasUnsavedEdits. 
         /// </summary>
-        public bool HasUnsavedEdits { private get; set; }
+        public bool HasUnsavedEdits { get; set; }
 
         #endregion
         #region Interface implementation
 
-        ImageSource? IToolbarActions.Source => imageEditorInfo?.Source;
+        ImageSource? IToolbarActions.Source => imageEditorInfo?.ImageSource;
 
         ImageFileType IToolbarActions.ImageFileType => imageEditorInfo?.ImageFileType ?? ImageFileType.Jpeg;
 
@@ -111,6 +111,7 @@ namespace Syncfusion.Maui.ImageEditor
             if (this.currentAction != ToolbarAction.Rotate)
             {
                 this.RotateView(90);
+                this.PushUndoStack(ActionState.Rotate, 90);
             }
         }
 
@@ -297,7 +298,7 @@ namespace Syncfusion.Maui.ImageEditor
 
         void IToolbarActions.ShowSavePopup()
         {
-            this.saveToolbarItem?.UpdatePopup();
+            this.saveToolbarItem?.ShowPopup();
         }
 
         void IToolbarActions.InvalidateImageLayout()
@@ -461,26 +462,26 @@ namespace Syncfusion.Maui.ImageEditor
             if (undoStack.Count > 0)
             {
                 EditorAction undo = undoStack.Pop();
-                if (undo.State == ActionState.Crop)
+                if (undo.ActionState is ActionState.Crop or ActionState.Effect)
                 {
                     imageLayout.BeginUpdate();
-                    imageLayout.EditedSource = undo.Source;
+                    (imageLayout.EditedSource, undo.Source) = (undo.Source, imageLayout.EditedSource);
                     if (imageEditorInfo!.IsCircularCrop)
                     {
                         imageLayout.PixelSize = imageEditorInfo.ImageCropRect.Size;
                     }
                     imageLayout.EndUpdate();
                 }
-                else if (undo.State == ActionState.Flip)
+                else if (undo.ActionState == ActionState.Flip)
                 {
                     this.UndoRedoFlip(undo);
                 }
                 else if (undo.ActionState == ActionState.Rotate)
                 {
-                    this.RotateView(-undo.Value);
+                    this.RotateView(-undo.Rotation);
                 }
 
-                this.PushRedoStack(undo.State);
+                this.PushRedoStack(undo);
             }
         }
 
@@ -489,10 +490,10 @@ namespace Syncfusion.Maui.ImageEditor
             if (redoStack.Count > 0)
             {
                 EditorAction redoState = redoStack.Pop();
-                if (redoState.State == ActionState.Crop)
+                if (redoState.ActionState is ActionState.Crop or ActionState.Effect)
                 {
                     imageLayout.BeginUpdate();
-                    imageLayout.EditedSource = redoState.Source;
+                    (imageLayout.EditedSource, redoState.Source) = (redoState.Source, imageLayout.EditedSource);
                     if (imageEditorInfo!.IsCircularCrop)
                     {
                         imageLayout.PixelSize = imageEditorInfo.ImageCropRect.Size;
@@ -505,7 +506,7 @@ namespace Syncfusion.Maui.ImageEditor
                 }
                 else if (redoState.ActionState == ActionState.Rotate)
                 {
-                    this.RotateView(redoState.Value);
+                    this.RotateView(redoState.Rotation);
                 }
 
                 undoStack.Push(redoState);
@@ -515,6 +516,7 @@ namespace Syncfusion.Maui.ImageEditor
 
         private void EnableUndoRedo()
         {
+            this.HasUnsavedEdits = true;
             if (undoStack.Count > 0)
             {
                 if (undoStack.Peek().ActionState == ActionState.Annotations)
@@ -553,11 +555,12 @@ namespace Syncfusion.Maui.ImageEditor
                 imageLayout.FlipX = !imageLayout.FlipX;
             else
                 imageLayout.FlipY = !imageLayout.FlipY;
+            this.PushUndoStack(ActionState.Flip, flipDirection: direction);
         }
 
         private void UndoRedoFlip(EditorAction undo)
         {
-            if (undo.Direction == ImageFlipDirection.Horizontal)
+            if (undo.FlipDirection == ImageFlipDirection.Horizontal)
                 imageLayout.FlipX = !imageLayout.FlipX;
             else
                 imageLayout.FlipY = !imageLayout.FlipY;
@@ -570,6 +573,7 @@ namespace Syncfusion.Maui.ImageEditor
                 if (cropingPanel is not null)
                     cropingPanel.Removing -= CroppingPanel_Removing;
 
+                this.currentAction = ToolbarAction.Crop;
                 cropingPanel = new CropLayer();
                 Children.Add(cropingPanel);
                 this.cropingPanel.Initialize(this.imageLayout, cropParams =>
@@ -639,7 +643,7 @@ namespace Syncfusion.Maui.ImageEditor
 
         private void InitializeImageLayout()
         {
-            imageLayout ??= new ImageLayout();
+            imageLayout ??= new ImageLayout(imageEditorInfo!, this);
             imageLayout.UserViewMode = imageEditorInfo!.ViewMode;
             imageLayout.BeginUpdate();
             imageLayout.ShowHorizontalLine = imageEditorInfo.ShowGridLines;

@@ -1,7 +1,8 @@
 // Stand-in for MAUI's iOS / Mac Catalyst layer (MauiUIApplicationDelegate and the platform
 // services it gives the app): builds the app, gives it the main thread and its dispatcher,
 // preferences, the app data folder, the launcher, device info and answers to page alerts, shows
-// its window, and prints a line each time the shown page changes.
+// its window, gives the shown page's views their handlers and lays the page out at the screen's
+// size after each piece of main-thread work, and prints a line each time the shown page changes.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -61,9 +62,21 @@ namespace Microsoft.Maui
             if (window.Page != null)
                 window.Page.Handler = new HostElementHandler(context, window.Page);
 
-            loop.WorkDone += () => ReportShownPage(loop, window);
-            ReportShownPage(loop, window);
+            loop.WorkDone += () => ShowPage(loop, window, context);
+            ShowPage(loop, window, context);
             return true;
+        }
+
+        void ShowPage(NSRunLoop loop, Window window, IMauiContext context)
+        {
+            ReportShownPage(loop, window);
+            if (shownPage == null)
+                return;
+            // As the platform's views do, every view of the page has a handler, and the page is laid out.
+            HostElementHandler.Connect(context, shownPage);
+            var screen = UIScreen.MainScreen.Bounds;
+            ((IView)shownPage).Measure((double)screen.Width, (double)screen.Height);
+            ((IView)shownPage).Arrange(new Rect(0, 0, (double)screen.Width, (double)screen.Height));
         }
 
         static void SetPlatform(Type essentials, string method, params object[] implementation) =>
@@ -240,14 +253,37 @@ namespace Microsoft.Maui
             public DeviceType DeviceType => DeviceType.Physical;
         }
 
-        /// <summary>The native side of a window or page: it holds the MAUI context and nothing native.</summary>
+        /// <summary>
+        /// The native side of a window, page or view: it holds the MAUI context and nothing native.
+        /// Layouts measure and arrange their children as the platform asks them to; other views take
+        /// the size they ask for, else none; views added to a layout get handlers too.
+        /// </summary>
         sealed class HostElementHandler : IViewHandler
         {
             public bool HasContainer { get; set; }
             public object ContainerView => null;
             IView IViewHandler.VirtualView => VirtualView as IView;
-            public Size GetDesiredSize(double widthConstraint, double heightConstraint) => Size.Zero;
-            public void PlatformArrange(Rect frame) { }
+
+            public Size GetDesiredSize(double widthConstraint, double heightConstraint)
+            {
+                if (VirtualView is not IView view)
+                    return Size.Zero;
+                var size = view is ICrossPlatformLayout layout ? layout.CrossPlatformMeasure(widthConstraint, heightConstraint) : Size.Zero;
+                double width = view.Width >= 0 ? view.Width : size.Width, height = view.Height >= 0 ? view.Height : size.Height;
+                return new Size(Math.Clamp(Math.Min(width, widthConstraint), view.MinimumWidth, Math.Max(view.MinimumWidth, view.MaximumWidth)),
+                    Math.Clamp(Math.Min(height, heightConstraint), view.MinimumHeight, Math.Max(view.MinimumHeight, view.MaximumHeight)));
+            }
+
+            public void PlatformArrange(Rect frame) => (VirtualView as ICrossPlatformLayout)?.CrossPlatformArrange(new Rect(0, 0, frame.Width, frame.Height));
+
+            /// <summary>Gives the element and the elements under it handlers, where they have none.</summary>
+            internal static void Connect(IMauiContext context, IElement element)
+            {
+                element.Handler ??= new HostElementHandler(context, element);
+                if (element is IVisualTreeElement tree)
+                    foreach (var child in tree.GetVisualChildren().OfType<IElement>().ToList())
+                        Connect(context, child);
+            }
 
             public HostElementHandler(IMauiContext context, IElement element)
             {
@@ -260,8 +296,17 @@ namespace Microsoft.Maui
             public IMauiContext MauiContext { get; private set; }
             public void SetMauiContext(IMauiContext mauiContext) => MauiContext = mauiContext;
             public void SetVirtualView(IElement view) => VirtualView = view;
-            public void UpdateValue(string property) { }
-            public void Invoke(string command, object args = null) { }
+            public void UpdateValue(string property)
+            {
+                if (property == nameof(IContentView.Content) && VirtualView is IContentView { PresentedContent: IElement content })
+                    Connect(MauiContext, content);
+            }
+
+            public void Invoke(string command, object args = null)
+            {
+                if (args is Microsoft.Maui.Handlers.LayoutHandlerUpdate update)
+                    Connect(MauiContext, update.View);
+            }
             public void DisconnectHandler() { }
         }
     }

@@ -5,12 +5,21 @@ using Syncfusion.Maui.Core.Internals;
 
 namespace Syncfusion.Maui.ImageEditor
 {
-    /// <summary>Holds the annotations of the image and selects, orders and removes them.</summary>
-    internal class AnnotationsLayout : ImageEditorLayoutBase, IAnnotationLayout, IDisposable
+    /// <summary>
+    /// Holds the annotations of the image and selects, orders and removes them; the pointer's events
+    /// on it go to the annotation under the pointer, or to the one being drawn.
+    /// </summary>
+    internal class AnnotationsLayout : ImageEditorLayoutBase, IAnnotationLayout, IDisposable, ITouchListener
     {
         private readonly IImageEditor imageEditorInfo;
 
         private readonly IToolbarActions toolbarActions;
+
+        private IAnnotationView? touchedAnnotation;
+
+        private DateTime lastTap;
+
+        private Point lastTapPoint;
 
         internal AnnotationsLayout(IImageEditor imageEditorInfo, IToolbarActions toolbarActions)
         {
@@ -59,7 +68,40 @@ namespace Syncfusion.Maui.ImageEditor
 
         void IAnnotationLayout.ResetPathSelection() => this.SelectAnnotation(null);
 
-        int IAnnotationLayout.GetCurrentZIndex(View child) => this.AnnotationCollection.FindIndex(annotation => annotation.View == child);
+        int IAnnotationLayout.GetCurrentZIndex(View child) => this.AnnotationCollection.FirstOrDefault(annotation => annotation.View == child)?.ZIndex ?? this.AnnotationCollection.Count;
+
+        /// <summary>Gets where the image lies in this layout: where its image layout shows it.</summary>
+        public Rect ImageFrame => (this.Parent as ImageLayout)?.ImageFrame ?? Rect.Zero;
+
+        public Size ImageSize => (this.Parent as ImageLayout)?.PixelSize ?? Size.Zero;
+
+        /// <summary>
+        /// Sends the pointer to the annotation being drawn, else to the front annotation under it,
+        /// which a press selects; a press on no annotation clears the selection, and a second tap
+        /// in the same place soon after the first is a double tap.
+        /// </summary>
+        void ITouchListener.OnTouch(Core.Internals.PointerEventArgs e)
+        {
+            if (e.Action == Core.Internals.PointerActions.Pressed)
+            {
+                this.touchedAnnotation = this.SelectedAnnotation is ShapeView { IsDrawing: true } drawing ? drawing
+                    : this.AnnotationCollection.LastOrDefault(annotation => annotation.View.AnnotationBounds.Contains(e.TouchPoint))?.View;
+                this.SelectAnnotation(this.touchedAnnotation?.AnnotationId);
+                bool isDoubleTap = DateTime.UtcNow - this.lastTap < TimeSpan.FromMilliseconds(500) && this.lastTapPoint.Distance(e.TouchPoint) < AnnotationGesture.HandleSize;
+                this.lastTap = isDoubleTap ? DateTime.MinValue : DateTime.UtcNow;
+                this.lastTapPoint = e.TouchPoint;
+                if (isDoubleTap)
+                {
+                    this.touchedAnnotation?.OnDoubleTap();
+                }
+            }
+
+            (this.touchedAnnotation as ITouchListener)?.OnTouch(e);
+            if (e.Action is Core.Internals.PointerActions.Released or Core.Internals.PointerActions.Cancelled)
+            {
+                this.touchedAnnotation = null;
+            }
+        }
 
         internal void AddAnnotation(AnnotationShape shapeType, ImageEditorShapeSettings shapeSettings, AnnotationCache annotationCache) =>
             this.Add(new ShapeView(this, shapeType, shapeSettings ?? new ImageEditorShapeSettings(), this.imageEditorInfo, this.toolbarActions, annotationCache), annotationCache);
@@ -88,13 +130,17 @@ namespace Syncfusion.Maui.ImageEditor
             this.Remove(annotation);
         }
 
+        /// <summary>Removes every annotation, as one undo step.</summary>
         internal void ClearAnnotations()
         {
-            foreach (AnnotationBase annotation in this.AnnotationCollection.ToList())
+            if (this.AnnotationCollection.Count == 0)
             {
-                annotation.View.PushRemoveUndoAction();
-                this.Remove(annotation);
+                return;
             }
+
+            List<AnnotationCache> removed = this.AnnotationCollection.Select(annotation => annotation.View.CreateAnnotationCache(AnnotationCacheAction.Remove)).ToList();
+            this.AnnotationCollection.ToList().ForEach(this.Remove);
+            this.toolbarActions.PushUndoStack(new EditorAction() { ActionState = ActionState.Annotations, Annotations = removed }, false);
         }
 
         /// <summary>Selects the annotation of the id; null clears the selection.</summary>
@@ -126,22 +172,37 @@ namespace Syncfusion.Maui.ImageEditor
             this.OrderAnnotations();
         }
 
-        /// <summary>Puts back or takes away the annotation of an undo or redo step.</summary>
+        /// <summary>
+        /// Puts back or takes away the annotations of an undo or redo step, or gives an annotation back
+        /// the state it had; the step then holds the state it replaced, for the way back.
+        /// </summary>
         internal void UndoRedoShape(EditorAction editorAction, bool isUndo)
         {
-            AnnotationCache cache = editorAction.AnnotationCache;
-            bool add = (cache.CacheAction == AnnotationCacheAction.Remove) == isUndo;
-            AnnotationBase? annotation = this.AnnotationCollection.FirstOrDefault(item => item.ID.Equals(cache.AnnotationId));
-            if (add && annotation == null)
+            List<AnnotationCache> caches = editorAction.Annotations ?? [editorAction.AnnotationCache];
+            for (int index = 0; index < caches.Count; index++)
             {
-                this.Restore(cache);
+                AnnotationCache cache = caches[index];
+                AnnotationBase? annotation = this.AnnotationCollection.FirstOrDefault(item => item.ID.Equals(cache.AnnotationId));
+                bool isAdded = cache.CacheAction == AnnotationCacheAction.PropertyChange || (cache.CacheAction == AnnotationCacheAction.Remove) == isUndo;
+                if (annotation != null)
+                {
+                    caches[index] = annotation.View.CreateAnnotationCache(cache.CacheAction);
+                    this.Remove(annotation);
+                }
+
+                if (isAdded)
+                {
+                    this.Restore(cache);
+                }
             }
-            else if (!add && annotation != null)
+
+            if (editorAction.Annotations == null)
             {
-                this.Remove(annotation);
+                editorAction.AnnotationCache = caches[0];
             }
         }
 
+        /// <summary>Mirrors the annotations with the image.</summary>
         internal void FlipAnnotations(Size viewSize, ImageFlipDirection flipDirection)
         {
             foreach (AnnotationBase annotation in this.AnnotationCollection)
@@ -150,6 +211,7 @@ namespace Syncfusion.Maui.ImageEditor
             }
         }
 
+        /// <summary>Turns the annotations with the image, clockwise.</summary>
         internal void RotateAnnotations(double rotation)
         {
             foreach (AnnotationBase annotation in this.AnnotationCollection)
@@ -222,7 +284,10 @@ namespace Syncfusion.Maui.ImageEditor
             this.AnnotationCollection.Add(new AnnotationBase(annotation) { ZIndex = zIndex });
             this.CanvasView.Children.Insert(this.CanvasView.Children.IndexOf(this.SelectionView), view);
             this.OrderAnnotations();
-            this.SelectAnnotation(annotation.AnnotationId);
+            if (annotationCache == null)
+            {
+                this.SelectAnnotation(annotation.AnnotationId);
+            }
         }
 
         private void Remove(AnnotationBase annotation)
@@ -234,6 +299,7 @@ namespace Syncfusion.Maui.ImageEditor
 
             this.AnnotationCollection.Remove(annotation);
             this.CanvasView.Children.Remove((View)annotation.View);
+            (annotation.View as IDisposable)?.Dispose();
         }
 
         private void OrderAnnotations()

@@ -99,9 +99,85 @@ namespace Syncfusion.Maui.ImageEditor
             annotationsLayout.LoadAnnotations(data.annotations);
         }
 
-        internal static AnnotationDetails GetAnnotationDetails(IAnnotationView annotation) => new AnnotationDetails() { AnnotationType = annotation.AnnotationShape, AnnotationId = annotation.AnnotationId };
+        /// <summary>An annotation as the stream holds it: its kind, bounds in the image's pixels and settings.</summary>
+        internal static AnnotationDetails GetAnnotationDetails(IAnnotationView annotation)
+        {
+            AnnotationCache cache = annotation.CreateAnnotationCache(AnnotationCacheAction.Add);
+            ImageEditorAnnotationSettings settings = cache.AnnotationSettings;
+            AnnotationDetails details = new AnnotationDetails()
+            {
+                AnnotationType = cache.ShapeType,
+                AnnotationId = cache.AnnotationId,
+                Bounds = ImageHelper.RelativeToPixels(cache.RelativeRect ?? Rect.Zero, cache.ViewSize),
+                ViewSize = cache.ViewSize,
+                LineStartIndex = cache.LineStaringIndex,
+                PolyShapePoints = cache.PolyShapePoints,
+                PathList = cache.PathList?.Select(path => (IEnumerable<PointF>)path.Points.ToList()).ToList(),
+                Text = cache.Text,
+                TextScale = cache.TextScale,
+                TextRotation = cache.Rotation,
+                AllowDrag = settings.AllowDrag,
+                AllowResize = settings.AllowResize,
+                Opacity = settings.Opacity,
+                RotationAngle = settings.RotationAngle,
+                IsRotatable = settings.IsRotatable,
+            };
+            if (settings is ImageEditorShapeSettings shape)
+            {
+                details.Color = shape.Color.ToArgbHex(true);
+                details.IsFilled = shape.IsFilled;
+                details.StrokeThickness = shape.StrokeThickness;
+            }
+            else if (settings is ImageEditorTextSettings text)
+            {
+                details.IsEditable = text.IsEditable;
+                details.TextAlignment = text.TextAlignment;
+                details.TextBackground = (text.Background as SolidColorBrush)?.Color.ToArgbHex(true);
+                details.TextColor = text.TextStyle.TextColor.ToArgbHex(true);
+                details.FontSize = text.TextStyle.FontSize;
+                details.FontAttributes = text.TextStyle.FontAttributes;
+                details.FontFamily = text.TextStyle.FontFamily;
+            }
 
-        internal static AnnotationCache GetAnnotationCache(AnnotationDetails details) => new AnnotationCache() { ShapeType = details.AnnotationType, AnnotationId = details.AnnotationId };
+            return details;
+        }
+
+        /// <summary>The record an annotation is made again from, with settings of its kind.</summary>
+        internal static AnnotationCache GetAnnotationCache(AnnotationDetails details)
+        {
+            ImageEditorAnnotationSettings settings = details.AnnotationType switch
+            {
+                AnnotationShape.Text => new ImageEditorTextSettings()
+                {
+                    IsEditable = details.IsEditable,
+                    TextAlignment = details.TextAlignment,
+                    Background = new SolidColorBrush(Color.FromArgb(details.TextBackground ?? "#00000000")),
+                    TextStyle = new ImageEditorTextStyle() { TextColor = Color.FromArgb(details.TextColor), FontSize = details.FontSize, FontAttributes = details.FontAttributes, FontFamily = details.FontFamily ?? string.Empty },
+                },
+                AnnotationShape.CustomView => new ImageEditorAnnotationSettings(),
+                _ => new ImageEditorShapeSettings() { Color = Color.FromArgb(details.Color), IsFilled = details.IsFilled, StrokeThickness = details.StrokeThickness },
+            };
+            settings.AllowDrag = details.AllowDrag;
+            settings.AllowResize = details.AllowResize;
+            settings.Opacity = details.Opacity;
+            settings.RotationAngle = details.RotationAngle;
+            settings.IsRotatable = details.IsRotatable;
+            settings.Id = details.AnnotationId;
+            return new AnnotationCache()
+            {
+                AnnotationId = details.AnnotationId,
+                ShapeType = details.AnnotationType,
+                AnnotationSettings = settings,
+                RelativeRect = ImageHelper.PixelsToRelative(details.Bounds, details.ViewSize),
+                ViewSize = details.ViewSize,
+                LineStaringIndex = details.LineStartIndex,
+                PolyShapePoints = details.PolyShapePoints,
+                PathList = details.PathList?.Select(points => ImageHelper.ToPath(points.Select(point => (Point)point))).ToList(),
+                Text = details.Text,
+                TextScale = details.TextScale,
+                Rotation = details.TextRotation,
+            };
+        }
 
         /// <summary>The image and the annotations, as the stream holds them.</summary>
         [DataContract]

@@ -12,6 +12,12 @@ namespace Syncfusion.Maui.ImageEditor
         /// <summary>The image the last change of the edited source replaced.</summary>
         private ImageSource? replacedSource;
 
+        /// <summary>The views of the editor's toolbars.</summary>
+        private ToolbarLayout? toolbarLayout;
+
+        /// <summary>The names of the toolbars this layout has filled with its own items.</summary>
+        private readonly HashSet<string> filledToolbars = new HashSet<string>();
+
         /// <summary>
         /// Gets or sets the edited image the image layout shows; setting it keeps the image it replaces
         /// for the undo step of the edit.
@@ -80,7 +86,6 @@ namespace Syncfusion.Maui.ImageEditor
         private async Task<string> GetImageStreamSource(StreamImageSource source)
         {
             string path = Path.Combine(FileSystem.CacheDirectory, $"picked-{Guid.NewGuid():N}");
-            Directory.CreateDirectory(FileSystem.CacheDirectory);
             using (Stream stream = await source.Stream(CancellationToken.None))
             using (FileStream file = File.Create(path))
             {
@@ -96,7 +101,7 @@ namespace Syncfusion.Maui.ImageEditor
 
         #region IToolbarActions
 
-        ICollection<string> IToolbarActions.ContainsItems => [];
+        ICollection<string> IToolbarActions.ContainsItems => this.filledToolbars;
 
         double IToolbarActions.CurrentCropRatio
         {
@@ -118,10 +123,119 @@ namespace Syncfusion.Maui.ImageEditor
 
         void IToolbarActions.InitializeToolbars()
         {
+            this.toolbarLayout ??= new ToolbarLayout((SfImageEditor)this.imageEditorInfo!);
+            if (!this.Children.Contains(this.toolbarLayout))
+            {
+                this.Children.Add(this.toolbarLayout);
+            }
         }
 
+        /// <summary>
+        /// Fills the editor's header and footer toolbars with the items of the editor's actions, as
+        /// its toolbar settings name them: browse, undo, redo, reset and save on the header; crop
+        /// (with the crop types), rotate, flip, effects (with a strength and the effects) and shapes
+        /// (with the shapes and text) on the footer; done and cancel as footer items.
+        /// </summary>
         void IToolbarActions.AddToolbar()
         {
+            SfImageEditor editor = (SfImageEditor)this.imageEditorInfo!;
+            ImageEditorToolbarSettings settings = editor.ToolbarSettings;
+            ImageEditorToolbarItem Item(string name, bool isEnabled = true) => new ImageEditorToolbarItem() { Name = name, Text = name, IsVisible = true, IsEnabled = isEnabled };
+            ImageEditorToolbar SubToolbar(string name, IEnumerable<ImageEditorToolbarItem> items) => new ImageEditorToolbar() { Name = name, ToolbarItems = [.. items] };
+            IEnumerable<string> Flags<T>(T flags) where T : struct, Enum => Enum.GetValues<T>().Where(value => flags.HasFlag(value)).Select(value => value.ToString());
+
+            ImageEditorToolbar header = editor.Toolbars.First(toolbar => toolbar.Name == "ToolbarHeader");
+            header.Position = ToolbarPosition.Top;
+            header.IsVisible = true;
+            header.ToolbarItems = [Item("Browse"), Item("Undo", false), Item("Redo", false), Item("Reset"), Item("Save")];
+
+            ImageEditorToolbarItem crop = Item("Crop"), effects = Item("Effects"), shapes = Item("Shapes");
+            crop.SubToolbars = [SubToolbar("CropTypes", Flags(settings.CropTypes).Select(type => Item(type)))];
+            ImageEditorToolbarItem strength = Item("EffectValue");
+            strength.View = new Slider(-100, 100, 0) { WidthRequest = 120 };
+            effects.SubToolbars = [SubToolbar("EffectTypes", Flags(settings.EffectTypes).Select(effect => Item(effect)).Prepend(strength))];
+            shapes.SubToolbars = [SubToolbar("Shapes", Flags(settings.Shapes).Select(shape => Item(shape)))];
+            ImageEditorToolbar footer = editor.Toolbars.First(toolbar => toolbar.Name == "FooterToolbar");
+            footer.IsVisible = true;
+            footer.ToolbarItems = [crop, Item("Rotate"), Item("FlipHorizontal"), Item("FlipVertical"), effects, shapes];
+
+            settings.FooterToolbarItems.Clear();
+            settings.FooterToolbarItems.AddRange([Item("Done"), Item("Cancel")]);
+            this.filledToolbars.UnionWith(["ToolbarHeader", "FooterToolbar"]);
+            this.toolbarLayout?.UpdateToolbars();
+        }
+
+        /// <summary>Shows the toolbars again after the editor's toolbars or their settings changed.</summary>
+        internal void UpdateToolbars() => this.toolbarLayout?.UpdateToolbars();
+
+        /// <summary>
+        /// Runs a toolbar item by its name: the editor's actions, a crop type of the crop item's sub
+        /// toolbar, an effect (at the strength item's value), or a shape (a text for Text).
+        /// </summary>
+        internal void RunToolbarAction(ImageEditorToolbarItem item)
+        {
+            SfImageEditor editor = (SfImageEditor)this.imageEditorInfo!;
+            bool IsIn(string parent) => editor.Toolbars?.SelectMany(toolbar => toolbar.GetToolbarItems()).Any(parentItem => parentItem.Name == parent && parentItem.SubToolbars?.Any(sub => sub.GetToolbarItems().Contains(item)) == true) == true;
+            switch (item.Name)
+            {
+                case "Browse":
+                    ((IToolbarActions)this).ShowImagePicker();
+                    break;
+                case "Undo":
+                    editor.Undo();
+                    break;
+                case "Redo":
+                    editor.Redo();
+                    break;
+                case "Reset":
+                    editor.Reset();
+                    break;
+                case "Save":
+                    this.SaveFromToolbar();
+                    break;
+                case "Crop":
+                    editor.Crop();
+                    break;
+                case "Done":
+                    editor.SaveEdits();
+                    break;
+                case "Cancel":
+                    editor.CancelEdits();
+                    break;
+                case "Rotate":
+                    editor.Rotate();
+                    break;
+                case "FlipHorizontal":
+                    editor.Flip(ImageFlipDirection.Horizontal);
+                    break;
+                case "FlipVertical":
+                    editor.Flip(ImageFlipDirection.Vertical);
+                    break;
+                case "Text":
+                    editor.AddText();
+                    break;
+                case string name when IsIn("Crop") && Enum.TryParse(name, out ImageCropType cropType):
+                    editor.Crop(cropType);
+                    break;
+                case string name when Enum.IsDefined(typeof(ImageEffect), name):
+                    double strength = (editor.Toolbars?.SelectMany(toolbar => toolbar.GetToolbarItems().Concat(toolbar.GetToolbarItems().SelectMany(parent => parent.SubToolbars ?? []).SelectMany(sub => sub.GetToolbarItems())))
+                        .FirstOrDefault(option => option.Name == "EffectValue")?.View as Slider)?.Value ?? 0;
+                    editor.ImageEffect(Enum.Parse<ImageEffect>(name), strength);
+                    break;
+                case string name when Enum.IsDefined(typeof(AnnotationShape), name):
+                    editor.AddShape(Enum.Parse<AnnotationShape>(name));
+                    break;
+            }
+        }
+
+        /// <summary>Saves the edited image as the device saves it: to the app's cache, or to a folder picked for a PNG.</summary>
+        private void SaveFromToolbar()
+        {
+            ImageFileType fileType = ((IToolbarActions)this).ImageFileType is ImageFileType.Jpeg ? ImageFileType.Jpeg : ImageFileType.Png;
+            Stream stream = this.imageEditorInfo!.SaveAsEditedSource(this.imageEditorInfo.ImageSource!, fileType, Rect.Zero, 0, 0, true, null, null, null).Result;
+            UIKit.UIImage image = UIKit.UIImage.LoadFromData(Foundation.NSData.FromArray(stream.ConvertStreamToByteArray()))!;
+            stream.Position = 0;
+            NativeHelper.SaveImage(image, stream, this.imageEditorInfo, fileType, null, $"ImageEditor.{fileType.ToString().ToLowerInvariant()}", this, null);
         }
 
         Task IToolbarActions.LoadImageAsync(ImageSource? source)
@@ -163,6 +277,11 @@ namespace Syncfusion.Maui.ImageEditor
 
         void IToolbarActions.ChangeAnnotationSelectionVisiblity(bool isVisible)
         {
+            if (this.toolbarLayout != null)
+            {
+                this.toolbarLayout.IsVisible = isVisible;
+            }
+
             if (!isVisible)
             {
                 ((IToolbarActions)this).ClearSelection();

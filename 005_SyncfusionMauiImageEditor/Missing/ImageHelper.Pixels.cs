@@ -2,6 +2,7 @@
 // flip, crop (rectangle or ellipse), the colour effects and blur, and encoding PNG, JPEG or PDF
 // with the annotations drawn over the image. Each edit takes encoded bytes and gives new ones.
 using System.Runtime.CompilerServices;
+using Microsoft.Maui.Graphics.Skia;
 using SkiaSharp;
 
 namespace Syncfusion.Maui.ImageEditor
@@ -151,6 +152,12 @@ namespace Syncfusion.Maui.ImageEditor
             {
                 using SKImage image = SKImage.FromBitmap(source);
                 canvas.DrawImage(image, SKRect.Create(width, height), new SKSamplingOptions(SKFilterMode.Linear, SKMipmapMode.Linear));
+                if (area.Width > 0 && area.Height > 0)
+                {
+                    canvas.Scale((float)(width / area.Width), (float)(height / area.Height));
+                    canvas.Translate((float)-area.X, (float)-area.Y);
+                    DrawAnnotations(canvas, annotations);
+                }
             }
 
             if (fileType == ImageFileType.Pdf)
@@ -168,6 +175,29 @@ namespace Syncfusion.Maui.ImageEditor
 
         /// <summary>The image as a string that a data contract can hold.</summary>
         internal static string ToSerializeObject(this ImageSource source) => Convert.ToBase64String(GetImageBytes(source)!);
+
+        /// <summary>
+        /// Draws each annotation as its view draws itself: a shape over the whole layout, a text
+        /// in its box, turned and faded as it is shown. A custom view of the app is not drawn.
+        /// </summary>
+        private static void DrawAnnotations(SKCanvas canvas, IEnumerable<View> annotations)
+        {
+            foreach (View view in annotations)
+            {
+                if (view is not IDrawable drawable || view is CustomViewLayout)
+                {
+                    continue;
+                }
+
+                Rect frame = view is ShapeView ? new Rect(0, 0, 0, 0) : ((IAnnotationView)view).AnnotationBounds;
+                canvas.Save();
+                canvas.Translate((float)frame.X, (float)frame.Y);
+                canvas.SaveLayer(new SKPaint() { Color = SKColors.Black.WithAlpha((byte)(255 * Math.Clamp(view.Opacity, 0, 1))) });
+                drawable.Draw(new SkiaCanvas() { Canvas = canvas }, new RectF(0, 0, (float)frame.Width, (float)frame.Height));
+                canvas.Restore();
+                canvas.Restore();
+            }
+        }
 
         private static SKBitmap Decode(byte[] bytes) => SKBitmap.Decode(bytes) ?? throw new InvalidDataException("The image could not be read.");
 

@@ -1,9 +1,10 @@
 // The members of ImageLayout that ImageEditLayout and ImageLayout.cs use and the first commit
 // defines nowhere: the edited image it shows, rotating and mirroring it, its size and frame, reset
-// and zoom, and the annotations it holds as the editor's layout asks for them.
+// and zoom, and the annotations it holds as the editor's layout asks for them (its
+// ImageEditLayoutHelper).
 namespace Syncfusion.Maui.ImageEditor
 {
-    internal partial class ImageLayout
+    internal partial class ImageLayout : ImageEditLayoutHelper
     {
         private bool flipX;
 
@@ -115,7 +116,7 @@ namespace Syncfusion.Maui.ImageEditor
 
         internal IEnumerable<View> AnnotationViews => this.annotationsLayout?.AnnotationViews ?? [];
 
-        internal Rect AnnotationArea => this.annotationsLayout?.Bounds ?? Rect.Zero;
+        internal Rect AnnotationArea => this.ImageFrame;
 
         internal List<View> CustomViews => this.annotationsLayout?.CustomViews ?? [];
 
@@ -171,11 +172,39 @@ namespace Syncfusion.Maui.ImageEditor
             }
         }
 
-        /// <summary>Mirrors or turns the edited image's pixels and shows the result.</summary>
+        /// <summary>Mirrors or turns the edited image's pixels and shows the result; the annotations go with the image.</summary>
         private void TransformImage(double rotation, ImageFlipDirection flipDirection)
         {
             this.EditedSource = ImageHelper.FromBytes(ImageHelper.Transform(this.imageEditorInfo.ImageBytes!, rotation, flipDirection));
+            if (flipDirection == ImageFlipDirection.None)
+            {
+                this.annotationsLayout?.RotateAnnotations(rotation);
+            }
+            else
+            {
+                this.annotationsLayout?.FlipAnnotations(this.PixelSize, flipDirection);
+            }
         }
+
+        void ImageEditLayoutHelper.AddShape(AnnotationShape shapeType, ImageEditorShapeSettings shapeSettings) => this.AddShape(shapeType, shapeSettings);
+
+        void ImageEditLayoutHelper.AddCustomView(View customView, ImageEditorAnnotationSettings annotationSettings) => this.AddCustomView(customView, annotationSettings);
+
+        void ImageEditLayoutHelper.AddText(string text, ImageEditorTextSettings textSettings) => this.AddText(text, textSettings);
+
+        void ImageEditLayoutHelper.ClearAnnotations() => this.ClearAnnotations();
+
+        void ImageEditLayoutHelper.DeleteAnnotation() => this.DeleteAnnotation(true);
+
+        void ImageEditLayoutHelper.ClearSelection() => this.ClearSelection();
+
+        void ImageEditLayoutHelper.SendForwardBackward(bool isBackward) => this.UpdateZIndex(!isBackward, true);
+
+        void ImageEditLayoutHelper.SendToFront() => this.UpdateZIndex(true, false);
+
+        void ImageEditLayoutHelper.SendToBack() => this.UpdateZIndex(false, false);
+
+        void ImageEditLayoutHelper.SelectAnnotation(object annotationID) => this.SelectAnnotation(annotationID);
 
         /// <summary>Sizes the image view for a flip the first time the flip animation steps.</summary>
         private bool UpdateImageView(ImageFlipDirection flipDirection, double width, double height, double scaleX, double scaleY, bool isImageUpdated)

@@ -13,6 +13,9 @@ namespace Syncfusion.Maui.ImageEditor
 
         void RaiseImageLoaded();
 
+        /// <summary>Raises AnnotationSelected, or AnnotationUnselected, with the annotation's settings.</summary>
+        void RaiseAnnotationSelection(ImageEditorAnnotationSettings annotationSettings, bool isSelected);
+
         void InvokeImageSaving(ImageSavingEventArgs eventArgs);
 
         void InvokeToolbarItemSelected(string name);
@@ -231,6 +234,12 @@ namespace Syncfusion.Maui.ImageEditor
         void TransformView(double rotation, ImageFlipDirection? flipDirection);
 
         void UpdateAnnotationSettingsChange(string propertyName, object value);
+
+        /// <summary>Gets where the annotation lies in its layout.</summary>
+        Rect AnnotationBounds { get; }
+
+        /// <summary>A record of the annotation as it is now, for an undo step or to write it out.</summary>
+        AnnotationCache CreateAnnotationCache(AnnotationCacheAction cacheAction);
     }
 
     /// <summary>An annotation view that shows its selection with the settings it is given.</summary>

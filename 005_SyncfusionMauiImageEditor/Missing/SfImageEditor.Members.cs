@@ -43,11 +43,6 @@ namespace Syncfusion.Maui.ImageEditor
         /// </summary>
         internal ImageEditorRenderer Renderer { get; set; }
 
-        /// <summary>
-        /// Gets or sets the picker the browse action asks for an image, instead of the file picker.
-        /// </summary>
-        internal Func<Task<ImageSource>>? GetPickerFile { get; set; }
-
         private IToolbarActions InitializeToolbarActions() => this.Renderer.ImageActions;
 
         private void ExpandImageEditorToolbar() => ((IView)this).InvalidateMeasure();
@@ -102,19 +97,41 @@ namespace Syncfusion.Maui.ImageEditor
 
         void IImageEditor.InvokeImageSaving(ImageSavingEventArgs eventArgs) => this.ImageSaving?.Invoke(this, eventArgs);
 
+        void IImageEditor.RaiseAnnotationSelection(ImageEditorAnnotationSettings annotationSettings, bool isSelected)
+        {
+            if (isSelected)
+            {
+                this.AnnotationSelected?.Invoke(this, new AnnotationSelectedEventArgs() { AnnotationSettings = annotationSettings });
+            }
+            else
+            {
+                this.AnnotationUnselected?.Invoke(this, new AnnotationUnselectedEventArgs() { AnnotationSettings = annotationSettings });
+            }
+        }
+
         void IImageEditor.RaiseImageEditorPickingEvent(CancelEventArgs eventArgs) => this.BrowseImage?.Invoke(this, eventArgs);
 
+        /// <summary>Raises ToolbarItemSelected for the item of the name; unless a handler cancels it, the item runs.</summary>
         void IImageEditor.InvokeToolbarItemSelected(string name)
         {
-            ImageEditorToolbarItem? item = this.Toolbars?.SelectMany(toolbar => toolbar.GetToolbarItems()).Concat(this.ToolbarSettings.FooterToolbarItems)
-                .FirstOrDefault(toolbarItem => toolbarItem.Name == name);
+            IEnumerable<ImageEditorToolbarItem> Items(IEnumerable<ImageEditorToolbar>? toolbars) =>
+                toolbars?.SelectMany(toolbar => toolbar.GetToolbarItems()).SelectMany(item => Items(item.SubToolbars).Prepend(item)) ?? [];
+            ImageEditorToolbarItem? item = Items(this.Toolbars).Concat(this.ToolbarSettings.FooterToolbarItems).FirstOrDefault(toolbarItem => toolbarItem.Name == name);
             ToolbarItemSelectedEventArgs args = new ToolbarItemSelectedEventArgs() { ToolbarItem = item! };
             this.ToolbarItemSelected?.Invoke(this, args);
+            if (!args.Cancel && item != null)
+            {
+                this.Renderer.Layout.RunToolbarAction(item);
+            }
         }
 
         void IImageEditor.Refresh() => this.InvalidateDrawable();
 
-        void IImageEditor.UpdateViewBox() => ((IView)this).InvalidateMeasure();
+        void IImageEditor.UpdateViewBox()
+        {
+            this.Renderer.Layout.UpdateToolbars();
+            ((IView)this).InvalidateMeasure();
+        }
 
         void IImageEditor.SetUndoRedo(bool canUndo, bool canRedo)
         {
@@ -147,7 +164,12 @@ namespace Syncfusion.Maui.ImageEditor
 
         ImageFileType? IImageEditor.ImageFileType => this.imageEdit.FileType;
 
-        Func<Task<ImageSource>>? IImageEditor.GetPickerFile => this.GetPickerFile;
+        /// <summary>Gets the picker the browse action asks for an image: the device's file picker.</summary>
+        Func<Task<ImageSource>>? IImageEditor.GetPickerFile => async () =>
+        {
+            FileResult? file = await FilePicker.Default.PickAsync(new PickOptions() { PickerTitle = "Image" });
+            return file == null ? null! : ImageSource.FromFile(file.FullPath);
+        };
 
         ImageBounds IImageEditor.ImageBounds
         {
@@ -228,7 +250,16 @@ namespace Syncfusion.Maui.ImageEditor
 
             IEnumerable<View> annotations = withAnnotations ? this.Renderer.Layout.AnnotationViews : [];
             stream ??= new MemoryStream();
-            ImageHelper.Encode(image, fileType, imageSize, annotations, this.Renderer.Layout.AnnotationArea, stream);
+            editor.IsSave = true;
+            try
+            {
+                ImageHelper.Encode(image, fileType, imageSize, annotations, this.Renderer.Layout.AnnotationArea, stream);
+            }
+            finally
+            {
+                editor.IsSave = false;
+            }
+
             stream.Position = 0;
             return Task.FromResult(stream);
         }

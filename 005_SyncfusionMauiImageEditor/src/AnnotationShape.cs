@@ -62,17 +62,17 @@ namespace Syncfusion.Maui.ImageEditor
         Pen = 0x400,
 
         /// <summary>
-        /// Text annotation.
+        /// Specifies text annotation.
         /// </summary>
         Text = 0x800,
 
         /// <summary>
-        /// Freehand line annotation.
+        /// Specifies freehand line annotation.
         /// </summary>
         FreehandLine = 0x1000,
 
         /// <summary>
-        /// Custom view annotation.
+        /// Specifies custom view annotation.
         /// </summary>
         CustomView = 0x2000,
     }

@@ -16,5 +16,15 @@ namespace Syncfusion.Maui.ImageEditor
         /// <param name="child">child view.</param>
         /// <returns>current z-index.</returns>
         int GetCurrentZIndex(View child);
+
+        /// <summary>
+        /// Gets where the image lies in the layout.
+        /// </summary>
+        Rect ImageFrame { get; }
+
+        /// <summary>
+        /// Gets the size of the image in pixels.
+        /// </summary>
+        Size ImageSize { get; }
     }
 }

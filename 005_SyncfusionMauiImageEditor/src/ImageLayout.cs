@@ -338,6 +338,7 @@ namespace Syncfusion.Maui.ImageEditor
             else
             {
                 this.UpdateImageView();
+                this.AddAnnotationLayout();
             }
         }
 
@@ -1192,7 +1193,7 @@ namespace Syncfusion.Maui.ImageEditor
                         for (int i = annotationIndex - 1; i >= 0; i--)
                         {
                             var curItem = this.annotationsLayout.AnnotationCollection[i];
-                            curItem.ZIndex = currentIndex++;
+                            curItem.ZIndex = currentIndex--;
                         }
                     }
 
@@ -1434,9 +1435,9 @@ namespace Syncfusion.Maui.ImageEditor
         {
             if (this.annotationsLayout == null)
             {
+                UpdateImageView();
                 this.annotationsLayout = new AnnotationsLayout(this.imageEditorInfo, this.toolbarActions!);
                 this.Add(this.annotationsLayout);
-                UpdateImageView();
             }
         }
 

@@ -196,7 +196,7 @@ namespace Syncfusion.Maui.ImageEditor
 
         void IToolbarActions.AddShape(AnnotationShape shapeType, ImageEditorShapeSettings shapeSettings)
         {
-            ImageEditLayoutHelper? helper = Application.Current?.Handler?.MauiContext?.Services.GetService<ImageEditLayoutHelper>();
+            ImageEditLayoutHelper? helper = this.imageLayout;
             if (helper is not null)
             {
                 helper.AddShape(shapeType, shapeSettings);
@@ -205,7 +205,7 @@ namespace Syncfusion.Maui.ImageEditor
 
         void IToolbarActions.AddCustomView(View customView, ImageEditorAnnotationSettings annotationSettings)
         {
-            ImageEditLayoutHelper? helper = Application.Current?.Handler?.MauiContext?.Services.GetService<ImageEditLayoutHelper>();
+            ImageEditLayoutHelper? helper = this.imageLayout;
             if (helper is not null)
             {
                 helper.AddCustomView(customView, annotationSettings);
@@ -214,7 +214,7 @@ namespace Syncfusion.Maui.ImageEditor
 
         void IToolbarActions.ClearAnnotations()
         {
-            ImageEditLayoutHelper? helper = Application.Current?.Handler?.MauiContext?.Services.GetService<ImageEditLayoutHelper>();
+            ImageEditLayoutHelper? helper = this.imageLayout;
             if (helper is not null)
             {
                 helper.ClearAnnotations();
@@ -223,7 +223,7 @@ namespace Syncfusion.Maui.ImageEditor
 
         void IToolbarActions.DeleteAnnotaion()
         {
-            ImageEditLayoutHelper? helper = Application.Current?.Handler?.MauiContext?.Services.GetService<ImageEditLayoutHelper>();
+            ImageEditLayoutHelper? helper = this.imageLayout;
             if (helper is not null)
             {
                 helper.DeleteAnnotation();
@@ -274,7 +274,7 @@ namespace Syncfusion.Maui.ImageEditor
 
         void IToolbarActions.AddText(string text, ImageEditorTextSettings textSettings)
         {
-            ImageEditLayoutHelper? helper = Application.Current?.Handler?.MauiContext?.Services.GetService<ImageEditLayoutHelper>();
+            ImageEditLayoutHelper? helper = this.imageLayout;
             if (helper is not null)
             {
                 helper.AddText(text, textSettings);
@@ -288,7 +288,7 @@ namespace Syncfusion.Maui.ImageEditor
 
         void IToolbarActions.ClearSelection()
         {
-            Application.Current?.Handler?.MauiContext?.Services.GetService<ImageEditLayoutHelper>()?.ClearSelection();
+            ((ImageEditLayoutHelper?)this.imageLayout)?.ClearSelection();
         }
 
         void IToolbarActions.UpdateShapeSettings(IAnnotationView selectedShape, ImageEditorAnnotationSettings annotationSettings)
@@ -311,22 +311,22 @@ namespace Syncfusion.Maui.ImageEditor
             if (isForward)
             {
                 if (isOneStep)
-                    Application.Current?.Handler?.MauiContext?.Services.GetService<ImageEditLayoutHelper>()?.SendForwardBackward(false);
+                    ((ImageEditLayoutHelper?)this.imageLayout)?.SendForwardBackward(false);
                 else
-                    Application.Current?.Handler?.MauiContext?.Services.GetService<ImageEditLayoutHelper>()?.SendToFront();
+                    ((ImageEditLayoutHelper?)this.imageLayout)?.SendToFront();
             }
             else
             {
                 if (isOneStep)
-                    Application.Current?.Handler?.MauiContext?.Services.GetService<ImageEditLayoutHelper>()?.SendForwardBackward(true);
+                    ((ImageEditLayoutHelper?)this.imageLayout)?.SendForwardBackward(true);
                 else
-                    Application.Current?.Handler?.MauiContext?.Services.GetService<ImageEditLayoutHelper>()?.SendToBack();
+                    ((ImageEditLayoutHelper?)this.imageLayout)?.SendToBack();
             }
         }
 
         void IToolbarActions.SelectAnnotation(object annotationID)
         {
-            Application.Current?.Handler?.MauiContext?.Services.GetService<ImageEditLayoutHelper>()?.SelectAnnotation(annotationID);
+            ((ImageEditLayoutHelper?)this.imageLayout)?.SelectAnnotation(annotationID);
         }
 
         #endregion
@@ -480,6 +480,10 @@ namespace Syncfusion.Maui.ImageEditor
                 {
                     this.RotateView(-undo.Rotation);
                 }
+                else if (undo.ActionState == ActionState.Annotations)
+                {
+                    imageLayout.UndoRedoShape(undo, true);
+                }
 
                 this.PushRedoStack(undo);
             }
@@ -507,6 +511,10 @@ namespace Syncfusion.Maui.ImageEditor
                 else if (redoState.ActionState == ActionState.Rotate)
                 {
                     this.RotateView(redoState.Rotation);
+                }
+                else if (redoState.ActionState == ActionState.Annotations)
+                {
+                    imageLayout.UndoRedoShape(redoState, false);
                 }
 
                 undoStack.Push(redoState);

@@ -1,6 +1,6 @@
 // Stand-in for MAUI's iOS / Mac Catalyst layer (MauiUIApplicationDelegate and the platform
 // services it gives the app): builds the app, gives it the main thread and its dispatcher,
-// preferences, the app data folder, the launcher, device info and answers to page alerts, shows
+// preferences, the app data folder, the launcher, device info, a file picker and answers to page alerts, shows
 // its window, gives the shown page's views their handlers and lays the page out at the screen's
 // size after each piece of main-thread work, and prints a line each time the shown page changes.
 using System;
@@ -49,6 +49,7 @@ namespace Microsoft.Maui
             SetPlatform(typeof(FileSystem), "SetCurrent", new HostFileSystem(appData));
             SetPlatform(typeof(Launcher), "SetDefault", new HostLauncher(loop.Output));
             SetPlatform(typeof(DeviceInfo), "SetCurrent", new HostDeviceInfo());
+            SetPlatform(typeof(FilePicker), "SetDefault", new HostFilePicker(loop));
 
             var mauiApp = CreateMauiApp();
             Services = mauiApp.Services;
@@ -204,9 +205,13 @@ namespace Microsoft.Maui
         /// <summary>The app's own files (its package) are the files beside the program.</summary>
         sealed class HostFileSystem : IFileSystem
         {
-            public HostFileSystem(string appDataDirectory) { AppDataDirectory = appDataDirectory; }
+            public HostFileSystem(string appDataDirectory)
+            {
+                AppDataDirectory = appDataDirectory;
+                CacheDirectory = Directory.CreateDirectory(Path.Combine(appDataDirectory, "Caches")).FullName;
+            }
 
-            public string CacheDirectory => Path.Combine(AppDataDirectory, "Caches");
+            public string CacheDirectory { get; }
 
             public string AppDataDirectory { get; }
 
@@ -239,6 +244,27 @@ namespace Microsoft.Maui
             }
 
             public Task<bool> TryOpenAsync(Uri uri) => OpenAsync(uri);
+        }
+
+        /// <summary>The file picker asks on the output and takes the next input line as the file's path; none cancels it.</summary>
+        sealed class HostFilePicker : IFilePicker
+        {
+            readonly NSRunLoop loop;
+
+            public HostFilePicker(NSRunLoop loop) { this.loop = loop; }
+
+            public async Task<FileResult> PickAsync(PickOptions options = null)
+            {
+                loop.Output.WriteLine($"[picker] {options?.PickerTitle ?? "a file"}: path to pick");
+                var path = (await loop.ReadLineAsync())?.Trim();
+                return string.IsNullOrEmpty(path) ? null : new FileResult(Path.GetFullPath(path));
+            }
+
+            public async Task<IEnumerable<FileResult>> PickMultipleAsync(PickOptions options = null)
+            {
+                var file = await PickAsync(options);
+                return file == null ? Array.Empty<FileResult>() : new[] { file };
+            }
         }
 
         sealed class HostDeviceInfo : IDeviceInfo

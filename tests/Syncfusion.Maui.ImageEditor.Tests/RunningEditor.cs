@@ -43,6 +43,30 @@ sealed class RunningEditor : HostedProgram
         return await saved.Task.WaitAsync(TimeSpan.FromSeconds(15));
     }
 
+    /// <summary>The layer of the editor's annotations, once the image is shown.</summary>
+    public AnnotationsLayout Annotations => Editor.GetVisualTreeDescendants().OfType<AnnotationsLayout>().Single();
+
+    /// <summary>Where a point of the image's pixels is shown on the annotation layer.</summary>
+    public Point Shown(double x, double y)
+    {
+        var frame = Annotations.ImageFrame;
+        var size = Annotations.ImageSize;
+        return new Point(frame.X + x * frame.Width / size.Width, frame.Y + y * frame.Height / size.Height);
+    }
+
+    /// <summary>Presses at the first point, moves through the others and lets go at the last (image pixels).</summary>
+    public void Drag(params (double X, double Y)[] points)
+    {
+        var layer = (Syncfusion.Maui.Core.Internals.ITouchListener)Annotations;
+        for (int index = 0; index < points.Length; index++)
+        {
+            var action = index == 0 ? Syncfusion.Maui.Core.Internals.PointerActions.Pressed : Syncfusion.Maui.Core.Internals.PointerActions.Moved;
+            layer.OnTouch(new Syncfusion.Maui.Core.Internals.PointerEventArgs(1, action, Shown(points[index].X, points[index].Y)));
+        }
+        var last = points[^1];
+        layer.OnTouch(new Syncfusion.Maui.Core.Internals.PointerEventArgs(1, Syncfusion.Maui.Core.Internals.PointerActions.Released, Shown(last.X, last.Y)));
+    }
+
     /// <summary>A PNG of the size whose pixels the function colours.</summary>
     public static byte[] MakePng(int width, int height, Func<int, int, SKColor> color)
     {

@@ -6,7 +6,6 @@ using Syncfusion.Maui.Core.Internals;
 using Syncfusion.Maui.Sliders;
 using System;
 using System.Collections.Generic;
-using static Syncfusion.Maui.Core.Internals.SfCachedProperties;
 using Shapes = Microsoft.Maui.Controls.Shapes;
 
 namespace Syncfusion.Maui.PdfViewer

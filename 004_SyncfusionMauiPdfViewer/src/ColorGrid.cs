@@ -1,7 +1,6 @@
 using System;
 using Microsoft.Maui.Controls.Shapes;
 using Shape = Microsoft.Maui.Controls.Shapes.Shape;
-using Syncfusion.Maui.SignaturePad;
 
 namespace Syncfusion.Maui.PdfViewer
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Microsoft.Maui.Controls;
-using static Syncfusion.Maui.Core.Internals.SfCachedProperties;
 using Syncfusion.Maui.Core.Internals;
 using Microsoft.Maui.Controls.Shapes;
 

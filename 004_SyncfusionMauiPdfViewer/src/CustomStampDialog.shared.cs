@@ -1,4 +1,3 @@
-using Syncfusion.Maui.Internals;
 using System.ComponentModel;
 using Microsoft.Maui.Graphics;
 using Microsoft.Maui.Controls;

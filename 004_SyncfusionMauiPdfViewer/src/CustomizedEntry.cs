@@ -1,6 +1,6 @@
 namespace Syncfusion.Maui.PdfViewer
 {
-    internal class CustomizedEntry : Entry
+    internal partial class CustomizedEntry : Entry
     {
         internal CustomizedEntry()
         {

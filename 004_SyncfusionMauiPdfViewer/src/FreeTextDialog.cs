@@ -26,7 +26,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>
         /// Created by this class's CreateDialog; stays null until that runs.
         /// </summary>
-        internal CustomizedEditor? FreeTextEditor { get; set; }
+        internal CustomizedEntry? FreeTextEditor { get; set; }
 
         internal Color DialogAnnotationTextEditTopPanelBackgroundColor
         {
@@ -435,7 +435,7 @@ namespace Syncfusion.Maui.PdfViewer
             // Two star rows split the available height equally.
             _stackLayout = new Grid() { RowDefinitions = [new RowDefinition(GridLength.Star), new RowDefinition(GridLength.Star)] };
             // The editor asks for a height of 120 but may shrink to 32.
-            FreeTextEditor = new CustomizedEditor(_freeTextAnnotation!)
+            FreeTextEditor = new CustomizedEntry(_freeTextAnnotation!)
             {
                 VerticalOptions = LayoutOptions.Fill,
                 HorizontalOptions = LayoutOptions.FillAndExpand,
@@ -521,8 +521,8 @@ namespace Syncfusion.Maui.PdfViewer
             CloseButton?.SetDynamicResource(Button.TextColorProperty, nameof(PdfViewerThemeKeys.CloseButtonIconForegroundColor));
             // The semi-transparent backdrop drawn behind the dialog.
             this.SetDynamicResource(BackgroundProperty, nameof(PdfViewerThemeKeys.SemiTransparentBackgroundColor));
-            FreeTextEditor?.SetDynamicResource(CustomizedEditor.TextColorProperty, nameof(PdfViewerThemeKeys.PdfViewerDialogEditBoxTextColor));
-            FreeTextEditor?.SetDynamicResource(CustomizedEditor.BackgroundColorProperty, nameof(PdfViewerThemeKeys.PdfViewerDialogEditBoxBackground));
+            FreeTextEditor?.SetDynamicResource(CustomizedEntry.TextColorProperty, nameof(PdfViewerThemeKeys.PdfViewerDialogEditBoxTextColor));
+            FreeTextEditor?.SetDynamicResource(CustomizedEntry.BackgroundColorProperty, nameof(PdfViewerThemeKeys.PdfViewerDialogEditBoxBackground));
             BackgroundContent?.SetDynamicResource(BackgroundColorProperty, nameof(PdfViewerThemeKeys.PdfViewerDialogEditBoxBackground));
             Dialog?.SetDynamicResource(BackgroundColorProperty, nameof(PdfViewerThemeKeys.FreeTextDialogNormalBackgroundColor));
         }

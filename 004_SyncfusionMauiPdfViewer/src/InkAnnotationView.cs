@@ -54,6 +54,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public Annotation Annotation
         {
+            get => this.annotation!;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {

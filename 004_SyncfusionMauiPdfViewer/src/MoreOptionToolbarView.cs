@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Syncfusion.Maui.Core.Internals;
-using static Syncfusion.Maui.Core.Internals.SfCachedProperties;
 
 namespace Syncfusion.Maui.PdfViewer
 {

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Layouts;
-using Microsoft.Maui.Controls.Compatibility;
 using Microsoft.Maui.Graphics;
 using Syncfusion.Maui.PdfViewer;
 using Syncfusion.Maui.Sliders;

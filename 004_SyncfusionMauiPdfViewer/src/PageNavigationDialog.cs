@@ -1,8 +1,6 @@
 using System.ComponentModel;
 using System.Text.RegularExpressions;
 using Syncfusion.Drawing;
-using Syncfusion.Maui.Inputs;
-using Syncfusion.Maui.Popup;
 using Syncfusion.Maui.Themes;
 
 namespace Syncfusion.Maui.PdfViewer

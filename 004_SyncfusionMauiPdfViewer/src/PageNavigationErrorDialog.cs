@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using Syncfusion.Maui.Popup;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Shapes;
 using Syncfusion.Maui.Buttons;

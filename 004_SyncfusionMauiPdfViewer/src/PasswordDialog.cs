@@ -1,7 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using Syncfusion.Maui.Inputs;
-using Syncfusion.Maui.Popup;
 
 namespace Syncfusion.Maui.PdfViewer
 {

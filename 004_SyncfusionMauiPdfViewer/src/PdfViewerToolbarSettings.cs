@@ -3,7 +3,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// <summary>
     /// Represents a generic UI item used in toolbars.
     /// </summary>
-    public class ToolbarItem
+    public class ToolbarItem : Syncfusion.Maui.Core.Internals.SfToolbarItem
     {
         /// <summary>
         /// Field indicates the visibility of the item .

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Shapes;
 using Syncfusion.Maui.Core.Internals;
-using static Syncfusion.Maui.Core.Internals.SfCachedProperties;
 
 namespace Syncfusion.Maui.PdfViewer
 {

@@ -4,7 +4,6 @@ using Microsoft.Maui.Layouts;
 using Microsoft.Maui.Controls.Compatibility;
 using Microsoft.Maui.Graphics;
 using Syncfusion.Maui.PdfViewer;
-using Syncfusion.Maui.DataSource;
 using Syncfusion.Maui.ListView;
 using Syncfusion.Maui.Themes;
 

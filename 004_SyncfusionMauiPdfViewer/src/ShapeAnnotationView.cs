@@ -61,6 +61,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public Annotation Annotation
         {
+            get => this.annotation!;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {

@@ -1,6 +1,7 @@
 using Microsoft.Maui.Graphics;
 using Syncfusion.Maui.Core.Annotations;
 using Syncfusion.Maui.Core.Internals;
+using PointerEventArgs = Syncfusion.Maui.Core.Internals.PointerEventArgs;
 using System;
 using System.Collections.Generic;
 

@@ -2,7 +2,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.IO;
 using System.Runtime.CompilerServices;
 using Microsoft.Maui.Graphics;
-using Syncfusion.Maui.DataSource.Extensions;
 using Syncfusion.Maui.PdfToImageConverter;
 using Syncfusion.Pdf.Interactive;
 

@@ -11,7 +11,7 @@ namespace Syncfusion.Maui.PdfViewer
         #region Methods
 
         /// <inheritdoc/>
-        public Annotation Annotation { set { } }
+        public Annotation Annotation { get; set; }
 
         /// <inheritdoc/>
         protected override void OnSizeAllocated(double width, double height)

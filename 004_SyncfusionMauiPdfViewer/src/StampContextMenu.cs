@@ -2,7 +2,6 @@ using Syncfusion.Maui.Core.Internals;
 using Syncfusion.Maui.Themes;
 using System;
 using System.Collections.Generic;
-using static Syncfusion.Maui.Core.Internals.SfCachedProperties;
 
 namespace Syncfusion.Maui.PdfViewer
 {

@@ -1,7 +1,6 @@
 using System;
 using Syncfusion.Maui.Core.Internals;
 using Syncfusion.Maui.Themes;
-using static Syncfusion.Maui.Core.Internals.SfCachedProperties;
 
 namespace Syncfusion.Maui.PdfViewer
 {

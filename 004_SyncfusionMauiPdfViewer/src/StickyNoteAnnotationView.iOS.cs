@@ -10,7 +10,7 @@ namespace Syncfusion.Maui.PdfViewer
         #region Properties
 
         /// <inheritdoc/>
-        public Annotation Annotation { set { } }
+        public Annotation Annotation { get; set; }
         #endregion
         #region  constructor
 

@@ -50,7 +50,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>
         ///  Gets or sets the entry sticky node.
         /// </summary>
-        internal CustomizedEditor? StickyNoteEditor
+        internal CustomizedEntry? StickyNoteEditor
         {
             get; set;
         }
@@ -543,7 +543,7 @@ namespace Syncfusion.Maui.PdfViewer
 
 
             group.Add(outerGrid, 0, 0);
-            StickyNoteEditor = new CustomizedEditor()
+            StickyNoteEditor = new CustomizedEntry()
             {
                 StyleId="AnnotationTextEditor",
                 Style = GetStyle("S_PdfViewer_DialogEditEntryStyle"),

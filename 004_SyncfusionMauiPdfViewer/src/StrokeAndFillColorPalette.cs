@@ -5,7 +5,6 @@ using Microsoft.Maui.Layouts;
 using Microsoft.Maui.Controls.Compatibility;
 using Microsoft.Maui.Graphics;
 using Syncfusion.Maui.PdfViewer;
-using Syncfusion.Maui.DataSource;
 using Syncfusion.Maui.TabView;
 using Syncfusion.Maui.Sliders;
 using Syncfusion.Maui.Themes;

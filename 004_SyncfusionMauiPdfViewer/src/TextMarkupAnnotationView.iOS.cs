@@ -10,7 +10,7 @@ namespace Syncfusion.Maui.PdfViewer
         #region Properties
 
         /// <inheritdoc/>
-        public Annotation Annotation { set { } }
+        public Annotation Annotation { get; set; }
         /// <summary>
         /// Write-only and nullable, so callers may assign null as well as a list of bounds.
         /// </summary>

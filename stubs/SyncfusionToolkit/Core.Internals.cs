@@ -3,6 +3,7 @@
 // SfInteractiveScrollView) and the element helpers. Only what the project calls; touches and keys
 // reach the listeners from whoever raises them (the host has no pointer).
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Microsoft.Maui;
@@ -32,12 +33,16 @@ namespace Syncfusion.Maui.Core.Internals
 
     public class PointerEventArgs : EventArgs
     {
-        public PointerEventArgs(long pointerId, PointerActions action, Point touchPoint)
+        public PointerEventArgs(long pointerId, PointerActions action, Point touchPoint, PointerKind kind = PointerKind.Mouse, bool isEraserInverted = false)
         {
             PointerId = pointerId;
             Action = action;
             TouchPoint = touchPoint;
+            Kind = kind;
+            this.isEraserInverted = isEraserInverted;
         }
+
+        readonly bool isEraserInverted;
 
         public long PointerId { get; }
 
@@ -45,6 +50,13 @@ namespace Syncfusion.Maui.Core.Internals
 
         /// <summary>Where the pointer is, in the listener's own coordinates.</summary>
         public Point TouchPoint { get; }
+
+        public PointerKind Kind { get; }
+
+        public List<Microsoft.Maui.TouchPoint> Touches => new List<Microsoft.Maui.TouchPoint> { new Microsoft.Maui.TouchPoint(TouchPoint) };
+
+        /// <summary>True when a pen is used with its eraser end.</summary>
+        public bool IsEraserInverted() => isEraserInverted;
     }
 
     public interface ITouchListener
@@ -62,7 +74,20 @@ namespace Syncfusion.Maui.Core.Internals
     {
         public KeyEventArgs(SystemKey key) { Key = key; }
 
+        public KeyEventArgs(KeyboardKeys keys, NavigationReason navigationReason = NavigationReason.None)
+        {
+            Keys = keys;
+            NavigationReason = navigationReason;
+        }
+
         public SystemKey Key { get; }
+
+        public KeyboardKeys Keys { get; }
+
+        /// <summary>Which way the key moves the focus (Tab forward, Shift+Tab back).</summary>
+        public NavigationReason NavigationReason { get; }
+
+        public bool Handled { get; set; }
     }
 
     public interface IKeyboardListener
@@ -72,20 +97,101 @@ namespace Syncfusion.Maui.Core.Internals
         void OnKeyUp(KeyEventArgs args);
     }
 
-    /// <summary>The toolbar's view of one item: selecting it shows its overlay.</summary>
+    /// <summary>
+    /// An item of a toolbar: its icon and text, or a view of the caller's own; selecting it shows
+    /// its overlay. The pointer on it reaches its toolbar's events.
+    /// </summary>
     public class SfToolbarItem : ContentView
     {
+        public static readonly BindableProperty TextProperty =
+            BindableProperty.Create(nameof(Text), typeof(string), typeof(SfToolbarItem), null, propertyChanged: (b, o, n) => ((SfToolbarItem)b).UpdateIcon());
+
+        readonly Label label = new Label();
+
+        public SfToolbarItem()
+        {
+            Content = label;
+        }
+
+        public string Text
+        {
+            get => (string)GetValue(TextProperty);
+            set => SetValue(TextProperty, value);
+        }
+
+        public string Name { get; set; }
+
+        public string Key { get; set; }
+
+        public string ID { get; set; }
+
+        /// <summary>The file name of the item's icon.</summary>
+        public string Icon { get; set; }
+
+        public object ToolIdentity { get; set; }
+
         public object ToolbarItem { get; set; }
 
-        public bool IsSelected { get; private set; }
+        public Color HighlightColor { get; set; }
+
+        public double IconTextSize { get; set; } = 14;
+
+        /// <summary>The frame the item's view lies in.</summary>
+        public View FrameProperties => this;
+
+        /// <summary>A view of the caller's own shown in place of the icon and text.</summary>
+        public View ToolbarItemView
+        {
+            get => Content == label ? null : Content;
+            set => Content = value ?? label;
+        }
+
+        public bool IsSelected { get; set; }
 
         public bool IsOverlayVisible { get; private set; }
+
+        public SfToolbar Toolbar { get; internal set; }
 
         public void Select() => IsSelected = true;
 
         public void Unselect() => IsSelected = false;
 
         public void ShowHideOverlay(bool isVisible) => IsOverlayVisible = isVisible;
+
+        /// <summary>Shows the item's text (or, without one, its icon's name).</summary>
+        public void UpdateIcon() => label.Text = Text ?? System.IO.Path.GetFileNameWithoutExtension(Icon);
+    }
+
+    /// <summary>The view a toolbar shows for an item.</summary>
+    public class SfToolbarItemView : ContentView
+    {
+    }
+
+    /// <summary>The view of an item that shows its icon.</summary>
+    public class ToolbarItemView : SfToolbarItemView
+    {
+        public ToolbarItemView()
+        {
+            Content = ImageView;
+        }
+
+        public Image ImageView { get; } = new Image();
+    }
+
+    /// <summary>Finds the view a toolbar shows for one of its items.</summary>
+    public static class ToolbarElement
+    {
+        public static SfToolbarItemView GetTemplate(object toolbar, SfToolbarItem item)
+        {
+            var view = new ToolbarItemView();
+            view.ImageView.Source = item.Icon;
+            return view;
+        }
+    }
+
+    /// <summary>The view that holds the page shown in single-page mode.</summary>
+    public class SinglePageViewContainer : ContentView
+    {
     }
 
     public static class ElementExtensions
@@ -258,6 +364,27 @@ namespace Syncfusion.Maui.Core.Internals
 
         public Size ContentSize { get; set; }
 
+        /// <summary>The ways the content can be scrolled.</summary>
+        public ScrollOrientation ContentOrientation { get; set; } = ScrollOrientation.Both;
+
+        public double ScrollX => ScrollOffset.Width;
+
+        public double ScrollY => ScrollOffset.Height;
+
+        /// <summary>The size of the part of the content that is shown.</summary>
+        public Size ViewportSize => new Size(Math.Max(0, Width - Padding.HorizontalThickness), Math.Max(0, Height - Padding.VerticalThickness));
+
+        /// <summary>Scrolls to the offset, kept inside the content as far as the orientation lets it scroll.</summary>
+        public void ScrollTo(double x, double y)
+        {
+            double maxX = Math.Max(0, ContentSize.Width - ViewportSize.Width), maxY = Math.Max(0, ContentSize.Height - ViewportSize.Height);
+            x = ContentOrientation is ScrollOrientation.Horizontal or ScrollOrientation.Both ? Math.Clamp(x, 0, maxX) : ScrollX;
+            y = ContentOrientation is ScrollOrientation.Vertical or ScrollOrientation.Both ? Math.Clamp(y, 0, maxY) : ScrollY;
+            ScrollTo(new Size(x, y));
+        }
+
+        public event EventHandler<ScrollChangedEventArgs> ScrollChanged;
+
         /// <summary>The view that is scrolled and zoomed; it takes the place of any other child.</summary>
         public View Content
         {
@@ -288,6 +415,7 @@ namespace Syncfusion.Maui.Core.Internals
         {
             ScrollOffset = offset;
             ScrolledEvent?.Invoke(this, new ScrolledEventArgs(offset.Width, offset.Height));
+            ScrollChanged?.Invoke(this, new ScrollChangedEventArgs(offset.Width, offset.Height));
         }
 
         /// <summary>Zooms to the factor about the point of the content; the animation length is not waited for.</summary>

@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Specialized;
 using System.Windows.Input;
+using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 
 namespace Syncfusion.Maui.ListView
@@ -13,6 +14,21 @@ namespace Syncfusion.Maui.ListView
         public ItemTappedEventArgs(object dataItem) { DataItem = dataItem; }
 
         public object DataItem { get; }
+    }
+
+    public class ItemLongPressEventArgs : EventArgs
+    {
+        public ItemLongPressEventArgs(object dataItem) { DataItem = dataItem; }
+
+        public object DataItem { get; }
+    }
+
+    public enum ListViewSelectionMode
+    {
+        None,
+        Single,
+        SingleDeselect,
+        Multiple,
     }
 
     public class SfListView : VerticalStackLayout
@@ -46,6 +62,24 @@ namespace Syncfusion.Maui.ListView
 
         public event EventHandler<ItemTappedEventArgs> ItemTapped;
 
+        public event EventHandler<ItemLongPressEventArgs> ItemLongPress;
+
+        /// <summary>The height of each item.</summary>
+        public double ItemSize { get; set; }
+
+        /// <summary>The room round each item.</summary>
+        public Thickness ItemSpacing { get; set; }
+
+        public ListViewSelectionMode SelectionMode { get; set; } = ListViewSelectionMode.Single;
+
+        public Brush SelectionBackground { get; set; }
+
+        /// <summary>The selected item: a tap selects it, and with SingleDeselect a second tap clears it.</summary>
+        public object SelectedItem { get; set; }
+
+        /// <summary>A long press on the item raises ItemLongPress.</summary>
+        public void RaiseItemLongPress(object dataItem) => ItemLongPress?.Invoke(this, new ItemLongPressEventArgs(dataItem));
+
         static void OnItemsSourceChanged(BindableObject bindable, object oldValue, object newValue)
         {
             var list = (SfListView)bindable;
@@ -68,6 +102,9 @@ namespace Syncfusion.Maui.ListView
                 var template = ItemTemplate is DataTemplateSelector selector ? selector.SelectTemplate(item, this) : ItemTemplate;
                 var view = template?.CreateContent() as View ?? new Label { Text = item?.ToString() };
                 view.BindingContext = item;
+                view.Margin = ItemSpacing;
+                if (ItemSize > 0)
+                    view.HeightRequest = ItemSize;
                 var dataItem = item;
                 view.GestureRecognizers.Add(new TapGestureRecognizer { Command = new Command(() => OnItemTapped(dataItem)) });
                 Children.Add(view);
@@ -76,6 +113,8 @@ namespace Syncfusion.Maui.ListView
 
         void OnItemTapped(object dataItem)
         {
+            SelectedItem = SelectionMode == ListViewSelectionMode.None ? null
+                : SelectionMode == ListViewSelectionMode.SingleDeselect && Equals(SelectedItem, dataItem) ? null : dataItem;
             var args = new ItemTappedEventArgs(dataItem);
             ItemTapped?.Invoke(this, args);
             if (TapCommand?.CanExecute(args) == true)

@@ -1,9 +1,9 @@
 using System.Linq;
 using Syncfusion.Maui.Core.Annotations;
 using Syncfusion.Maui.Core.Internals;
+using PointerEventArgs = Syncfusion.Maui.Core.Internals.PointerEventArgs;
 using Syncfusion.Pdf.Graphics;
 using Microsoft.Maui.Graphics;
-using Syncfusion.Maui.Core.Graphics;
 
 namespace Syncfusion.Maui.PdfViewer.Annotations
 {

@@ -31,7 +31,7 @@ namespace Syncfusion.Maui.Core.Annotations
     }
 
     /// <summary>A view that draws one annotation through OnDraw, and its selection border when selected.</summary>
-    public class InteractiveGraphicsView : View, IDrawable
+    public partial class InteractiveGraphicsView : View, IDrawable
     {
         public bool IsSelected { get; set; }
 
@@ -50,7 +50,7 @@ namespace Syncfusion.Maui.Core.Annotations
     }
 
     /// <summary>A drawn annotation's view: its stroke and fill colours, thickness and opacity.</summary>
-    public class DrawableAnnotationView : View, IDrawable
+    public partial class DrawableAnnotationView : View, IDrawable
     {
         internal virtual int OriginalZIndex { get; }
 
@@ -78,7 +78,7 @@ namespace Syncfusion.Maui.Core.Annotations
     }
 
     /// <summary>An ink stroke: its points, and what draws it.</summary>
-    public class InkStroke
+    public partial class InkStroke
     {
         public List<PointF> Points { get; } = new List<PointF>();
 
@@ -86,7 +86,7 @@ namespace Syncfusion.Maui.Core.Annotations
     }
 
     /// <summary>The view of an ink annotation: the strokes drawn with the pointer.</summary>
-    public class InkDrawableView : DrawableAnnotationView
+    public partial class InkDrawableView : DrawableAnnotationView
     {
         public List<InkStroke> Strokes { get; } = new List<InkStroke>();
 
@@ -105,7 +105,7 @@ namespace Syncfusion.Maui.Core.Annotations
     }
 
     /// <summary>The view of a shape annotation: its bounds, and its points for lines and polygons.</summary>
-    public class ShapeDrawableView : DrawableAnnotationView
+    public partial class ShapeDrawableView : DrawableAnnotationView
     {
         internal virtual float PageMultiplier { get; } = 1;
 
@@ -142,12 +142,12 @@ namespace Syncfusion.Maui.Core.Annotations
     }
 
     /// <summary>A stamp annotation's view.</summary>
-    public class StampView : ContentView
+    public partial class StampView : ContentView
     {
     }
 
     /// <summary>A canvas an annotation is drawn on with the pointer; it can show a selection frame.</summary>
-    public class AnnotationCanvas : View, ITouchListener
+    public partial class AnnotationCanvas : View, ITouchListener
     {
         public bool IsToolbarItemEnabled { get; set; }
 
@@ -166,7 +166,7 @@ namespace Syncfusion.Maui.Core.Annotations
     }
 
     /// <summary>A canvas that collects an ink stroke for each press, move and release of the pointer.</summary>
-    public class InkCanvas : AnnotationCanvas
+    public partial class InkCanvas : AnnotationCanvas
     {
         public InkDrawableView InkView { get; private set; }
 
@@ -197,7 +197,7 @@ namespace Syncfusion.Maui.Core.Annotations
     }
 
     /// <summary>A canvas a shape is dragged out on: from where the pointer went down to where it is let go.</summary>
-    public class ShapeCanvas : AnnotationCanvas
+    public partial class ShapeCanvas : AnnotationCanvas
     {
         PointF start;
         ShapeDrawableView shape;
@@ -244,7 +244,7 @@ namespace Syncfusion.Maui.Core.Annotations
     /// The layer a page's annotations lie on: it knows the selected one, and passes the pointer to
     /// the canvas drawing in it.
     /// </summary>
-    public class AnnotationContainer : Layout, ITouchListener
+    public partial class AnnotationContainer : Layout, ITouchListener
     {
         internal virtual bool IsZooming => false;
 

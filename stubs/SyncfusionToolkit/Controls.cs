@@ -14,11 +14,11 @@ using Microsoft.Maui.Layouts;
 
 namespace Syncfusion.Maui.Buttons
 {
-    public class SfButton : Button
+    public partial class SfButton : Button
     {
     }
 
-    public class SfRadioButton : RadioButton
+    public partial class SfRadioButton : RadioButton
     {
     }
 }
@@ -38,7 +38,7 @@ namespace Syncfusion.Maui.Core.Internals
     }
 
     /// <summary>A colour as hue, saturation, lightness and alpha.</summary>
-    public class HslColor
+    public partial class HslColor
     {
         public float Hue { get; set; }
 
@@ -62,7 +62,7 @@ namespace Syncfusion.Maui.Sliders
 {
     using Syncfusion.Maui.Core.Internals;
 
-    public class SliderTrackStyle
+    public partial class SliderTrackStyle
     {
         public Brush ActiveFill { get; set; }
 
@@ -71,14 +71,14 @@ namespace Syncfusion.Maui.Sliders
         public TrackShape Shape { get; set; }
     }
 
-    public class SliderThumbStyle
+    public partial class SliderThumbStyle
     {
         public Brush Color { get; set; }
 
         public ThumbShape Shape { get; set; }
     }
 
-    public class SliderThumbOverlayStyle
+    public partial class SliderThumbOverlayStyle
     {
         public Brush ThumbOverlayColor { get; set; }
 
@@ -86,7 +86,7 @@ namespace Syncfusion.Maui.Sliders
     }
 
     /// <summary>A slider: its value stays between its minimum and maximum, in steps; ValueChangeEnd when a drag ends.</summary>
-    public class SfSlider : Slider
+    public partial class SfSlider : Slider
     {
         public double StepSize { get; set; }
 
@@ -114,7 +114,7 @@ namespace Syncfusion.Maui.TabView
         Fill,
     }
 
-    public class TabSelectionChangedEventArgs : EventArgs
+    public partial class TabSelectionChangedEventArgs : EventArgs
     {
         public TabSelectionChangedEventArgs(int newIndex, int oldIndex)
         {
@@ -127,7 +127,7 @@ namespace Syncfusion.Maui.TabView
         public int OldIndex { get; }
     }
 
-    public class SfTabItem : BindableObject
+    public partial class SfTabItem : BindableObject
     {
         public string Header { get; set; }
 
@@ -135,7 +135,7 @@ namespace Syncfusion.Maui.TabView
     }
 
     /// <summary>Tabs: the selected item's content is shown.</summary>
-    public class SfTabView : ContentView
+    public partial class SfTabView : ContentView
     {
         int selectedIndex = -1;
 
@@ -176,13 +176,13 @@ namespace Syncfusion.Maui.TabView
 
 namespace Syncfusion.Maui.Core.Carousel
 {
-    public class CarouselNavigationHelper
+    public partial class CarouselNavigationHelper
     {
         public Color PrimaryColor { get; set; }
     }
 
     /// <summary>A row of views the keyboard moves the focus along.</summary>
-    public class CarouselLayout : StackLayout
+    public partial class CarouselLayout : StackLayout
     {
         public CarouselLayout()
         {
@@ -224,7 +224,7 @@ namespace Syncfusion.Maui.Core
         None,
     }
 
-    public class LabelStyle
+    public partial class LabelStyle
     {
         public Color TextColor { get; set; }
 
@@ -232,7 +232,7 @@ namespace Syncfusion.Maui.Core
     }
 
     /// <summary>An input with a hint and an error line round its content.</summary>
-    public class SfTextInputLayout : ContentView
+    public partial class SfTextInputLayout : ContentView
     {
         public static readonly BindableProperty ErrorColorProperty =
             BindableProperty.Create(nameof(ErrorColor), typeof(Color), typeof(SfTextInputLayout), Colors.Red);

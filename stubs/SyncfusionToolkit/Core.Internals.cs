@@ -14,7 +14,7 @@ using Microsoft.Maui.Layouts;
 namespace Syncfusion.Maui.Core.Internals
 {
     /// <summary>A view drawn through OnDraw.</summary>
-    public class SfDrawableView : View, IDrawable
+    public partial class SfDrawableView : View, IDrawable
     {
         protected virtual void OnDraw(ICanvas canvas, RectF dirtyRect) { }
 
@@ -31,7 +31,7 @@ namespace Syncfusion.Maui.Core.Internals
         Cancelled,
     }
 
-    public class PointerEventArgs : EventArgs
+    public partial class PointerEventArgs : EventArgs
     {
         public PointerEventArgs(long pointerId, PointerActions action, Point touchPoint, PointerKind kind = PointerKind.Mouse, bool isEraserInverted = false)
         {
@@ -70,7 +70,7 @@ namespace Syncfusion.Maui.Core.Internals
         Tab,
     }
 
-    public class KeyEventArgs : EventArgs
+    public partial class KeyEventArgs : EventArgs
     {
         public KeyEventArgs(SystemKey key) { Key = key; }
 
@@ -101,7 +101,7 @@ namespace Syncfusion.Maui.Core.Internals
     /// An item of a toolbar: its icon and text, or a view of the caller's own; selecting it shows
     /// its overlay. The pointer on it reaches its toolbar's events.
     /// </summary>
-    public class SfToolbarItem : ContentView
+    public partial class SfToolbarItem : ContentView
     {
         public static readonly BindableProperty TextProperty =
             BindableProperty.Create(nameof(Text), typeof(string), typeof(SfToolbarItem), null, propertyChanged: (b, o, n) => ((SfToolbarItem)b).UpdateIcon());
@@ -163,12 +163,12 @@ namespace Syncfusion.Maui.Core.Internals
     }
 
     /// <summary>The view a toolbar shows for an item.</summary>
-    public class SfToolbarItemView : ContentView
+    public partial class SfToolbarItemView : ContentView
     {
     }
 
     /// <summary>The view of an item that shows its icon.</summary>
-    public class ToolbarItemView : SfToolbarItemView
+    public partial class ToolbarItemView : SfToolbarItemView
     {
         public ToolbarItemView()
         {
@@ -179,7 +179,7 @@ namespace Syncfusion.Maui.Core.Internals
     }
 
     /// <summary>Finds the view a toolbar shows for one of its items.</summary>
-    public static class ToolbarElement
+    public static partial class ToolbarElement
     {
         public static SfToolbarItemView GetTemplate(object toolbar, SfToolbarItem item)
         {
@@ -190,11 +190,11 @@ namespace Syncfusion.Maui.Core.Internals
     }
 
     /// <summary>The view that holds the page shown in single-page mode.</summary>
-    public class SinglePageViewContainer : ContentView
+    public partial class SinglePageViewContainer : ContentView
     {
     }
 
-    public static class ElementExtensions
+    public static partial class ElementExtensions
     {
         /// <summary>The nearest ancestor of the given type, or null.</summary>
         public static T FindParent<T>(this Element element) where T : Element
@@ -214,7 +214,7 @@ namespace Syncfusion.Maui.Core.Internals
     }
 
     /// <summary>Lays every child out over the whole of its parent, each by its own options and margin.</summary>
-    public sealed class FillLayoutManager : ILayoutManager
+    public sealed partial class FillLayoutManager : ILayoutManager
     {
         readonly Layout layout;
 
@@ -244,7 +244,7 @@ namespace Syncfusion.Maui.Core.Internals
     }
 
     /// <summary>The image editor's layouts: children over the whole layout.</summary>
-    public class ImageEditorLayoutBase : Layout
+    public partial class ImageEditorLayoutBase : Layout
     {
         /// <summary>The room a layout keeps around its content for shadows and handles.</summary>
         public double Elevation { get; set; }
@@ -253,7 +253,7 @@ namespace Syncfusion.Maui.Core.Internals
     }
 
     /// <summary>An image view that says when its image has loaded and takes a size from its owner.</summary>
-    public class ImageViewExt : Image
+    public partial class ImageViewExt : Image
     {
         double width = -1, height = -1;
 
@@ -304,7 +304,7 @@ namespace Syncfusion.Maui.Core.Internals
         None,
     }
 
-    public class ZoomEventArgs : EventArgs
+    public partial class ZoomEventArgs : EventArgs
     {
         public ZoomEventArgs(double newZoomFactor, double currentFocusX, double currentFocusY)
         {
@@ -324,7 +324,7 @@ namespace Syncfusion.Maui.Core.Internals
     /// A scroll view whose content can be zoomed: ZoomTo scales the content about a focus point and
     /// keeps the offset inside the content.
     /// </summary>
-    public class SfInteractiveScrollView : Layout
+    public partial class SfInteractiveScrollView : Layout
     {
         public static readonly BindableProperty LeftThumbColorProperty = BindableProperty.Create(nameof(LeftThumbColor), typeof(Color), typeof(SfInteractiveScrollView));
         public static readonly BindableProperty TopThumbColorProperty = BindableProperty.Create(nameof(TopThumbColor), typeof(Color), typeof(SfInteractiveScrollView));
@@ -440,7 +440,7 @@ namespace Syncfusion.Maui.Core.Internals
     }
 
     /// <summary>Keeps a zoomed scroll view's offset on the point the zoom is about, and inside the content.</summary>
-    public sealed class ScrollViewCore
+    public sealed partial class ScrollViewCore
     {
         readonly SfInteractiveScrollView scrollView;
 

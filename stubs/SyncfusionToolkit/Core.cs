@@ -9,7 +9,7 @@ using Microsoft.Maui.Layouts;
 namespace Syncfusion.Maui.Core
 {
     /// <summary>A layout whose children fill it and whose own drawing is its OnDraw.</summary>
-    public class SfView : Layout, IDrawable
+    public partial class SfView : Layout, IDrawable
     {
         protected virtual void OnDraw(ICanvas canvas, RectF dirtyRect) { }
 
@@ -21,7 +21,7 @@ namespace Syncfusion.Maui.Core
         protected override ILayoutManager CreateLayoutManager() => new Internals.FillLayoutManager(this);
     }
 
-    public class SfContentView : SfView
+    public partial class SfContentView : SfView
     {
         public static readonly BindableProperty ContentProperty =
             BindableProperty.Create(nameof(Content), typeof(View), typeof(SfContentView), null, propertyChanged: OnContentChanged);
@@ -43,7 +43,7 @@ namespace Syncfusion.Maui.Core
     }
 
     /// <summary>An icon from the toolkit's icon font, shown as a label of its name.</summary>
-    public class SfIconView : Label
+    public partial class SfIconView : Label
     {
         public string IconName
         {
@@ -55,7 +55,7 @@ namespace Syncfusion.Maui.Core
 
 namespace Syncfusion.Maui.Core.Localization
 {
-    public class LocalizationResourceAccessor
+    public partial class LocalizationResourceAccessor
     {
     }
 }

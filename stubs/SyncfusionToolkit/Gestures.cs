@@ -67,7 +67,7 @@ namespace Syncfusion.Maui.Core.Internals
     }
 
     /// <summary>A tap: the touches it was made of, and how many taps in a row.</summary>
-    public class TapEventArgs : EventArgs
+    public partial class TapEventArgs : EventArgs
     {
         public TapEventArgs(List<Microsoft.Maui.TouchPoint> touches, int tapCount = 1)
         {
@@ -87,7 +87,7 @@ namespace Syncfusion.Maui.Core.Internals
         public PointF GetTouchPoint(Element element) => Touches.FirstOrDefault().Position;
     }
 
-    public class LongPressEventArgs : EventArgs
+    public partial class LongPressEventArgs : EventArgs
     {
         public LongPressEventArgs(Point position) { Position = position; }
 
@@ -96,7 +96,7 @@ namespace Syncfusion.Maui.Core.Internals
         public PointF GetTouchPoint(Element element) => Position;
     }
 
-    public class PanEventArgs : EventArgs
+    public partial class PanEventArgs : EventArgs
     {
         public PanEventArgs(GestureStatus statusType, Point localPosition)
         {

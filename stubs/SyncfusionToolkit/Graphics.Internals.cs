@@ -27,7 +27,7 @@ namespace Syncfusion.Maui.Graphics.Internals
         void OnFontAutoScalingEnabledChanged(bool oldValue, bool newValue);
     }
 
-    public static class TextElementExtensions
+    public static partial class TextElementExtensions
     {
         /// <summary>The font the element's family, size, attributes and scaling describe.</summary>
         public static Font ToFont(this ITextElement element) =>

@@ -3,7 +3,7 @@ using Microsoft.Maui.Hosting;
 
 namespace Syncfusion.Maui.Core.Hosting
 {
-    public static class AppHostBuilderExtensions
+    public static partial class AppHostBuilderExtensions
     {
         public static MauiAppBuilder ConfigureSyncfusionCore(this MauiAppBuilder builder)
         {

@@ -2,7 +2,7 @@
 // No key passes here: whatever key is registered, the controls stay unlicensed.
 namespace Syncfusion.Licensing
 {
-    public static class SyncfusionLicenseProvider
+    public static partial class SyncfusionLicenseProvider
     {
         internal static bool IsLicensed { get; private set; }
 

@@ -9,14 +9,14 @@ using Microsoft.Maui.Controls;
 
 namespace Syncfusion.Maui.ListView
 {
-    public class ItemTappedEventArgs : EventArgs
+    public partial class ItemTappedEventArgs : EventArgs
     {
         public ItemTappedEventArgs(object dataItem) { DataItem = dataItem; }
 
         public object DataItem { get; }
     }
 
-    public class ItemLongPressEventArgs : EventArgs
+    public partial class ItemLongPressEventArgs : EventArgs
     {
         public ItemLongPressEventArgs(object dataItem) { DataItem = dataItem; }
 
@@ -31,7 +31,7 @@ namespace Syncfusion.Maui.ListView
         Multiple,
     }
 
-    public class SfListView : VerticalStackLayout
+    public partial class SfListView : VerticalStackLayout
     {
         public static readonly BindableProperty ItemsSourceProperty =
             BindableProperty.Create(nameof(ItemsSource), typeof(IEnumerable), typeof(SfListView), null, propertyChanged: OnItemsSourceChanged);

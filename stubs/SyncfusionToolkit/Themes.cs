@@ -17,7 +17,7 @@ namespace Syncfusion.Maui.Themes
     {
     }
 
-    public static class SfThemeResources
+    public static partial class SfThemeResources
     {
         public const string SyncfusionTextBrushKey = "SyncfusionTextBrush";
         public const string SyncfusionDarkDarkBrushKey = "SyncfusionDarkDarkBrush";
@@ -26,7 +26,7 @@ namespace Syncfusion.Maui.Themes
         public static string GetCommonThemeName() => Application.Current?.RequestedTheme == Microsoft.Maui.ApplicationModel.AppTheme.Dark ? "MaterialDark" : "MaterialLight";
     }
 
-    public static class StyleResourceHelper
+    public static partial class StyleResourceHelper
     {
         public static bool IsTheme(string theme) => theme is "MaterialLight" or "MaterialDark";
 
@@ -40,7 +40,7 @@ namespace Syncfusion.Maui.Themes
                 : value as Brush ?? (value is Color color ? new SolidColorBrush(color) : null);
     }
 
-    public static class BrushExtensions
+    public static partial class BrushExtensions
     {
         public static Color ToColor(this Brush brush) => brush is SolidColorBrush solid ? solid.Color : null;
     }

@@ -25,7 +25,7 @@ namespace Syncfusion.Maui.Core.Internals
         Center,
     }
 
-    public class ToolbarTappedEventArgs : EventArgs
+    public partial class ToolbarTappedEventArgs : EventArgs
     {
         public ToolbarTappedEventArgs(SfToolbarItem item) { Item = item; }
 
@@ -36,7 +36,7 @@ namespace Syncfusion.Maui.Core.Internals
         public SfToolbarItem ToolbarIconsItem => Item;
     }
 
-    public class ToolbarTouchEventArgs : EventArgs
+    public partial class ToolbarTouchEventArgs : EventArgs
     {
         public ToolbarTouchEventArgs(SfToolbarItem item, PointerEventArgs args)
         {
@@ -59,7 +59,7 @@ namespace Syncfusion.Maui.Core.Internals
         };
     }
 
-    public class ToolbarLongPressEventArgs : EventArgs
+    public partial class ToolbarLongPressEventArgs : EventArgs
     {
         public ToolbarLongPressEventArgs(SfToolbarItem item) { Item = item; }
 
@@ -68,7 +68,7 @@ namespace Syncfusion.Maui.Core.Internals
         public SfToolbarItem ToolbarItem => Item;
     }
 
-    public class ScrollChangedEventArgs : EventArgs
+    public partial class ScrollChangedEventArgs : EventArgs
     {
         public ScrollChangedEventArgs(double scrollX, double scrollY)
         {
@@ -86,7 +86,7 @@ namespace Syncfusion.Maui.Core.Internals
     }
 
     /// <summary>The scroll view of a toolbar: it says when it scrolled.</summary>
-    public class ToolbarScrollView : ScrollView
+    public partial class ToolbarScrollView : ScrollView
     {
         public ToolbarScrollView()
         {
@@ -104,7 +104,7 @@ namespace Syncfusion.Maui.Core.Internals
     }
 
     /// <summary>A toolbar: its items in a row, in a scroll view; the pointer on an item raises its events.</summary>
-    public class SfToolbar : ContentView
+    public partial class SfToolbar : ContentView
     {
         public SfToolbar()
         {
@@ -178,7 +178,7 @@ namespace Syncfusion.Maui.Core.Internals
     }
 
     /// <summary>The toolbar shown over the others, with its own items.</summary>
-    public class SfOverlayToolbar : SfToolbar
+    public partial class SfOverlayToolbar : SfToolbar
     {
     }
 }

@@ -27,6 +27,11 @@ namespace Syncfusion.Maui.PdfViewer
         Start,
         Center,
         End,
-        Auto
+        Auto,
+        XCenter,
+        YCenter,
+        Fill,
+        Uniform,
+        None
     }
 }

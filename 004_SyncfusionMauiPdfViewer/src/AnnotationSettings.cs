@@ -87,6 +87,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public ShapeAnnotationSettings? Square
         {
+            get => square;
             set
             {
                 // A null value is ignored, so a category's settings can be replaced but never
@@ -105,6 +106,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public ShapeAnnotationSettings? Circle
         {
+            get => circle;
             set
             {
                 // The same null rule as Square applies; null keeps the current circle settings.
@@ -121,6 +123,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public ShapeAnnotationSettings? Line
         {
+            get => line;
             set
             {
                 // Line shares the ShapeAnnotationSettings type with the other shapes, but each
@@ -138,6 +141,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public ShapeAnnotationSettings? Arrow
         {
+            get => arrow;
             set
             {
                 // Arrow uses the same settings type as Line but a separate instance, so an arrow's
@@ -155,6 +159,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public ShapeAnnotationSettings? Polyline
         {
+            get => polyline;
             set
             {
                 // A null value keeps the current polyline settings.
@@ -171,6 +176,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public ShapeAnnotationSettings? Polygon
         {
+            get => polygon;
             set
             {
                 // A null value keeps the current polygon settings.
@@ -227,6 +233,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public TextMarkupAnnotationSettings? Highlight
         {
+            get => highlight;
             set
             {
                 // Highlight, StrikeOut, Underline and Squiggly share TextMarkupAnnotationSettings
@@ -244,6 +251,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public TextMarkupAnnotationSettings? StrikeOut
         {
+            get => strikeOut;
             set
             {
                 // A null value keeps the current strikeout settings.
@@ -260,6 +268,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public TextMarkupAnnotationSettings? Underline
         {
+            get => underline;
             set
             {
                 // A null value keeps the current underline settings.
@@ -276,6 +285,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public TextMarkupAnnotationSettings? Squiggly
         {
+            get => squiggly;
             set
             {
                 // A null value keeps the current squiggly settings.
@@ -292,6 +302,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public StickyNoteAnnotationSettings? StickyNote
         {
+            get => stickyNote;
             set
             {
                 // A null value keeps the current sticky note settings.
@@ -308,6 +319,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public InkEraserSettings? InkEraser
         {
+            get => inkEraser;
             set
             {
                 // A null value keeps the current ink eraser settings.
@@ -324,6 +336,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public FreeTextAnnotationSettings? FreeText
         {
+            get => freeText;
             set
             {
                 // A null value keeps the current free text settings.

@@ -471,8 +471,8 @@ namespace Syncfusion.Maui.PdfViewer
                 {
                     view.Margin = new Thickness(7, 12, 0, 12);
                     if (!String.IsNullOrEmpty(item.Key) &&
-                       (pdfViewer._toolbar.HideToolbarItems.Contains(item.Key) && pdfViewer.textSelectionModule == null) || (item.Key == DefaultPdfViewerItem.TextSearchButton.ToString()
-                       && pdfViewer._toolbar.HideToolbarItems.Contains(item.Key) && pdfViewer.annotationModule == null))
+                       (pdfViewer.toolbar.HideToolbarItems.Contains(item.Key) && pdfViewer.textSelectionModule == null) || (item.Key == DefaultPdfViewerItem.TextSearchButton.ToString()
+                       && pdfViewer.toolbar.HideToolbarItems.Contains(item.Key) && pdfViewer.annotationModule == null))
                         continue;
                     if (this.isHost)
                     {
@@ -599,7 +599,7 @@ namespace Syncfusion.Maui.PdfViewer
                 }
             }
             // Clearing the local margin lets the style or default value apply again.
-            this.ClearValue(ToolbarView.MarginProperty);
+            this.ClearValue(View.MarginProperty);
             // The annotation module is refreshed only after all views are in place, so it sees the
             // complete toolbar.
             pdfViewer.annotationModule?.RefreshModule();

@@ -25,6 +25,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public bool IsChecked
         {
+            get => this.isChecked;
             set
             {
                 if (this.isChecked != value)

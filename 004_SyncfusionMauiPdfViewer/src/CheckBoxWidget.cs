@@ -8,7 +8,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// <summary>
     /// Form widget whose only added state is the checked flag.
     /// </summary>
-    internal class CheckBoxWidget : FormWidget
+    internal partial class CheckBoxWidget : FormWidget
     {
         #region Internal Properties
 

@@ -32,24 +32,24 @@ namespace Syncfusion.Maui.PdfViewer
             canvas.FillColor = Widget.Field.BackColor;
             canvas.FillRectangle(dirtyRect.X,dirtyRect.Y,
                 dirtyRect.Width,dirtyRect.Height);
-            if (Widget.Field.Style == FormsStyle.Cross)
+            if (Widget.Field.Style == CheckBoxStyle.Cross)
             {
                 DrawCross(canvas, dirtyRect.X, dirtyRect.Y, dirtyRect.Height, Widget.Field.ForeColor);
             }
-            else if (Widget.Field.Style == FormsStyle.Diamond)
+            else if (Widget.Field.Style == CheckBoxStyle.Diamond)
             {
                 DrawDiamond(canvas, dirtyRect.X, dirtyRect.Y, dirtyRect.Height, Widget.Field.ForeColor);
             }
-            else if (Widget.Field.Style == FormsStyle.Circle)
+            else if (Widget.Field.Style == CheckBoxStyle.Circle)
             {
                 // The radius leaves a one-unit margin; for example, a box 20 wide gives radius 9.
                 DrawCircle(canvas, new PointF(dirtyRect.X + dirtyRect.Width / 2, dirtyRect.Y + dirtyRect.Height / 2), dirtyRect.Width / 2 - 1, Widget.Field.ForeColor);
             }
-            else if (Widget.Field.Style == FormsStyle.Star)
+            else if (Widget.Field.Style == CheckBoxStyle.Star)
             {
                 DrawStar(canvas, dirtyRect.X, dirtyRect.Y, dirtyRect.Height, Widget.Field.ForeColor);
             }
-            else if (Widget.Field.Style == FormsStyle.Square)
+            else if (Widget.Field.Style == CheckBoxStyle.Square)
             {
                 DrawSquare(canvas, dirtyRect.X, dirtyRect.Y, dirtyRect.Height, Widget.Field.ForeColor);
             }
@@ -62,12 +62,12 @@ namespace Syncfusion.Maui.PdfViewer
         #region Private methods
 
         /// <summary>
-        /// Every mark helper casts the field to CheckBoxFormField with the null-forgiving operator,
+        /// Every mark helper casts the field to CheckboxFormField with the null-forgiving operator,
         /// so another field type throws. Unchecked boxes draw only the background.
         /// </summary>
         private void DrawCircle(ICanvas canvas, PointF center, float radius, Color color)
         {
-            if ((Widget.Field as CheckBoxFormField)!.IsChecked)
+            if ((Widget.Field as CheckboxFormField)!.IsChecked)
             {                                
                 canvas.FillColor = color; 
                 // A sweep from 0 to 360 degrees closes the full circle.
@@ -81,7 +81,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         private void DrawCheck(ICanvas canvas, float checkboxX, float checkboxY, float checkboxSize, Color color)
         {
-            if ((Widget.Field as CheckBoxFormField)!.IsChecked)
+            if ((Widget.Field as CheckboxFormField)!.IsChecked)
             {
                 canvas.StrokeColor = color;
                 canvas.StrokeSize = 2;
@@ -102,7 +102,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         private void DrawCross(ICanvas canvas, float checkboxX, float checkboxY, float checkboxSize, Color color)
         {
-            if ((Widget.Field as CheckBoxFormField)!.IsChecked)
+            if ((Widget.Field as CheckboxFormField)!.IsChecked)
             {
                 canvas.StrokeColor = color;
                 canvas.StrokeSize = 2;
@@ -124,7 +124,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         private void DrawSquare(ICanvas canvas, float squareX, float squareY, float squareSize, Color color)
         {
-            if ((Widget.Field as CheckBoxFormField)!.IsChecked)
+            if ((Widget.Field as CheckboxFormField)!.IsChecked)
             {
                 canvas.FillColor = color;
                 canvas.FillRectangle(squareX, squareY, squareSize, squareSize);
@@ -137,7 +137,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         private void DrawStar(ICanvas canvas, float checkboxX, float checkboxY, float checkboxSize, Color color)
         {
-            if ((Widget.Field as CheckBoxFormField)!.IsChecked)
+            if ((Widget.Field as CheckboxFormField)!.IsChecked)
             {
                 var center = new PointF(checkboxX + checkboxSize / 2, checkboxY + checkboxSize / 2);
                 double innerRadius = checkboxSize / 2 * 0.25;
@@ -183,7 +183,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         private void DrawDiamond(ICanvas canvas, float checkboxX, float checkboxY, float checkboxSize, Color color)
         {
-            if ((Widget.Field as CheckBoxFormField)!.IsChecked)
+            if ((Widget.Field as CheckboxFormField)!.IsChecked)
             {
                 var centerPoint = new PointF(checkboxX + (checkboxSize / 2), checkboxY + (checkboxSize / 2));
                 var topLeft = new PointF(checkboxX + (checkboxSize / 9), checkboxY + (checkboxSize / 2));
@@ -224,7 +224,7 @@ namespace Syncfusion.Maui.PdfViewer
             base.OnTap(tapPoint);
             // The base tap handler runs before the read-only check. A read-only box is never
             // toggled.
-            if (Widget.Field.IsReadOnly)
+            if (Widget.Field.ReadOnly)
                 return;
             if (Widget.Field.IsSelected)
                 Focus();

@@ -79,12 +79,12 @@ namespace Syncfusion.Maui.PdfViewer
                     {
                         case ColorType.Fill:
                             this.pdfViewer.AnnotationSettings.FillColor =
-                                this.pdfViewer.ColorPaletteSettings.FillColor = icon.IconColor;
+                                this.pdfViewer.ColorPaletteSettings.FillColor = icon.Color;
                             break;
 
                         case ColorType.Stroke:
                             this.pdfViewer.AnnotationSettings.StrokeColor =
-                                this.pdfViewer.ColorPaletteSettings.StrokeColor = icon.IconColor;
+                                this.pdfViewer.ColorPaletteSettings.StrokeColor = icon.Color;
                             break;
                     }
                 }
@@ -179,7 +179,7 @@ namespace Syncfusion.Maui.PdfViewer
                         if (this.pdfViewer != null && this.pdfViewer.AnnotationMode != Syncfusion.Maui.PdfViewer.AnnotationMode.None)
                         {
                             toolbarItem.IsEnabled = true;
-                            if (toolbarItem is ToolbarColorIcon icon && icon.Value != null)
+                            if (toolbarItem.ToolbarItemView is ToolbarColorIcon icon && icon.Value != null)
                             {
                                 // The cast throws if Value is not a ColorGrid.
                                 ColorGrid colorGrid= (ColorGrid)icon.Value;
@@ -217,7 +217,7 @@ namespace Syncfusion.Maui.PdfViewer
                     {
                         if (this.pdfViewer != null && this.pdfViewer.AnnotationMode != Syncfusion.Maui.PdfViewer.AnnotationMode.None)
                         {
-                            if (toolbarItem is ToolbarColorIcon icon && icon.Value != null)
+                            if (toolbarItem.ToolbarItemView is ToolbarColorIcon icon && icon.Value != null)
                             {
                                 ColorGrid colorGrid = (ColorGrid)icon.Value;
                                 colorGrid.BackgroundColor = this.pdfViewer.AnnotationSettings.FillColor;

@@ -1039,7 +1039,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// <summary>
     /// List item for the drop down menu.
     /// </summary>
-    internal class FormListItem : INotifyPropertyChanged
+    internal partial class FormListItem : INotifyPropertyChanged
     {
         #region Fields
 
@@ -1063,7 +1063,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>
         /// Gets or sets the title.
         /// </summary>
-        public string Title { set => title = value; }
+        public string Title { get => title; set => title = value; }
         #endregion
 
         /// <summary>
@@ -1085,7 +1085,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>
         /// Gets or sets a value indicating whether this <see cref="FormListItem"/> is checked.
         /// </summary>
-        public bool IsChecked { set => isChecked = value; }
+        public bool IsChecked { get => isChecked; set => isChecked = value; }
 
 
         #endregion

@@ -48,8 +48,8 @@ namespace Syncfusion.Maui.PdfViewer
                     // -1), after default appearance is turned off on its form.
                     if(value == null && this.LoadedField is PdfLoadedComboBoxField field)
                     {
-                        field.Form.SetDefaultAppearance(false);
-                        field.SelectedIndex = -1;
+                        @field.Form.SetDefaultAppearance(false);
+                        @field.SelectedIndex = -1;
                     }
                     this.OnPropertyChanged(nameof(this.SelectedItem), previousSelectedItems, this.SelectedItem);
                 }   

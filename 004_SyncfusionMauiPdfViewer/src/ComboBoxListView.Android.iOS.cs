@@ -8,7 +8,7 @@ namespace Syncfusion.Maui.PdfViewer;
 /// <summary>
 /// Represents a class that is used to draw listview widget.
 /// </summary>
-internal class ComboBoxListView : SfView
+internal partial class ComboBoxListView : SfView
 {
     #region Fields
 
@@ -96,7 +96,7 @@ internal class ComboBoxListView : SfView
             // Row Y uses DefaultItemHeight while row height uses ItemHeight. Both are 25, so rows
             // stack without gaps.
             ComboBoxItemView itemView = new ComboBoxItemView(comboBoxField,
-                comboBoxField.Items[i] as ComboBoxItem,
+                comboBoxField.Items[i] as string,
                 new Rect(0, (double)((FormConstants.DefaultItemHeight) * i), comboBoxField.ItemBounds.Width, ItemHeight));
             stackLayout.Add(itemView);
             itemView.PropertyChanged += ComboBoxItemView_PropertyChanged;
@@ -111,11 +111,11 @@ internal class ComboBoxListView : SfView
     /// <param name="tapPoint">The tap point.</param>
     internal void OnTap(Point tapPoint)
     {
-        if (comboBoxField!.IsReadOnly)
+        if (comboBoxField!.ReadOnly)
             return;
 
         // The hit test uses Y only; a row owns the range from Y up to, but not including, Y +
-        // Height. The hit row becomes SelectedIndex and the field's Text, and all others are
+        // Height. The hit row becomes SelectedIndex and the field's SelectedItem, and all others are
         // deselected.
         for (int i = 0; i < stackLayout?.Count; i++)
         {
@@ -124,7 +124,7 @@ internal class ComboBoxListView : SfView
             {
                 item.IsSelected = true;
                 comboBoxField.SelectedIndex = i;
-                comboBoxField.Text = item.ItemText!;
+                comboBoxField.SelectedItem = item.ItemText!;
             }
             else
                 item.IsSelected = false;

@@ -79,10 +79,10 @@ namespace Syncfusion.Maui.PdfViewer
         }
         internal override void OnFieldPropertyChanged(string propertyName)
         {
-            // On any field property change, the label is taken from the field's Text and the view
+            // On any field property change, the label is taken from the field's SelectedItem and the view
             // repaints.
-            if ((Widget.Field as ComboBoxFormField)!.Text != labelText)
-                labelText = (Widget.Field as ComboBoxFormField)!.Text;
+            if ((Widget.Field as ComboBoxFormField)!.SelectedItem != labelText)
+                labelText = (Widget.Field as ComboBoxFormField)!.SelectedItem;
 
             InvalidateDrawable();
         }
@@ -94,7 +94,7 @@ namespace Syncfusion.Maui.PdfViewer
             canvas.FillRectangle(dirtyRect);
 
             // The arrow is drawn only for editable, exported fields that have an item list.
-            if(!comboBoxField.IsReadOnly && comboBoxField.Items != null && !comboBoxField.IsNoExport)
+            if(!comboBoxField.ReadOnly && comboBoxField.Items != null && !comboBoxField.IsNoExport)
             {
                 float menuSize = 14.0f;
                 PdfViewerView? pdfViewerView = ((this.Parent as CalvaRo)!.Children[0] as PdfViewerView);
@@ -114,7 +114,7 @@ namespace Syncfusion.Maui.PdfViewer
                         // wider than that aligns to the horizontal scroll offset, otherwise to the
                         // first visible page's X.
                         int leftPosition = (float)Width >
-                       pdfViewerView.bounds.Width
+                       pdfViewerView.Bounds.Width
                        / pdfViewerView.Control.ZoomLevel ? (int)(pdfViewerView.scrollOffset.X / pdfViewerView.Control.ZoomLevel) :
                        (int)pdfViewerView.visibleBounds[0].Bounds.X;
 
@@ -131,9 +131,9 @@ namespace Syncfusion.Maui.PdfViewer
                         comboBoxField.ItemBounds = new RectF(leftPosition, topPosition, comboBoxField.Bounds.Width, (float)(FormConstants.DefaultItemHeight * comboBoxField.Items.Count));
                         // A list running past the viewport's right edge is shifted left to end 1
                         // unit inside. For example, X 180 and width 50 against 200 becomes X 149.
-                        if (comboBoxField.ItemBounds.X + comboBoxField.ItemBounds.Width > pdfViewerView.bounds.Width / pdfViewerView.Control.ZoomLevel)
+                        if (comboBoxField.ItemBounds.X + comboBoxField.ItemBounds.Width > pdfViewerView.Bounds.Width / pdfViewerView.Control.ZoomLevel)
                         {
-                            double intersectLength = comboBoxField.ItemBounds.X + comboBoxField.ItemBounds.Width - pdfViewerView.bounds.Width / pdfViewerView.Control.ZoomLevel;
+                            double intersectLength = comboBoxField.ItemBounds.X + comboBoxField.ItemBounds.Width - pdfViewerView.Bounds.Width / pdfViewerView.Control.ZoomLevel;
                             comboBoxField.ItemBounds = new RectF((float)(comboBoxField.ItemBounds.X - intersectLength - 1.0f), comboBoxField.ItemBounds.Y,
                                 comboBoxField.ItemBounds.Width, comboBoxField.ItemBounds.Height);
                         }
@@ -159,7 +159,7 @@ namespace Syncfusion.Maui.PdfViewer
                     canvas.FillColor = comboBoxField.BorderColor;
                 else
                 {
-                    if (comboBoxField!.IsReadOnly)
+                    if (comboBoxField!.ReadOnly)
                         canvas.FillColor = Colors.Gray;
                     else
                         canvas.FillColor = comboBoxField.BorderColor;
@@ -182,7 +182,7 @@ namespace Syncfusion.Maui.PdfViewer
                 {
                     // Editable fields reserve 27 units on the right for the arrow and read-only
                     // ones 7. A width of 120 leaves 93 or 113 for text.
-                    if (!comboBoxField.IsReadOnly)
+                    if (!comboBoxField.ReadOnly)
                     {
                         // Right Alignment
                         if (comboBoxField!.TextAlignment == PdfTextAlignment.Right)
@@ -259,7 +259,7 @@ namespace Syncfusion.Maui.PdfViewer
             var comboBoxField = Widget.Field as ComboBoxFormField;
             CalvaRo? pdfViewer = this.Parent as CalvaRo;
             // Parent must be the CalvaRo; read-only fields never open the list.
-            if (comboBoxField!.IsReadOnly)
+            if (comboBoxField!.ReadOnly)
             {
                 return;
             }
@@ -270,8 +270,8 @@ namespace Syncfusion.Maui.PdfViewer
                 !(pdfViewer.Children[pdfViewer.Children.Count - 1] is ComboBoxListView))
             {
                 ComboBoxListView comboListBoxView = new ComboBoxListView(this);
-                comboListBoxView.WidthRequest = pdfViewer.bounds.Width;
-                comboListBoxView.HeightRequest = pdfViewer.bounds.Height;
+                comboListBoxView.WidthRequest = pdfViewer.Bounds.Width;
+                comboListBoxView.HeightRequest = pdfViewer.Bounds.Height;
                 // IsTapped is set before the list is added to the viewer.
                 comboBoxField.IsTapped = true;                
                 pdfViewer.AddChildView(comboListBoxView);

@@ -13,7 +13,17 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>
         /// The flatten functionality is not supported.
         /// </summary>
-        Unsupported = 1
+        Unsupported = 1,
+
+        /// <summary>
+        /// The form fields are flattened into the pages.
+        /// </summary>
+        Form = 2,
+
+        /// <summary>
+        /// The form fields and the annotations are flattened into the pages.
+        /// </summary>
+        FormWithAnnotations = 3
 
     }
 }

@@ -45,9 +45,9 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         internal FormField Field
         {
-            get { return field; }
+            get { return @field; }
 
-            private set { field = value; }
+            private set { @field = value; }
         }
 
         /// <summary>
@@ -57,7 +57,7 @@ namespace Syncfusion.Maui.PdfViewer
         internal RectF Bounds
         {
             // There is no backing store here; the bounds live only on the field.
-            set { field.Bounds = value; }
+            set { @field.Bounds = value; }
         }
 
         /// <summary>
@@ -76,7 +76,7 @@ namespace Syncfusion.Maui.PdfViewer
         internal float BorderWidth
         {
             // Like the other appearance setters, this changes the shared field, not the widget.
-            set { field.BorderWidth = value; }
+            set { @field.BorderWidth = value; }
         }
 
         /// <summary>
@@ -85,7 +85,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// <value>The color of the border.</value>
         internal Color BorderColor
         {
-            set { field.BorderColor = value; }
+            set { @field.BorderColor = value; }
         }
 
         /// <summary>
@@ -94,7 +94,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// <value>The color of the back.</value>
         internal Color BackColor
         {
-            set { field.BackColor = value; }
+            set { @field.BackColor = value; }
         }
 
         /// <summary>
@@ -103,7 +103,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// <value>The color of the fore.</value>
         internal Color ForeColor
         {
-            set { field.ForeColor = value; }
+            set { @field.ForeColor = value; }
         }
 
         #endregion

@@ -91,9 +91,9 @@ namespace Syncfusion.Maui.PdfViewer
                 if (previousZoomFactor != (Parent as CalvaRo)!.ZoomLevel)
                 {
                     // The font is scaled by the ratio of the new zoom to the old. For example, a
-                    // height of 10 going from zoom 1 to 2 becomes 20.
+                    // size of 10 going from zoom 1 to 2 becomes 20.
                     if (previousZoomFactor != 0)
-                        this.Widget.Field.ChangeFontSize(this.Widget.Field.Font.Height * (Parent as CalvaRo)!.ZoomLevel / previousZoomFactor);
+                        this.Widget.Field.ChangeFontSize(this.Widget.Field.Font.Size * (Parent as CalvaRo)!.ZoomLevel / previousZoomFactor);
                     previousZoomFactor = (Parent as CalvaRo)!.ZoomLevel;
                 }
             }

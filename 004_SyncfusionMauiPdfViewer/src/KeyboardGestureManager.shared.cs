@@ -38,7 +38,7 @@ namespace Syncfusion.Maui.PdfViewer
             // none or the field list is empty.
             FormField? textBox = (m_pdfViewer!.m_docLayout!.FormFields != null &&
                 m_pdfViewer.m_docLayout.FormFields.Count > 0 ? (m_pdfViewer.m_docLayout.FormFields.Where(
-                e => e is ListBoxFormField && e.IsEditing && (e as ListBoxFormField)!.MultiSelect)).FirstOrDefault(default(FormField)!) : null);
+                e => e is ListBoxFormField && (e as ListBoxFormField)!.IsInEditMode && (e as ListBoxFormField)!.IsMultiSelect)).FirstOrDefault(default(FormField)!) : null);
             if (m_pdfViewer.m_docLayout != null)
             {
                 // This finds the first selected combo box or list box; it is null when none is
@@ -54,7 +54,7 @@ namespace Syncfusion.Maui.PdfViewer
                     {
                         // On key up, BackUpText is restored when Text is null, or when a
                         // single-select box has nothing selected.
-                        if ((field as ListBoxFormField)!.Text == null || (!(field as ListBoxFormField)!.MultiSelect && (field as ListBoxFormField)!.SelectedItems!.Count <= 0))
+                        if ((field as ListBoxFormField)!.Text == null || (!(field as ListBoxFormField)!.IsMultiSelect && (field as ListBoxFormField)!.SelectedItems!.Count <= 0))
                         {
                             (field as ListBoxFormField)!.Text = field.BackUpText;
                         }

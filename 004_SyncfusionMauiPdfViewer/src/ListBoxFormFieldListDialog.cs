@@ -14,7 +14,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// The dialog works on its own copies of the field's options. The field changes only when the
     /// OK action runs, so closing through Cancel leaves the field's selection as it was.
     /// </summary>
-    internal class ListBoxFormFieldListDialog : Microsoft.Maui.Controls.Grid, IThemeElement
+    internal partial class ListBoxFormFieldListDialog : Microsoft.Maui.Controls.Grid, IThemeElement
     {
         #region Fields
 
@@ -162,12 +162,12 @@ namespace Syncfusion.Maui.PdfViewer
             {
                 listSource.Add(new FormListItem()
                 {
-                    Text = listBoxField.Items[i].Text,
-                    Value = listBoxField.Items[i].Value,
-                    IsSelected = listBoxField.SelectedIndex == i
+                    Title = listBoxField.Items[i],
+                    Value = listBoxField.Items[i],
+                    IsChecked = listBoxField.SelectedIndex == i
                 });
                 // The handler is attached after Add, so listSource[i] is the item just created.
-                // Setting IsSelected in the initializer therefore raises no change handling during
+                // Setting IsChecked in the initializer therefore raises no change handling during
                 // construction.
                 this.listSource[i].PropertyChanged += FormListItem_PropertyChanged;
             }
@@ -180,10 +180,10 @@ namespace Syncfusion.Maui.PdfViewer
         private void CheckBox_PropertyChanged(object? sender, PropertyChangedEventArgs e)
         {
             // The sender must be a CheckBox, or the cast throws. Its BindingContext must be a
-            // FormListItem, or source is null and reading IsSelected throws.
+            // FormListItem, or source is null and reading IsChecked throws.
             var checkan = (CheckBox)sender;
             var source = (checkan.BindingContext as FormListItem);
-            if (source.IsSelected)
+            if (source.IsChecked)
             {
                 // A brush that is not a SolidColorBrush, including null, becomes null. Only solid
                 // brushes are swapped for a new blue one.
@@ -205,10 +205,10 @@ namespace Syncfusion.Maui.PdfViewer
         private void RadioButton_PropertyChanged(object? sender, PropertyChangedEventArgs e)
         {
             // The sender must be a RadioButton whose BindingContext is a FormListItem. Otherwise
-            // the cast or the IsSelected read throws.
+            // the cast or the IsChecked read throws.
             var radiobutton = (RadioButton)sender;
             var source = (radiobutton.BindingContext as FormListItem);
-            if (source.IsSelected)
+            if (source.IsChecked)
             {
                 source.RadioNormalFill = source.RadioNormalFill is SolidColorBrush ? new SolidColorBrush(Colors.Blue) : null;
                 source.RadioSelectedFill = source.RadioSelectedFill is SolidColorBrush ? new SolidColorBrush(Colors.Blue) : null;
@@ -232,25 +232,25 @@ namespace Syncfusion.Maui.PdfViewer
         }
 
         /// <summary>
-        /// This runs for every property change on any item, not only for IsSelected. When the
-        /// sender is selected, every other item with different Text is cleared. Clearing an item
+        /// This runs for every property change on any item, not only for IsChecked. When the
+        /// sender is selected, every other item with different Title is cleared. Clearing an item
         /// raises this handler again for that item, but it is then unselected and does nothing, so
-        /// the loop stops after one pass. Items whose Text equals the sender's keep their state.
+        /// the loop stops after one pass. Items whose Title equals the sender's keep their state.
         /// </summary>
         private void FormListItem_PropertyChanged(object? sender, PropertyChangedEventArgs e)
         {
             // The sender must be a FormListItem. Only items built in the constructor have this
             // handler attached.
             var item = (FormListItem)sender;
-            if (item.IsSelected)
+            if (item.IsChecked)
             {
                 this.listSource.ForEach(x =>
                 {
-                    // The comparison is by Text, not by reference, so two options with the same
+                    // The comparison is by Title, not by reference, so two options with the same
                     // text are treated as the same option here.
-                    if (x.Text != item.Text)
+                    if (x.Title != item.Title)
                     {
-                        x.IsSelected = false;
+                        x.IsChecked = false;
                     }
                 }); ;
             }
@@ -261,11 +261,11 @@ namespace Syncfusion.Maui.PdfViewer
             // The tapped data item must be a FormListItem from listSource. For any other type the
             // cast throws.
             var item = (FormListItem)e.DataItem;
-            if (this.listBoxField.MultiSelect)
+            if (this.listBoxField.IsMultiSelect)
             {
                 // In multi-select mode a tap only toggles the tapped item. The other items are
                 // left as they are.
-                item.IsSelected = !item.IsSelected;
+                item.IsChecked = !item.IsChecked;
             }
             else
             {
@@ -273,7 +273,7 @@ namespace Syncfusion.Maui.PdfViewer
                 {
                     // Reference equality picks exactly the tapped item, so in single-select mode
                     // one item ends up selected even when several options share the same text.
-                    x.IsSelected = (x == item);
+                    x.IsChecked = (x == item);
                 });
             }
         }
@@ -284,7 +284,7 @@ namespace Syncfusion.Maui.PdfViewer
             // field gets only the lowest selected position. For example, with items 1 and 3 ticked
             // in a multi-select field, SelectedIndex becomes 1; with none ticked it becomes -1.
             // This works only because listSource keeps the same order as listBoxField.Items.
-            this.listBoxField.SelectedIndex = listSource.FindIndex(listItem => listItem.IsSelected);
+            this.listBoxField.SelectedIndex = listSource.FindIndex(listItem => listItem.IsChecked);
             // The field is updated before its change notification is raised, so listeners read the
             // new index. The dialog is closed only after that, so the host still holds it while
             // they run.

@@ -78,7 +78,7 @@ namespace Syncfusion.Maui.PdfViewer
             for (int i = 0; i < listBoxField!.Items!.Count; i++)
             {
                 ListBoxItemView items = new ListBoxItemView(listBoxField,
-                    listBoxField.Items![i] as ListBoxItem,
+                    listBoxField.Items![i] as string,
                     new Rect(0, listBoxField.ItemHeight * i, listBoxField.Bounds.Width, 25.0f));
                 stackLayout.Add(items);
             }
@@ -122,11 +122,11 @@ namespace Syncfusion.Maui.PdfViewer
                 {
                     for (int i = 0; i < stackLayout.Count; i++)
                     {
-                        if ((Widget.Field as ListBoxFormField)!.MultiSelect && selectedItems.Contains(i))
+                        if ((Widget.Field as ListBoxFormField)!.IsMultiSelect && selectedItems.Contains(i))
                         {
                             (stackLayout[i] as ListBoxItemView)!.IsSelected = true;
                         }
-                        else if (selectedItems.Count > 0 && (!(Widget.Field as ListBoxFormField)!.MultiSelect) && selectedItems[0] == i)
+                        else if (selectedItems.Count > 0 && (!(Widget.Field as ListBoxFormField)!.IsMultiSelect) && selectedItems[0] == i)
                         {
                             (stackLayout[i] as ListBoxItemView)!.IsSelected = true;
                         }

@@ -13,7 +13,12 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>
         /// Specifies that pages are displayed one at a time (vertical or horizontal scroll direction).
         /// </summary>
-        Single = 1
+        Single = 1,
+
+        /// <summary>
+        /// Specifies that pages are displayed two at a time, side by side.
+        /// </summary>
+        TwoPage = 2
     }
 
 }

@@ -5,7 +5,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// <summary>
     /// Contains the event data for the <see cref="CalvaRo.PasswordRequested"/> event.
     /// </summary>
-    public class PasswordRequestedEventArgs : EventArgs
+    public partial class PasswordRequestedEventArgs : EventArgs
     {
         /// <summary>
         /// Public code can only write Password and Handled. Unload is the one place that resets all
@@ -22,6 +22,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// <value>The value of the password. The default value is null.</value>
         public string? Password
         {
+            get => this.password;
             set
             {
                 this.password = value;
@@ -34,6 +35,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// <value>true if the password is handled; otherwise false. The default value is false.</value>
         public bool Handled
         {
+            get => this.handled;
             set
             {
                 this.handled = value;

@@ -4,7 +4,7 @@ namespace Syncfusion.Maui.PdfViewer
     using System.IO;
     using System.Threading;
 
-    internal class PdfPageContentManager
+    internal partial class PdfPageContentManager
     {
         #region Fields
 

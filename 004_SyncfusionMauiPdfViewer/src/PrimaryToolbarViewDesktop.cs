@@ -388,7 +388,7 @@ namespace Syncfusion.Maui.PdfViewer
                     }
                     toolbarItem = GetView(key);
                     if (toolbarItem is not null)
-                        AddItemInToolbar(toolbarItem, -1);
+                        AddItemInToolbar((ToolbarItem)toolbarItem, -1);
                 }
                 if (key.Equals("Search_Id"))
                 {

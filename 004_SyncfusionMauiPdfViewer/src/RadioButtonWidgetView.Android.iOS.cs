@@ -70,7 +70,7 @@ namespace Syncfusion.Maui.PdfViewer
         internal override void OnTap(Point tapPoint)
         {
             base.OnTap(tapPoint);
-            if (Widget.Field.IsReadOnly)
+            if (Widget.Field.ReadOnly)
                 return;
             if (Widget.Field.IsSelected)
                 Focus();

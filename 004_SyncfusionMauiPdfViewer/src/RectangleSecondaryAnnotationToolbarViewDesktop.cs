@@ -3,7 +3,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// <summary>
     /// Secondary annotation toolbar of the rectangle shape for desktop.
     /// </summary>
-    internal class RectangleSecondaryAnnotationToolbarViewDesktop : AnnotationsToolbarViewDesktop
+    internal partial class RectangleSecondaryAnnotationToolbarViewDesktop : AnnotationsToolbarViewDesktop
     {
     }
 }

@@ -10,7 +10,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// Secondary toolbar for the current annotation, with a type selector, color palette, border
     /// width and opacity items.
     /// </summary>
-    internal class SecondaryAnnotationToolbarView : Toolbar
+    internal partial class SecondaryAnnotationToolbarView : Toolbar
     {
         #region Fields
         CalvaRo pdfViewer;

@@ -224,7 +224,7 @@ namespace Syncfusion.Maui.PdfViewer
                 return;
             }
 
-            if (this.ZoomMode == ZoomMode.Enable && this.ViewportSize.Width / this.ViewportSize.Height < 1)
+            if (this.ZoomMode == Core.Internals.ZoomMode.Enable && this.ViewportSize.Width / this.ViewportSize.Height < 1)
             {
                 this.ContentOrientation = ScrollOrientation.Both;
                 (Parent as HorizontalScrollView)!.AllowStateRestore = true;
@@ -291,7 +291,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         void RestrictUserInteraction()
         {
-            this.ContentOrientation = ScrollOrientation.None;
+            this.ContentOrientation = ScrollOrientation.Neither;
             (Parent as HorizontalScrollView)!.AllowStateRestore = true;
         }
 

@@ -9,7 +9,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// Scrollable toolbar of shape and markup tools. Start and end indicators are toggled from the
     /// current scroll offset.
     /// </summary>
-    internal class ShapeAnnotationsToolbarView:Toolbar
+    internal partial class ShapeAnnotationsToolbarView:Toolbar
     {
         #region Fields
         CalvaRo pdfViewer;
@@ -254,9 +254,9 @@ namespace Syncfusion.Maui.PdfViewer
                     // Annotationtype identities switch the annotation mode. Any other identity
                     // falls back to StyleId: Rubber enters stamp mode and Erase toggles the
                     // eraser.
-                    if (item.ToolIdentity.GetType() == typeof(Annotationtype))
+                    if (item.ToolIdentity.GetType() == typeof(AnnotationType))
                     {
-                        this.pdfViewer.ApplyAnnotationMode((Annotationtype)item.ToolIdentity);
+                        this.pdfViewer.ApplyAnnotationMode((AnnotationType)item.ToolIdentity);
                     }
                     else
                     {

@@ -89,7 +89,7 @@ namespace Syncfusion.Maui.PdfViewer
                 translationX = 0;
                 this.ResetScrollPosition();
 
-                if(this.ZoomMode == ZoomMode.Enable)
+                if(this.ZoomMode == Core.Internals.ZoomMode.Enable)
                 {
                     this.ContentOrientation = ScrollOrientation.Both;
                     if (this.PdfViewer!.IsSwiping && this.PdfViewer.PageNumber > 0)
@@ -112,7 +112,7 @@ namespace Syncfusion.Maui.PdfViewer
                 }
                 else
                 {
-                    this.ContentOrientation = ScrollOrientation.None;
+                    this.ContentOrientation = ScrollOrientation.Neither;
                 }
 
                 // Both flags are cleared after the scroll offset is set, so the ScrollTo above
@@ -138,7 +138,7 @@ namespace Syncfusion.Maui.PdfViewer
                     translationX = 0;
                 }
 
-                if(this.ZoomMode == ZoomMode.Enable)
+                if(this.ZoomMode == Core.Internals.ZoomMode.Enable)
                 {
                     this.ContentOrientation = ScrollOrientation.Both;
                     if (this.PdfViewer!.IsSwiping && this.PdfViewer.PageNumber > 0)
@@ -232,7 +232,7 @@ namespace Syncfusion.Maui.PdfViewer
                 this.isScrolling = true;
                 this.panStartScrollOffset = new PointF(this.ScrollX, this.ScrollY);
                 // Scrolling is widened to both directions unless it is disabled (None).
-                if (this.ContentOrientation != ScrollOrientation.None)
+                if (this.ContentOrientation != ScrollOrientation.Neither)
                 {
                     this.ContentOrientation = ScrollOrientation.Both;
                 }
@@ -266,7 +266,7 @@ namespace Syncfusion.Maui.PdfViewer
             {
                 this.isScrolling = true;
                 this.panStartScrollOffset = new PointF(this.ScrollX, this.ScrollY);
-                if (this.ContentOrientation != ScrollOrientation.None)
+                if (this.ContentOrientation != ScrollOrientation.Neither)
                 {
                     this.ContentOrientation = ScrollOrientation.Both;
                 }
@@ -532,7 +532,7 @@ namespace Syncfusion.Maui.PdfViewer
 
             switch (this.swipeDirection)
             {
-                case Direction.Left when this.PdfViewer.PageNumber != ViewController!.PageCount && ((!this.PdfViewer.IsCurrentPageFit && velocity > 50) || velocity > 1500 || (this.PdfViewer.ZoomMode == ZoomMode.Disable && velocity > 1500)):
+                case Direction.Left when this.PdfViewer.PageNumber != ViewController!.PageCount && ((!this.PdfViewer.IsCurrentPageFit && velocity > 50) || velocity > 1500 || (this.ZoomMode == Core.Internals.ZoomMode.Disable && velocity > 1500)):
                     if (this.PdfViewer.PageNumber == 1)
                     {
                         this.ViewController!.GoToPreviousPage(this.viewportManager);
@@ -542,7 +542,7 @@ namespace Syncfusion.Maui.PdfViewer
                         await PageSwipeEnd(translatedPageView, translationXDirection, velocity);
                     }
                     break;
-                case Direction.Right when (this.swipePageNumber != this.PdfViewer.PageNumber || velocity > 1500) && ((!this.PdfViewer.IsCurrentPageFit && velocity < -50) || velocity < -1500 || (this.PdfViewer.ZoomMode == ZoomMode.Disable && velocity < -1500)):
+                case Direction.Right when (this.swipePageNumber != this.PdfViewer.PageNumber || velocity > 1500) && ((!this.PdfViewer.IsCurrentPageFit && velocity < -50) || velocity < -1500 || (this.ZoomMode == Core.Internals.ZoomMode.Disable && velocity < -1500)):
                     // The two-page layout on the last page at 100% settles the swipe and returns
                     // without navigating.
                     if (this.PageLayoutMode == PageLayoutMode.TwoPage && this.PdfViewer.PageNumber == this.PdfViewer.PageCount && this.PdfViewer.ZoomPercentage == 100)

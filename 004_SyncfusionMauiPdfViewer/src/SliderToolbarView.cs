@@ -7,7 +7,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// A single slider shared by thickness, opacity and text size. The visibility flags pick the
     /// mode and are checked in that order.
     /// </summary>
-    internal class SliderToolbarView
+    internal partial class SliderToolbarView
     {
         #region Fields
         private Syncfusion.Maui.Sliders.SfSlider? slider = null;
@@ -184,13 +184,13 @@ namespace Syncfusion.Maui.PdfViewer
                 this.slider.Maximum = this.maximumOpacity;
                 switch(this.pdfViewer.SecondaryAnnotationSelector.CurrentAnnotationType)
                 {
-                    case Annotationtype.Arrow:
-                    case Annotationtype.Underline:
-                    case Annotationtype.Rectangle:
-                    case Annotationtype.Circle:
+                    case AnnotationType.Arrow:
+                    case AnnotationType.Underline:
+                    case AnnotationType.Square:
+                    case AnnotationType.Circle:
                         // For these types the track fill is gray when the current opacity is above
                         // zero, and a fixed blue at zero.
-                        this.slider.TrackStyle.ActiveFill = new SolidColorBrush(Syncfusion.Maui.PdfViewer.SecondaryAnnotationSelector.CurrentOpacity > 0 ?
+                        this.slider.TrackStyle.ActiveFill = new SolidColorBrush(this.pdfViewer.SecondaryAnnotationSelector.CurrentOpacity > 0 ?
                             Colors.Gray : Color.FromArgb("#93B0D2"));
                         break;
                 }
@@ -245,7 +245,7 @@ namespace Syncfusion.Maui.PdfViewer
                 ThicknessValueLabel!.Text = newValue.ToString();
                 // The eraser thickness is updated only while the ink tool is in eraser mode.
                 if (this.pdfViewer.Ink.ToolMode == InkToolMode.Eraser)
-                    this.pdfViewer.EraserSettings.EraserThickness = Convert.ToSingle(newValue);
+                    this.pdfViewer.EraserSettings.Thickness = Convert.ToSingle(newValue);
             }
         }
 
@@ -256,8 +256,8 @@ namespace Syncfusion.Maui.PdfViewer
             {
                 switch(this.pdfViewer.SecondaryAnnotationSelector.CurrentAnnotationType)
                 {
-                    case Annotationtype.Arrow:
-                    case Annotationtype.Underline:
+                    case AnnotationType.Arrow:
+                    case AnnotationType.Underline:
                         // Int32.Parse needs the slider value's text to be a whole number.
                         this.slider!.TrackStyle.ActiveFill = new SolidColorBrush(Int32.Parse(newValue.ToString()!) > 0 ?
                         Colors.Gray : Color.FromArgb("#93B0D2"));
@@ -276,9 +276,9 @@ namespace Syncfusion.Maui.PdfViewer
                         this.pdfViewer.SecondaryAnnotationSelector.CurrentOpacity = (float)value;
                         switch (this.pdfViewer.SecondaryAnnotationSelector.CurrentAnnotationType)
                         {
-                            case Annotationtype.Highlight:
-                            case Annotationtype.Rectangle:
-                            case Annotationtype.Circle:
+                            case AnnotationType.Highlight:
+                            case AnnotationType.Square:
+                            case AnnotationType.Circle:
                             this.pdfViewer.AnnotationSelector.HighlightOpacity = (float)value;
                             break;
                         }
@@ -289,9 +289,9 @@ namespace Syncfusion.Maui.PdfViewer
                     this.pdfViewer.SecondaryAnnotationSelector.CurrentStrokeColor = this.pdfViewer.SecondaryAnnotationSelector.CurrentStrokeColor.WithAlpha(value);
                     switch (this.pdfViewer.SecondaryAnnotationSelector.CurrentAnnotationType)
                     {
-                        case Annotationtype.Highlight:
-                        case Annotationtype.Rectangle:
-                        case Annotationtype.Circle:
+                        case AnnotationType.Highlight:
+                        case AnnotationType.Square:
+                        case AnnotationType.Circle:
                             this.pdfViewer.AnnotationSelector.HighlightBorderColor = this.pdfViewer.AnnotationSelector.HighlightBorderColor.WithAlpha(value);
                             break;
                     }
@@ -300,20 +300,20 @@ namespace Syncfusion.Maui.PdfViewer
                 // Highlight, an opacity of exactly 1 leaves the base colors unchanged.
                 switch (this.pdfViewer.SecondaryAnnotationSelector.CurrentAnnotationType)
                 {
-                    case Annotationtype.Highlight:
-                        this.pdfViewer.Highlight.TextMarkupColor = this.pdfViewer.AnnotationSelector.HighlightOpacity != 1 ? (Color)this.pdfViewer.AnnotationSelector.CurrentHighlightColor.WithAlpha(this.pdfViewer.AnnotationSelector.HighlightOpacity) : this.pdfViewer.AnnotationSelector.CurrentHighlightColor;
-                        this.pdfViewer.Underline.TextMarkupColor = this.pdfViewer.AnnotationSelector.HighlightOpacity != 1 ? (Color)this.pdfViewer.AnnotationSelector.CurrentUnderlineColor.WithAlpha(this.pdfViewer.AnnotationSelector.HighlightOpacity) : this.pdfViewer.AnnotationSelector.CurrentUnderlineColor;
+                    case AnnotationType.Highlight:
+                        this.pdfViewer.Highlight.Color = this.pdfViewer.AnnotationSelector.HighlightOpacity != 1 ? (Color)this.pdfViewer.AnnotationSelector.CurrentHighlightColor.WithAlpha(this.pdfViewer.AnnotationSelector.HighlightOpacity) : this.pdfViewer.AnnotationSelector.CurrentHighlightColor;
+                        this.pdfViewer.Underline.Color = this.pdfViewer.AnnotationSelector.HighlightOpacity != 1 ? (Color)this.pdfViewer.AnnotationSelector.CurrentUnderlineColor.WithAlpha(this.pdfViewer.AnnotationSelector.HighlightOpacity) : this.pdfViewer.AnnotationSelector.CurrentUnderlineColor;
                         break;
-                    case Annotationtype.Rectangle:
-                    case Annotationtype.Circle:
-                        this.pdfViewer.ShapeAnnotation.Thickness = this.pdfViewer.SecondaryAnnotationSelector.CurrentStrokeThickness;
-                        this.pdfViewer.ShapeAnnotation.BorderColor = this.pdfViewer.SecondaryAnnotationSelector.CurrentStrokeColor;
+                    case AnnotationType.Square:
+                    case AnnotationType.Circle:
+                        this.pdfViewer.ShapeAnnotation.BorderWidth = this.pdfViewer.SecondaryAnnotationSelector.CurrentStrokeThickness;
+                        this.pdfViewer.ShapeAnnotation.Color = this.pdfViewer.SecondaryAnnotationSelector.CurrentStrokeColor;
                         this.pdfViewer.ShapeAnnotation.Opacity = this.pdfViewer.SecondaryAnnotationSelector.CurrentOpacity;
-                        this.pdfViewer.ShapeAnnotation.BackgroundColor = this.pdfViewer.SecondaryAnnotationSelector.CurrentFillColor;
+                        this.pdfViewer.ShapeAnnotation.FillColor = this.pdfViewer.SecondaryAnnotationSelector.CurrentFillColor;
                         break;
-                    case Annotationtype.FreeText:
-                        this.pdfViewer.FreeText.StrokeColor = this.pdfViewer.SecondaryAnnotationSelector.CurrentStrokeColor;
-                        this.pdfViewer.FreeText.BackgroundColor = this.pdfViewer.SecondaryAnnotationSelector.CurrentFillColor;
+                    case AnnotationType.FreeText:
+                        this.pdfViewer.FreeText.BorderColor = this.pdfViewer.SecondaryAnnotationSelector.CurrentStrokeColor;
+                        this.pdfViewer.FreeText.FillColor = this.pdfViewer.SecondaryAnnotationSelector.CurrentFillColor;
                         this.pdfViewer.FreeText.Opacity = this.pdfViewer.SecondaryAnnotationSelector.CurrentOpacity;
                         break;
                 }

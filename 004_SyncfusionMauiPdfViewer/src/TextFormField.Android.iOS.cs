@@ -9,7 +9,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// <summary>
     /// Represents a class that is used to get/set properties of TextBox field.
     /// </summary>
-    public class TextFormField : FormField
+    public partial class TextFormField : FormField
     {
         #region Fields
 

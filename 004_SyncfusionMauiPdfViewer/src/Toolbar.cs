@@ -65,7 +65,8 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public bool IsVisible
         {
-            // Write-only. ChangeVisibility runs only when the value changes.
+            // ChangeVisibility runs only when the value changes.
+            get => base.IsVisible;
             set
             {
                 if (isVisible != value)

@@ -6,7 +6,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// <summary>
     /// Represents a collection of toolbars in the PDF viewer control.
     /// </summary>
-    public class ToolbarCollection
+    public class ToolbarCollection : HorizontalStackLayout
     {
         private List<Toolbar> toolbars;
 

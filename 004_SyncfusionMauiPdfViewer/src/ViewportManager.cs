@@ -432,10 +432,10 @@ namespace Syncfusion.Maui.PdfViewer
                         break;
                     case DisplayPosition.Uniform:
                         break;
-                    case DisplayPosition.LeftOrTop:
+                    case DisplayPosition.Start:
                         SetScrollData((int)bounds.X - m_horizontalOffset, (int)bounds.Y - m_verticalOffset, m_viewportWidth, m_viewportHeight);
                         break;
-                    case DisplayPosition.RightOrBottom:
+                    case DisplayPosition.End:
                         SetScrollData((int)(bounds.X + bounds.Width) - m_horizontalOffset, (int)(bounds.Y + bounds.Height) - m_verticalOffset, m_viewportWidth, m_viewportHeight);
                         break;
                     case DisplayPosition.Center:

@@ -367,9 +367,9 @@ namespace Syncfusion.Maui.Core.Internals
         /// <summary>The ways the content can be scrolled.</summary>
         public ScrollOrientation ContentOrientation { get; set; } = ScrollOrientation.Both;
 
-        public double ScrollX => ScrollOffset.Width;
+        public float ScrollX => (float)ScrollOffset.Width;
 
-        public double ScrollY => ScrollOffset.Height;
+        public float ScrollY => (float)ScrollOffset.Height;
 
         /// <summary>The size of the part of the content that is shown.</summary>
         public Size ViewportSize => new Size(Math.Max(0, Width - Padding.HorizontalThickness), Math.Max(0, Height - Padding.VerticalThickness));

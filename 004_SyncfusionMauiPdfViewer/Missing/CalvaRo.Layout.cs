@@ -1,0 +1,289 @@
+using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Threading;
+using Microsoft.Maui.Controls;
+using Microsoft.Maui.Graphics;
+
+namespace Syncfusion.Maui.PdfViewer
+{
+    public partial class CalvaRo
+    {
+        private readonly PdfViewerView pdfViewerView;
+
+        private CancellationTokenSource? renderCancellation;
+
+        /// <summary>Initializes a new instance of the <see cref="CalvaRo"/> class.</summary>
+        public CalvaRo()
+        {
+            this.AnnotationSettings = new AnnotationSettings();
+            this.RequestHandlerDispatcher = new PdfRequestHandlerDispatcher(this);
+            this.pdfViewerView = new PdfViewerView(this);
+            this.Children.Add(this.pdfViewerView);
+            this.SizeChanged += (sender, e) => this.RefreshPdfPageSize();
+            this.PropertyChanged += this.OnViewerPropertyChanged;
+        }
+
+        /// <summary>The manager of the loaded document.</summary>
+        internal PdfDocumentManager? DocumentManager { get; private set; }
+
+        /// <summary>Lays the pages out and sizes them.</summary>
+        internal PdfRenderer? PdfRenderer { get; private set; }
+
+        internal PdfRenderer? Renderer => this.PdfRenderer;
+
+        internal PdfViewerScrollView ScrollView => this.pdfViewerView.ScrollView;
+
+        /// <summary>The canvas the pages are drawn on.</summary>
+        internal PdfPagesView DrawingCanvas => this.ScrollView.PagesView;
+
+        /// <summary>Knows which page views are in sight.</summary>
+        internal PdfPagesView BehaviourService => this.ScrollView.PagesView;
+
+        /// <summary>The layout that holds the scrolled pages.</summary>
+        internal PdfViewerScrollView D_ParentLayout => this.ScrollView;
+
+        /// <summary>The scroll view of the single-page layout, while it shows.</summary>
+        internal SinglePageScrollView? SinglePageScrollView { get; private set; }
+
+        internal PdfRequestHandlerDispatcher RequestHandlerDispatcher { get; }
+
+        /// <summary>The part of the document in sight, in zoomed coordinates.</summary>
+        internal Rect ViewportArea { get; set; }
+
+        internal bool IsSwiping { get; set; }
+
+        internal bool IsJumping { get; set; }
+
+        internal bool IsZooming { get; set; }
+
+        internal bool IgnoreScrollEffect { get; set; }
+
+        internal bool IsScrollDecelerationRunning { get; set; }
+
+        internal bool IsScrollToOffSet { get; set; }
+
+        internal bool IsFormFieldItemFocused { get; set; }
+
+        internal bool IsDisposing { get; private set; }
+
+        internal bool IsDisposed { get; private set; }
+
+        /// <summary>True when the current page fits into the view whole.</summary>
+        internal bool IsCurrentPageFit => this.PdfRenderer != null && this.PageNumber > 0
+            && this.PdfRenderer.GetScaledSize(this.PageNumber - 1).Height * this.ZoomFactor <= this.ScrollView.ScrollView.ViewportSize.Height;
+
+        private void OnDocumentSourceChanged(object? documentSource)
+        {
+            this.UnloadDocument();
+            if (documentSource != null)
+            {
+                this.LoadDocument(documentSource, null);
+            }
+        }
+
+        /// <summary>Opens the document; a password request that a handler answers opens it again with the password.</summary>
+        private void LoadDocument(object documentSource, string? password)
+        {
+            var documentManager = new PdfDocumentManager { annotationsLoader = new AnnotationsLoader(), DeviceDensity = 1, PageSizeMultiplier = 1 };
+            documentManager.DocumentLoadingCompleted += this.OnDocumentLoadingCompleted;
+            documentManager.DocumentLoadingFailed += (sender, e) => this.DocumentLoadFailed?.Invoke(this, e);
+            documentManager.PasswordRequested += (sender, e) => this.OnPasswordRequested(documentSource, e);
+            this.DocumentManager = documentManager;
+            documentManager.LoadDocument(documentSource, password);
+        }
+
+        private void OnPasswordRequested(object documentSource, PasswordRequestedEventArgs e)
+        {
+            e.DocumentSource = documentSource;
+            this.PasswordRequested?.Invoke(this, e);
+            if (e.Handled && e.Password != null)
+            {
+                this.UnloadDocument();
+                this.LoadDocument(documentSource, e.Password);
+            }
+        }
+
+        private void OnDocumentLoadingCompleted(object? sender, DocumentLoadedEventArgs e)
+        {
+            var documentManager = this.DocumentManager!;
+            this.PdfRenderer = new PdfRenderer(Enumerable.Range(1, documentManager.PageCount).Select(documentManager.GetPageSize).ToList());
+            for (int pageNumber = 1; pageNumber <= documentManager.PageCount; pageNumber++)
+            {
+                var pageView = new PdfPageView(pageNumber, documentManager.LoadedDocument.Pages[pageNumber - 1]);
+                documentManager.Pages.Add(pageView);
+                this.DrawingCanvas.Children.Add(pageView);
+            }
+
+            this.PageCount = e.PageCount;
+            this.PageNumber = 1;
+            this.ScrollView.ViewportManager.PageCount = e.PageCount;
+            this.RefreshPdfPageSize();
+            this.DocumentLoaded?.Invoke(this, e);
+        }
+
+        /// <summary>Unloads the shown document: its pages, images and annotations go.</summary>
+        private void UnloadDocument()
+        {
+            this.renderCancellation?.Cancel();
+            if (this.DocumentManager != null)
+            {
+                this.DocumentManager.annotationsLoader.Unload();
+                this.DocumentManager.UnloadCurrentDocument();
+                this.DocumentManager.Dispose();
+                foreach (var page in this.DocumentManager.Pages)
+                {
+                    page.ContentView.DisposeSource();
+                }
+
+                this.DocumentManager = null;
+            }
+
+            this.DrawingCanvas.Children.Clear();
+            this.ScrollView.ViewportManager.Unload();
+            this.ScrollView.ViewportManager.ZoomStorage.Clear();
+            this.PdfRenderer = null;
+            this.PageCount = 0;
+            this.PageNumber = 0;
+        }
+
+        private void OnViewerPropertyChanged(object? sender, PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == nameof(this.ZoomMode))
+            {
+                this.RefreshPdfPageSize();
+            }
+            else if (e.PropertyName == nameof(this.ZoomFactor))
+            {
+                this.FrameAllPages();
+            }
+        }
+
+        /// <summary>Fits the pages to the view again, as its size or the zoom mode asks.</summary>
+        internal void RefreshPdfPageSize()
+        {
+            if (this.PdfRenderer == null)
+            {
+                return;
+            }
+
+            this.PdfRenderer.Fit(this.ScrollView.ScrollView.ViewportSize, this.ZoomMode);
+            this.ScrollView.ViewportManager.ZoomStorage.Clear();
+            this.FrameAllPages();
+        }
+
+        /// <summary>Places every page at the current zoom and scrolls over the whole document.</summary>
+        internal void FrameAllPages()
+        {
+            if (this.PdfRenderer == null)
+            {
+                return;
+            }
+
+            var bounds = this.PdfRenderer.GetPageBounds();
+            this.ScrollView.ViewportManager.PagesBoundsInfo = bounds;
+            this.DrawingCanvas.Arrange(bounds, this.ZoomFactor);
+            var size = this.PdfRenderer.DocumentSize;
+            this.ScrollView.ScrollView.UpdateContentSize(size.Width * this.ZoomFactor, size.Height * this.ZoomFactor);
+            this.UpdateScrollOrZoomProperty((float)this.ScrollView.ScrollView.ScrollX, (float)this.ScrollView.ScrollView.ScrollY, (float)this.ZoomFactor, size.Width * this.ZoomFactor);
+            this.RenderVisiblePages();
+        }
+
+        /// <summary>Zooms the pages to the factor.</summary>
+        internal void DoZoom(float zoomFactor)
+        {
+            this.ZoomFactor = zoomFactor;
+        }
+
+        /// <summary>Follows a scroll or zoom: the area in sight and the page at its top.</summary>
+        internal void UpdateScrollOrZoomProperty(float scrollX, float scrollY, float zoomFactor, double contentWidth)
+        {
+            var viewportSize = this.ScrollView.ScrollView.ViewportSize;
+            this.ViewportArea = new Rect(scrollX, scrollY, viewportSize.Width, viewportSize.Height);
+            if (this.PdfRenderer == null)
+            {
+                return;
+            }
+
+            var bounds = this.PdfRenderer.GetPageBounds();
+            double top = scrollY / zoomFactor;
+            var page = bounds.FirstOrDefault(pair => pair.Value.Bottom >= top);
+            this.PageNumber = page.Key > 0 ? page.Key : this.PageCount;
+            this.ScrollView.ViewportManager.CurrentPageNumber = this.PageNumber;
+        }
+
+        /// <summary>The area in sight changed; once the scrolling ends the pages in it are drawn.</summary>
+        internal void RefreshAreaChanged(bool isScrollEnd)
+        {
+            if (isScrollEnd)
+            {
+                this.ScrollView.ScrollView.RequestData();
+            }
+        }
+
+        /// <summary>In the single-page layout, shows the pages beside the current one as the scroll head moves.</summary>
+        internal void UpdatePagesOnScrolling()
+        {
+            this.ScrollView.ViewportManager.ChangeVisiblePageView(this.PageNumber);
+            this.RenderVisiblePages();
+        }
+
+        /// <summary>A scroll ended: the pages in sight are drawn.</summary>
+        internal void EndScroll()
+        {
+            this.RefreshAreaChanged(true);
+        }
+
+        /// <summary>Scrolls the page, from its number counted from 1, to the top of the view.</summary>
+        internal void GoToPage(int pageNumber)
+        {
+            if (this.PdfRenderer == null || pageNumber < 1 || pageNumber > this.PageCount)
+            {
+                return;
+            }
+
+            var bounds = this.PdfRenderer.GetPageBounds()[pageNumber];
+            this.IsJumping = true;
+            this.ScrollView.ScrollView.ScrollTo(this.ScrollView.ScrollView.ScrollX, (bounds.Top - PdfRenderer.PageSpacing) * this.ZoomFactor);
+            this.IsJumping = false;
+            this.PageNumber = pageNumber;
+        }
+
+        /// <summary>Draws each page in sight that has no image at the current zoom yet.</summary>
+        internal async void RenderVisiblePages()
+        {
+            var documentManager = this.DocumentManager;
+            if (documentManager?.PageContentManager == null || this.PdfRenderer == null)
+            {
+                return;
+            }
+
+            this.renderCancellation ??= new CancellationTokenSource();
+            var token = this.renderCancellation.Token;
+            var zoomStorage = this.ScrollView.ViewportManager.ZoomStorage;
+            double scale = this.PdfRenderer.DefaultZoom * this.ZoomFactor;
+            foreach (var page in this.BehaviourService.VisiblePageViews.ToList())
+            {
+                if (zoomStorage.TryGetValue(page.PageNumber, out var renderedScale) && renderedScale == scale)
+                {
+                    continue;
+                }
+
+                zoomStorage[page.PageNumber] = scale;
+                try
+                {
+                    page.ContentView.SetSource(await documentManager.PageContentManager.GetPageImageAsync(page.PageNumber - 1, (float)scale, token));
+                }
+                catch (OperationCanceledException)
+                {
+                    return;
+                }
+                catch (Exception exception)
+                {
+                    zoomStorage.Remove(page.PageNumber);
+                    this.ScrollView.ViewportManager.ErrorIndicationView?.Show($"Page {page.PageNumber} could not be drawn: {exception.Message}");
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Syncfusion.Maui.PdfViewer
+{
+    internal partial class RectangleSecondaryAnnotationToolbarViewDesktop
+    {
+        internal RectangleSecondaryAnnotationToolbarViewDesktop(CalvaRo pdfViewer)
+            : base(pdfViewer)
+        {
+        }
+    }
+}

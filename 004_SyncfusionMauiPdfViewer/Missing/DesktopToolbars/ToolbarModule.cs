@@ -1,0 +1,32 @@
+using Microsoft.Maui.Controls;
+
+namespace Syncfusion.Maui.PdfViewer
+{
+    /// <summary>
+    /// The viewer's main toolbar, which the annotation toolbar takes the place of while it shows.
+    /// </summary>
+    internal class ToolbarModule
+    {
+        private readonly CalvaRo pdfViewer;
+
+        internal ToolbarModule(CalvaRo pdfViewer)
+        {
+            this.pdfViewer = pdfViewer;
+        }
+
+        /// <summary>The main toolbar view.</summary>
+        internal View? ToolbarView { get; set; }
+
+        /// <summary>The width the main toolbar takes: the viewer's width.</summary>
+        internal double totalWidth => this.pdfViewer.Width;
+
+        /// <summary>Shows the main toolbar again.</summary>
+        internal void ShowToolbar()
+        {
+            if (this.ToolbarView != null)
+            {
+                this.ToolbarView.IsVisible = true;
+            }
+        }
+    }
+}

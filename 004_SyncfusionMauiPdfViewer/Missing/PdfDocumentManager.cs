@@ -1,0 +1,100 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+
+namespace Syncfusion.Maui.PdfViewer
+{
+    internal partial class PdfDocumentManager
+    {
+        /// <summary>The views of the pages, in page order.</summary>
+        internal List<PdfPageView> Pages { get; } = new List<PdfPageView>();
+
+        /// <summary>True once the annotations of every page are loaded.</summary>
+        internal bool IsDocumentReady { get; set; }
+
+        /// <summary>The loader that keeps the document's annotations.</summary>
+        private AnnotationsLoader AnnotationFilter => this.annotationsLoader;
+
+        /// <summary>The loader that keeps the document's form fields.</summary>
+        private AnnotationsLoader FormFieldsFilter => this.annotationsLoader;
+
+        /// <summary>
+        /// Opens the document from a stream or its bytes and, once it is open, gives the pages their
+        /// renderer and reports the load. Failures are reported through the load events.
+        /// </summary>
+        internal void LoadDocument(object documentSource, string? password)
+        {
+            bool failed = false;
+            EventHandler<DocumentLoadFailedEventArgs> onFailed = (sender, e) => failed = true;
+            EventHandler<PasswordRequestedEventArgs> onPasswordRequested = (sender, e) => failed = true;
+            this.DocumentLoadingFailed += onFailed;
+            this.PasswordRequested += onPasswordRequested;
+            this.CancellationTokenSource = new CancellationTokenSource();
+            byte[] documentBytes = ReadDocumentBytes(documentSource);
+            this.LoadNewDocument(documentBytes, password);
+            this.DocumentLoadingFailed -= onFailed;
+            this.PasswordRequested -= onPasswordRequested;
+            if (!failed && this.LoadedDocument != null)
+            {
+                this.LoadedDocument.SavedToStream += this.OnDocumentModified;
+                this.PageContentManager = new PdfPageContentManager();
+                this.PageContentManager.CreateNewPageContentProvider(this, new MemoryStream(documentBytes), password);
+                this.NotifyDocumentLoadingCompleted(this.PageCount);
+            }
+        }
+
+        private static byte[] ReadDocumentBytes(object documentSource)
+        {
+            if (documentSource is byte[] bytes)
+            {
+                return bytes;
+            }
+
+            var stream = (Stream)documentSource;
+            if (stream.CanSeek)
+            {
+                stream.Position = 0;
+            }
+
+            using var copy = new MemoryStream();
+            stream.CopyTo(copy);
+            return copy.ToArray();
+        }
+
+        /// <summary>Loads the annotations of every page, one page after another, until all are in or the loading is cancelled.</summary>
+        private void LoadDocumentAnnotations(AnnotationsLoader annotations)
+        {
+            annotations.SetDocumentManager(this);
+            for (int index = 0; index < this.PageCount && !this.cancelAnnotationsLoadingTask; index++)
+            {
+                annotations.LoadAnnotations(this.LoadedDocument.Pages[index], index + 1);
+            }
+
+            this.IsDocumentReady = !this.cancelAnnotationsLoadingTask;
+        }
+
+        /// <summary>Stops the annotation loading and waits for it to end.</summary>
+        private void DestroyAnnotationsLoadingThread()
+        {
+            if (this.annotationsLoadingTask != null)
+            {
+                this.AwaitAnnotationsLoadingTaskCompletion(true);
+                this.annotationsLoadingTask = null;
+            }
+        }
+
+        /// <summary>A save changed the document: listeners read it again.</summary>
+        private void OnDocumentModified(object? sender, EventArgs e)
+        {
+            this.OnPropertyChanged(nameof(this.LoadedDocument));
+        }
+
+        /// <summary>The size of a page in points, from its number counted from 1.</summary>
+        internal Microsoft.Maui.Graphics.Size GetPageSize(int pageNumber)
+        {
+            var size = this.LoadedDocument.Pages[pageNumber - 1].Size;
+            return new Microsoft.Maui.Graphics.Size(size.Width, size.Height);
+        }
+    }
+}

@@ -12,7 +12,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// Layout for the custom stamp dialog, built for the CustomStampDialogMobile passed to the
     /// constructor.
     /// </summary>
-    internal class CustomStampDialogLayout
+    internal partial class CustomStampDialogLayout
     {
         /// <summary>
         /// The null! initializers let these fields be declared non-nullable; they hold nothing

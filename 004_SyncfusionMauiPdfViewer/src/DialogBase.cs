@@ -13,7 +13,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// <summary>
     /// Represents the dialog base class.
     /// </summary>
-    internal class DialogBase : SemiTransparentBackgroundView, IKeyboardListener
+    internal partial class DialogBase : SemiTransparentBackgroundView, IKeyboardListener
     {
         /// <summary>
         /// Represents the title label of dialog.

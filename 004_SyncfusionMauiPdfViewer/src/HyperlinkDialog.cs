@@ -11,15 +11,16 @@ namespace Syncfusion.Maui.PdfViewer
     /// Prompt shown before following a link. OPEN opens it through the parent viewer; CANCEL only
     /// closes.
     /// </summary>
-    internal class HyperlinkDialog : DialogBase
+    internal partial class HyperlinkDialog : DialogBase
     {
         Label? _description;
         Button? _openButton, _cancelButton;
 
         /// <summary>
         /// Call only after SetContent and after BackgroundContent is assigned: the title label,
-        /// close button and description are dereferenced without checks. Most values are resource
-        /// keys; border widths and stroke are applied directly.
+        /// close button and description are dereferenced without checks. Font families are resource
+        /// keys; the other values are the theme's own, and border widths and stroke are assigned
+        /// directly.
         /// </summary>
         internal HyperlinkThemeSettings HyperlinkSettings
         {

@@ -5,11 +5,12 @@ using System.Runtime.CompilerServices;
 namespace Syncfusion.Maui.PdfViewer
 {
     /// <summary>
-    /// Theme settings for the hyperlink dialog. Every property is write-only and stores into an
-    /// inherited field. Nothing here redraws, so a new value shows only where the dialog reads that
-    /// field. Both theme handlers put every field back to the same defaults.
+    /// Theme settings for the hyperlink dialog. Every property stores into an inherited field; the
+    /// open and cancel button values the dialog applies can be read back too. Nothing here
+    /// redraws, so a new value shows only where the dialog reads that field. Both theme handlers
+    /// put every field back to the same defaults.
     /// </summary>
-    internal class HyperlinkThemeSettings : HyperlinkDialog, IThemeElement
+    internal partial class HyperlinkThemeSettings : HyperlinkDialog, IThemeElement
     {
         #region Constructor
 
@@ -34,6 +35,7 @@ namespace Syncfusion.Maui.PdfViewer
             // Open button colours come in four states: normal, hover, pressed and disabled. Each
             // state has its own text, border and background field, so setting only the normal one
             // leaves the other three as they were.
+            get => _openButtonTextColor;
             set { _openButtonTextColor = value; }
         }
 
@@ -66,6 +68,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         internal Color? OpenButtonBorderColor
         {
+            get => _openButtonBorderColor;
             set { _openButtonBorderColor = value; }
         }
 
@@ -100,6 +103,7 @@ namespace Syncfusion.Maui.PdfViewer
         {
             // Thickness values are plain doubles with no range check here, and the theme reset
             // puts all four back to 1.0.
+            get => _openButtonBorderThickness;
             set { _openButtonBorderThickness = value; }
         }
 
@@ -134,6 +138,7 @@ namespace Syncfusion.Maui.PdfViewer
         {
             // Background colours follow the same four-state pattern, and all four return to null
             // on a theme change.
+            get => _openButtonBackgroundColor;
             set { _openButtonBackgroundColor = value; }
         }
 
@@ -167,6 +172,7 @@ namespace Syncfusion.Maui.PdfViewer
         internal double OpenButtonFontSize
         {
             // This resets to 14.0 on a theme change, the same as the cancel button.
+            get => _openButtonFontSize;
             set { _openButtonFontSize = value; }
         }
 
@@ -176,6 +182,7 @@ namespace Syncfusion.Maui.PdfViewer
         internal double OpenButtonCornerRadius
         {
             // This resets to 8.0, the same radius the dialog itself gets.
+            get => _openButtonCornerRadius;
             set { _openButtonCornerRadius = value; }
         }
 
@@ -186,6 +193,7 @@ namespace Syncfusion.Maui.PdfViewer
         {
             // The cancel button mirrors the open button field for field, with the same reset
             // values. A change to one set usually belongs in the other.
+            get => _cancelButtonTextColor;
             set { _cancelButtonTextColor = value; }
         }
 
@@ -218,6 +226,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         internal Color? CancelButtonBorderColor
         {
+            get => _cancelButtonBorderColor;
             set { _cancelButtonBorderColor = value; }
         }
 
@@ -250,6 +259,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         internal double CancelButtonBorderThickness
         {
+            get => _cancelButtonBorderThickness;
             set { _cancelButtonBorderThickness = value; }
         }
 
@@ -282,6 +292,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         internal Color? CancelButtonBackgroundColor
         {
+            get => _cancelButtonBackgroundColor;
             set { _cancelButtonBackgroundColor = value; }
         }
 
@@ -314,6 +325,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         internal double CancelButtonFontSize
         {
+            get => _cancelButtonFontSize;
             set { _cancelButtonFontSize = value; }
         }
 
@@ -322,6 +334,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         internal double CancelButtonCornerRadius
         {
+            get => _cancelButtonCornerRadius;
             set { _cancelButtonCornerRadius = value; }
         }
 

@@ -6,19 +6,19 @@ namespace Syncfusion.Maui.PdfViewer
     /// <summary>
     /// The base class for message dialog theming.
     /// </summary>
-    internal class MessageDialogThemeSettings : MessageDialog, IThemeElement
+    internal partial class MessageDialogThemeSettings : MessageDialog, IThemeElement
     {
         /// <summary>
         /// Sets the OK button text color.
         /// </summary>
         internal Color OkButtonTextColor
         {
-            // Write-only: there is no get accessor, so a theme can assign a value here but no code
-            // can read it back through this property. Color is a reference type, so null can be
-            // assigned and this setter does not reject it.
+            // Color is a reference type, so null can be assigned and this setter does not reject
+            // it.
+            get => okButtonTextColor;
             set
             {
-
+                okButtonTextColor = value;
             }
         }
 
@@ -155,9 +155,10 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         internal Color OkButtonBackgroundColor
         {
+            get => okButtonBackgroundColor;
             set
             {
-
+                okButtonBackgroundColor = value;
             }
         }
 
@@ -539,9 +540,10 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         internal Color CloseButtonIconForegroundColor
         {
+            get => closeButtonIconForegroundColor;
             set
             {
-
+                closeButtonIconForegroundColor = value;
             }
         }
 
@@ -585,9 +587,10 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         internal Color DialogTitleTextColor
         {
+            get => dialogTitleTextColor;
             set
             {
-
+                dialogTitleTextColor = value;
             }
         }
 
@@ -607,9 +610,10 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         internal Color DialogDescriptionTextColor
         {
+            get => dialogDescriptionTextColor;
             set
             {
-
+                dialogDescriptionTextColor = value;
             }
         }
 
@@ -631,9 +635,10 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         internal Color DialogBackgroundColor
         {
+            get => dialogBackgroundColor;
             set
             {
-
+                dialogBackgroundColor = value;
             }
         }
 

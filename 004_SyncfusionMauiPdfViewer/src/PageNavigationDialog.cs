@@ -58,11 +58,11 @@ namespace Syncfusion.Maui.PdfViewer
 		/// </summary>
 		internal void SetContent(string title, string? description)
 		{
-			Title = MultiLineDialogsResources.GetString(title);
+			Title = PdfViewerResources.GetString(title);
 			// The description is a format string filled with MaximumPage, so a "{0}" in it shows
 			// the last page number. It must not be null, because string.Format throws on a null
 			// format. The placeholder and the description share the same text.
-			PageEntry.Placeholder = Description = MultiLineDialogsResources.GetString(string.Format(description!, this.MaximumPage));
+			PageEntry.Placeholder = Description = PdfViewerResources.GetString(string.Format(description!, this.MaximumPage));
 		}
 
 		/// <summary>

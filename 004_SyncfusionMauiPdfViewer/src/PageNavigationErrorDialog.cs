@@ -9,7 +9,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// <summary>
     /// Shows a fixed message. Its only wired button, OK, closes it.
     /// </summary>
-    internal class PageNavigationErrorDialog : DialogBase
+    internal partial class PageNavigationErrorDialog : DialogBase
 	{
 		#region Fields
 
@@ -27,17 +27,17 @@ namespace Syncfusion.Maui.PdfViewer
 
                 // Null members of the settings leave the matching colour unchanged. Labels that
                 // are not found are skipped.
-                if (value.DialogBackground != null)
-					Background = value.DialogBackground;
+                if (value.DialogBackgroundColor != null)
+					Background = value.DialogBackgroundColor;
 
-				if (value.HeaderTextColor != null && (Header as Layout)!.FindByName<Label>("title") is Label title)
-					title.TextColor = (Color)value.HeaderTextColor;
+				if (value.DialogTitleTextColor != null && (Header as Layout)!.FindByName<Label>("title") is Label title)
+					title.TextColor = (Color)value.DialogTitleTextColor;
 
-				if (value.DescriptionTextColor != null && (Content as Layout)?.FindByName<Label>("desc") is Label description)
-					description.TextColor = (Color)value.DescriptionTextColor;
+				if (value.DialogDescriptionTextColor != null && (Content as Layout)?.FindByName<Label>("desc") is Label description)
+					description.TextColor = (Color)value.DialogDescriptionTextColor;
 
-				if (((Header as Layout)!.FindByName<Label>("closeButton")) is Label closeButton && value.CloseIconColor != null)
-					closeButton.TextColor = (Color)value.CloseIconColor;
+				if (((Header as Layout)!.FindByName<Label>("closeButton")) is Label closeButton && value.CloseButtonIconForegroundColor != null)
+					closeButton.TextColor = (Color)value.CloseButtonIconForegroundColor;
 
 				// Button colours are set here as well, because this is the only place the settings
 				// arrive.
@@ -56,7 +56,7 @@ namespace Syncfusion.Maui.PdfViewer
 			// Does nothing until MessageDialogSettings has been assigned.
 			if (this.messageDialogSettings != null)
 			{
-				(Buttons[0] as Button)!.BackgroundColor = (Color)this.messageDialogSettings.OkButtonBackground;
+				(Buttons[0] as Button)!.BackgroundColor = (Color)this.messageDialogSettings.OkButtonBackgroundColor;
 				(Buttons[0] as Button)!.TextColor = (Color)this.messageDialogSettings.OkButtonTextColor;
 			}
 		}

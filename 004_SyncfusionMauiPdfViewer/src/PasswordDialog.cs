@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 
 namespace Syncfusion.Maui.PdfViewer
 {
-    internal class PasswordDialog : DialogBase
+    internal partial class PasswordDialog : DialogBase
     {
         #region Fields
 
@@ -56,7 +56,7 @@ namespace Syncfusion.Maui.PdfViewer
         {
             if (this.passwordDialogSettings != null)
             {
-                (Buttons[0] as Button)!.BackgroundColor = (Color)this.passwordDialogSettings.OkButtonBackground;
+                (Buttons[0] as Button)!.BackgroundColor = (Color)this.passwordDialogSettings.OkButtonBackgroundColor;
                 (Buttons[0] as Button)!.TextColor = (Color)this.passwordDialogSettings.OkButtonTextColor;
             }
         }

@@ -7,20 +7,19 @@ namespace Syncfusion.Maui.PdfViewer
     /// <summary>
     /// The base class for password dialog theming.
     /// </summary>
-    internal class PasswordDialogThemeSettings : PasswordDialog, IThemeElement
+    internal partial class PasswordDialogThemeSettings : PasswordDialog, IThemeElement
     {
         /// <summary>
         /// Sets the OK button text color.
         /// </summary>
         internal Color OkButtonTextColor
         {
-            // Write-only, like every property in this class: there is no get accessor, so the
-            // value can be set but not read back here. These declarations repeat the ones in
-            // MessageDialogThemeSettings, and the two classes declare them separately, so a change
-            // to one is not reflected in the other.
+            // These declarations repeat the ones in MessageDialogThemeSettings, and the two
+            // classes declare them separately, so a change to one is not reflected in the other.
+            get => okButtonTextColor;
             set
             {
-
+                okButtonTextColor = value;
             }
         }
 
@@ -253,9 +252,10 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         internal Color OkButtonBackgroundColor
         {
+            get => okButtonBackgroundColor;
             set
             {
-
+                okButtonBackgroundColor = value;
             }
         }
 

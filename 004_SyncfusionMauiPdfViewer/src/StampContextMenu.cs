@@ -9,7 +9,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// Stamp menu. A standard stamp item goes only into BottomToolbar, while the custom stamp icon
     /// goes into both StampList and BottomToolbar.
     /// </summary>
-    internal class StampContextMenu : Toolbar
+    internal partial class StampContextMenu : Toolbar
     {
         #region Fields
 

@@ -248,8 +248,8 @@ namespace Syncfusion.Maui.PdfViewer
             this.CustomStampListView.ItemSpacing = new Thickness(10, 10, 10, 10);
             // Null-conditional because StampsData is still unset during construction. Both lists
             // then start with no items.
-            this.StandardStampListView.ItemsSource = this.StampsData?.StandardStampCollection;
-            this.CustomStampListView.ItemsSource = this.StampsData?.CustomStampCollection;
+            this.StandardStampListView.ItemsSource = this.StampsData?.StandardStampItems;
+            this.CustomStampListView.ItemsSource = this.StampsData?.CustomStampItems;
             // Long press is handled only on the custom list. The standard list gets tap handling
             // only.
             this.CustomStampListView.ItemLongPress += this.CustomStampListView_ItemLongPress;
@@ -394,11 +394,11 @@ namespace Syncfusion.Maui.PdfViewer
         {
         }
 
-        private void StandardStampsListView_ItemTapped(object? sender, ItemTappedEventArgs e)
+        private void StandardStampsListView_ItemTapped(object? sender, Syncfusion.Maui.ListView.ItemTappedEventArgs e)
         {
         }
 
-       private void CustomStampListView_ItemTapped(object? sender, ItemTappedEventArgs e)
+       private void CustomStampListView_ItemTapped(object? sender, Syncfusion.Maui.ListView.ItemTappedEventArgs e)
         {
         }
     }

@@ -28,6 +28,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         public List<StandardStamps> StandardStampItems 
         { 
+            get => _standardStampItems;
             set 
             {
                 _standardStampItems = value;
@@ -35,6 +36,7 @@ namespace Syncfusion.Maui.PdfViewer
         }
         public ObservableCollection<StandardStamps> CustomStampItems
         {
+            get => _customStampItems;
             set
             {
                 _customStampItems = value;

@@ -43,11 +43,12 @@ namespace Syncfusion.Maui.PdfViewer
         #region Properties
 
         /// <summary>
-        /// Write-only, like every property here. Setting a property stores the value but does not
-        /// raise PropertyChanged.
+        /// Setting a property stores the value but does not raise PropertyChanged. The stream and
+        /// the label text can be read back; the other properties are write-only.
         /// </summary>
         public Stream? StampImageStream
         {
+            get => this.stampImageStream;
             set
             {
                 // Null is ignored, so once a stream is set it cannot be cleared through this
@@ -61,6 +62,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         public string? LabelText
         {
+            get => this.labelText;
             set
             {
                 // Null leaves the previous label in place. The string comparison is by value, so

@@ -157,6 +157,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public string Text
         {
+            get => this.text;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {

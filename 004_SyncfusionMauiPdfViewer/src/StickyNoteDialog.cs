@@ -613,7 +613,7 @@ namespace Syncfusion.Maui.PdfViewer
             {
                 contentView.Content = group;
             }
-            view.SetDynamicResource(PdfDialogView.PaddingProperty, "StickyNoteDialogPadding");
+            view.SetDynamicResource(ContentView.PaddingProperty, "StickyNoteDialogPadding");
             view.StyleId = "stickyNotePopupContentView";
         }
 

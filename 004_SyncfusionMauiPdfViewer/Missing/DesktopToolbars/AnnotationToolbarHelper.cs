@@ -13,14 +13,6 @@ namespace Syncfusion.Maui.PdfViewer
     }
 
     /// <summary>
-    /// The signature drawn for a custom stamp.
-    /// </summary>
-    internal class CustomStampSettings
-    {
-        internal System.Collections.ObjectModel.ObservableCollection<PathF> SignaturePaths { get; set; } = new System.Collections.ObjectModel.ObservableCollection<PathF>();
-    }
-
-    /// <summary>
     /// The fill and stroke colours picked last in the colour palette.
     /// </summary>
     internal class ColorPaletteSettings

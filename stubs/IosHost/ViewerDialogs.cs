@@ -1,0 +1,62 @@
+// Stand-in for UIKit's printing (UIPrintInteractionController, UIPrintInfo) and Foundation's
+// NSData.FromStream, as the iOS host gives them to the PDF viewer's print service. No printer is
+// here: the print controller prints a line saying what it would print.
+using System.IO;
+using Foundation;
+
+namespace Foundation
+{
+    public partial class NSData
+    {
+        /// <summary>The bytes of the stream from its current position to its end.</summary>
+        public static NSData FromStream(Stream stream)
+        {
+            using var memory = new MemoryStream();
+            stream.CopyTo(memory);
+            return new NSData(memory.ToArray());
+        }
+    }
+}
+
+namespace UIKit
+{
+    public enum UIPrintInfoOutputType : long
+    {
+        General,
+        Photo,
+        Grayscale,
+        PhotoGrayscale,
+    }
+
+    /// <summary>How a print job is described: its name and the kind of output.</summary>
+    public partial class UIPrintInfo : NSObject
+    {
+        /// <summary>A new description with the default values.</summary>
+        public static UIPrintInfo PrintInfo => new UIPrintInfo();
+
+        public UIPrintInfoOutputType OutputType { get; set; }
+
+        public string JobName { get; set; } = string.Empty;
+    }
+
+    public delegate void UIPrintInteractionCompletionHandler(UIPrintInteractionController printInteractionController, bool completed, NSError error);
+
+    /// <summary>The print dialog: prints a line for the item it would print and completes at once.</summary>
+    public partial class UIPrintInteractionController : NSObject
+    {
+        public static UIPrintInteractionController SharedPrintController { get; } = new UIPrintInteractionController();
+
+        public NSObject PrintingItem { get; set; }
+
+        public UIPrintInfo PrintInfo { get; set; }
+
+        public bool Present(bool animated, UIPrintInteractionCompletionHandler completion)
+        {
+            var name = string.IsNullOrEmpty(PrintInfo?.JobName) ? "document" : PrintInfo.JobName;
+            var size = PrintingItem is NSData data ? $"{data.Length} bytes" : PrintingItem?.GetType().Name ?? "nothing";
+            NSRunLoop.Main?.Output.WriteLine($"[print] {name} ({size}, {PrintInfo?.OutputType ?? UIPrintInfoOutputType.General})");
+            completion?.Invoke(this, true, null);
+            return true;
+        }
+    }
+}

@@ -16,7 +16,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>Initializes a new instance of the <see cref="CalvaRo"/> class.</summary>
         public CalvaRo()
         {
-            this.AnnotationSettings = new AnnotationSettings();
+            this.AnnotationSettings = new AnnotationSettings { PdfViewer = this };
             this.RequestHandlerDispatcher = new PdfRequestHandlerDispatcher(this);
             this.pdfViewerView = new PdfViewerView(this);
             this.Children.Add(this.pdfViewerView);
@@ -107,7 +107,9 @@ namespace Syncfusion.Maui.PdfViewer
         private void OnDocumentLoadingCompleted(object? sender, DocumentLoadedEventArgs e)
         {
             var documentManager = this.DocumentManager!;
-            this.PdfRenderer = new PdfRenderer(Enumerable.Range(1, documentManager.PageCount).Select(documentManager.GetPageSize).ToList());
+            this.PdfRenderer = new PdfRenderer(Enumerable.Range(0, documentManager.PageCount).Select(index => (Size)documentManager.LoadedDocument.Pages[index].Size).ToList());
+            documentManager.Renderer = this.PdfRenderer;
+            this.ViewModel.TextSearchHelper.Manager.AssignDocumentManager(documentManager);
             for (int pageNumber = 1; pageNumber <= documentManager.PageCount; pageNumber++)
             {
                 var pageView = new PdfPageView(pageNumber, documentManager.LoadedDocument.Pages[pageNumber - 1]);
@@ -117,6 +119,7 @@ namespace Syncfusion.Maui.PdfViewer
 
             this.PageCount = e.PageCount;
             this.PageNumber = 1;
+            this.ScrollView.PageNavigationDialog.MaximumPage = e.PageCount;
             this.ScrollView.ViewportManager.PageCount = e.PageCount;
             this.RefreshPdfPageSize();
             this.DocumentLoaded?.Invoke(this, e);
@@ -198,6 +201,11 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>Follows a scroll or zoom: the area in sight and the page at its top.</summary>
         internal void UpdateScrollOrZoomProperty(float scrollX, float scrollY, float zoomFactor, double contentWidth)
         {
+            if (this.DocumentManager != null)
+            {
+                this.DocumentManager.ZoomPercentage = zoomFactor;
+            }
+
             var viewportSize = this.ScrollView.ScrollView.ViewportSize;
             this.ViewportArea = new Rect(scrollX, scrollY, viewportSize.Width, viewportSize.Height);
             if (this.PdfRenderer == null)
@@ -247,6 +255,11 @@ namespace Syncfusion.Maui.PdfViewer
             this.ScrollView.ScrollView.ScrollTo(this.ScrollView.ScrollView.ScrollX, (bounds.Top - PdfRenderer.PageSpacing) * this.ZoomFactor);
             this.IsJumping = false;
             this.PageNumber = pageNumber;
+        }
+
+        internal void HidePageNavigationDialog()
+        {
+            this.ScrollView.PageNavigationDialog.IsOpen = false;
         }
 
         /// <summary>Draws each page in sight that has no image at the current zoom yet.</summary>

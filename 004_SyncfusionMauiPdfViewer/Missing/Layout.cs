@@ -128,6 +128,9 @@ namespace Syncfusion.Maui.PdfViewer
             this.Children.Add(this.ScrollThumb);
             this.Children.Add(this.ZoomIndicator);
             this.Children.Add(this.ViewportManager.ErrorIndicationView);
+            this.PageNavigationDialog = new PageNavigationDialog { ParentView = pdfViewer, IsVisible = false };
+            this.ScrollThumb.PageNavigationDialog = this.PageNavigationDialog;
+            this.Children.Add(this.PageNavigationDialog);
             this.ScrollView.AssignViewportManager(this.ViewportManager);
             this.ScrollView.WireZoomEvents();
         }
@@ -146,6 +149,9 @@ namespace Syncfusion.Maui.PdfViewer
         internal View? SinglePageScrollView => this.PdfViewer.SinglePageScrollView;
 
         internal ScrollHeadView ScrollThumb { get; }
+
+        /// <summary>Asks for a page number to go to, when the scroll head is tapped.</summary>
+        internal PageNavigationDialog PageNavigationDialog { get; }
 
         internal ZoomIndicator ZoomIndicator { get; }
 

@@ -89,12 +89,5 @@ namespace Syncfusion.Maui.PdfViewer
         {
             this.OnPropertyChanged(nameof(this.LoadedDocument));
         }
-
-        /// <summary>The size of a page in points, from its number counted from 1.</summary>
-        internal Microsoft.Maui.Graphics.Size GetPageSize(int pageNumber)
-        {
-            var size = this.LoadedDocument.Pages[pageNumber - 1].Size;
-            return new Microsoft.Maui.Graphics.Size(size.Width, size.Height);
-        }
     }
 }

@@ -56,9 +56,9 @@ namespace Syncfusion.Maui.PdfViewer
             checkBoxBtn.VerticalOptions = LayoutOptions.Center;
 
             // Without a SearchHelper the checkbox starts unchecked.
-            if (pdfviewer.SearchHelper != null)
+            if (pdfviewer.TextSearchHelper != null)
             {
-                checkBoxBtn.IsChecked = pdfviewer.SearchHelper.IsCaseSensitive;
+                checkBoxBtn.IsChecked = pdfviewer.TextSearchHelper.IsCaseSensitive;
             }
 
             // The label text is captured once, so later changes to MatchCaseText do not show here.
@@ -79,7 +79,7 @@ namespace Syncfusion.Maui.PdfViewer
             // does not toggle the checkbox itself.
             var tapGestureRecognizer = new TapGestureRecognizer();
             tapGestureRecognizer.Tapped += (s, e) 
-                => { if (pdfviewer.SearchHelper != null) { pdfviewer.SearchHelper.IsCaseSensitive = checkBoxBtn.IsChecked ? true : false; } };
+                => { if (pdfviewer.TextSearchHelper != null) { pdfviewer.TextSearchHelper.IsCaseSensitive = checkBoxBtn.IsChecked ? true : false; } };
             matchcaseLabel.GestureRecognizers.Add(tapGestureRecognizer);
 
             // A 1-unit bottom separator in a fixed grey that does not follow the theme.

@@ -151,16 +151,16 @@ namespace Syncfusion.Maui.PdfViewer
         {
             // Reads false while no helper is assigned. The setter writes straight into the
             // helper's SearchCriteria, so a helper must be assigned before this is set.
-            get { return searchHelper != null && searchHelper.SearchCriteria == TextSearchFlags.MatchCase; }
+            get { return searchHelper != null && searchHelper.SearchCriteria == TextSearchOptions.MatchCase; }
             set
             {
                 if (value)
                 {
-                    searchHelper.SearchCriteria = TextSearchFlags.MatchCase;
+                    searchHelper.SearchCriteria = TextSearchOptions.MatchCase;
                 }
                 else
                 {
-                    searchHelper.SearchCriteria = TextSearchFlags.None;
+                    searchHelper.SearchCriteria = TextSearchOptions.None;
                 }
             }
         }

@@ -11,7 +11,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// Search bar with an entry, a match-case toggle, a more-options expander and next/previous
     /// result navigation. PropertyChanged is raised only for IsMoreOptionsVisible.
     /// </summary>
-    internal class SearchToolbar : Toolbar,INotifyPropertyChanged
+    internal partial class SearchToolbar : Toolbar,INotifyPropertyChanged
     {
         #region Field
         CalvaRo pdfViewer;
@@ -323,7 +323,7 @@ namespace Syncfusion.Maui.PdfViewer
         {
             if (this.SearchResult != null)
             {
-                SearchResult.NextOccurrence();
+                SearchResult.GoToNextMatch();
             }
         }
 
@@ -331,7 +331,7 @@ namespace Syncfusion.Maui.PdfViewer
         {
             if (this.SearchResult != null)
             {
-                SearchResult.PreviousOccurrence();
+                SearchResult.GoToPreviousMatch();
             }
         }
 
@@ -345,8 +345,8 @@ namespace Syncfusion.Maui.PdfViewer
             if(this.SearchResult != null)
                 this.SearchResult.Cancel();
             this.ShowBusyIndicator();
-            TextSearchOptions options = new TextSearchOptions();
-            options.MatchCase = isMatchCase;
+            TextSearchOptions options = TextSearchOptions.None;
+            if (isMatchCase) options = TextSearchOptions.MatchCase;
             this.SearchResult = await this.pdfViewer.TextSearchHelper.SearchTextAsync(text,options);
 
             this.SearchResult.SearchProgress += SearchHelperTextSearchProgress;
@@ -355,7 +355,7 @@ namespace Syncfusion.Maui.PdfViewer
         void SearchHelperTextSearchProgress(object? sender, TextSearchProgressEventArgs e)
         {
             // Only completion ends the busy state; intermediate progress reports are ignored.
-            if(e.Status == TextSearchStatus.Completed)
+            if(e.IsSearchCompleted)
             {
                 ToastMessage();
                 this.HideBusyIndicator();

@@ -5,7 +5,7 @@ using System;
 /// <summary>
 /// Event arguments for the TextMarkupRequested event.
 /// </summary>
-internal class TextMarkupRequestedEventArgs : EventArgs
+internal partial class TextMarkupRequestedEventArgs : EventArgs
 {
     #region Properties
 

@@ -8,7 +8,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// Runs text search on the loaded document and tracks the current and previous match. Matches
     /// are stored per page, keyed by zero-based page index.
     /// </summary>
-    internal class TextSearchManager
+    internal partial class TextSearchManager
     {
         private PdfDocumentManager? m_documentManager;
 
@@ -70,7 +70,7 @@ namespace Syncfusion.Maui.PdfViewer
                     var totalInstances = extractor.Find(SearchResults.PreviousSearchText, SearchResults.PreviousSearchOption);
                     if (totalInstances.Count != 0)
                     {
-                        SearchResults.CurrentMatchIndex = SearchResults.TotalMatchesCount - totalInstances.Count + 1 + (int)SearchResults.PreviousSearchOption;
+                        SearchResults.CurrentMatchIndex = SearchResults.TotalMatchesCount - totalInstances.Count + 1;
                         break;
                     }
                     else
@@ -159,7 +159,7 @@ namespace Syncfusion.Maui.PdfViewer
         {
             if (string.IsNullOrEmpty(searchText))
             {
-                SearchProgress?.Invoke(this, new TextSearchProgressEventArgs(SearchResults));
+                SearchProgress?.Invoke(this, new TextSearchProgressEventArgs(SearchResults) { IsSearchCompleted = true });
                 return;
             }
 
@@ -174,6 +174,7 @@ namespace Syncfusion.Maui.PdfViewer
                 // UpdateSearchInfo does not advance CurrentParsedPageIndex, so this reports the
                 // parse position as it was before the search.
                 m_searchProgressEventArgs.TotalPagesSearched = SearchResults.CurrentParsedPageIndex;
+                m_searchProgressEventArgs.IsSearchCompleted = true;
                 SearchProgress?.Invoke(this, m_searchProgressEventArgs);
                 IsSearchProgressing = false;
             }

@@ -27,7 +27,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// ]]>
     /// </code>
     /// </example>
-    public class TextSearchProgressEventArgs : EventArgs
+    public partial class TextSearchProgressEventArgs : EventArgs
     {
         /// <summary>
         /// TotalPagesSearched stays 0 until the caller sets it. The manager reuses one instance

@@ -27,7 +27,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// }
     /// ]]>
     /// </code>
-    public class TextSearchResult
+    public partial class TextSearchResult
     {
         /// <summary>
         /// Zero-based index of the page last parsed in the loaded document. Clear and a new search

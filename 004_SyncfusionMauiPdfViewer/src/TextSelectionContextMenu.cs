@@ -21,7 +21,7 @@ namespace Syncfusion.Maui.PdfViewer
         
         internal List<string>? moreOptions;
 
-        internal HorizontalStackLayout? contentLayout;
+        internal StackLayout? contentLayout;
 
         private StackOrientation orientation = StackOrientation.Horizontal;
 
@@ -99,7 +99,7 @@ namespace Syncfusion.Maui.PdfViewer
         {
             // The layout has to exist before ApplyDynamicStyles runs, or the null check there
             // would skip its spacing, orientation and background.
-            contentLayout = new HorizontalStackLayout();
+            contentLayout = new StackLayout();
             Content = contentLayout;
             ApplyDynamicStyles();
         }

@@ -8,7 +8,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// A grid holding one tappable colour swatch and a dashed ring that marks it as selected; the
     /// ring colour comes from the application resources and is refreshed on theme changes.
     /// </summary>
-    internal class ColorGrid : Grid,Syncfusion.Maui.Themes.IThemeElement
+    internal partial class ColorGrid : Grid,Syncfusion.Maui.Themes.IThemeElement
     {
         internal Microsoft.Maui.Controls.Frame CircleFrame;
         internal Microsoft.Maui.Controls.Shapes.Ellipse SelectedColorButtonHighlight;

@@ -7,7 +7,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// <summary>
     /// Event args for custom stamp.
     /// </summary>
-    internal class CustomStampEventArgs : EventArgs
+    internal partial class CustomStampEventArgs : EventArgs
     {
         #region Internal Properties
 

@@ -12,7 +12,7 @@ namespace Syncfusion.Maui.PdfViewer
     {
         #region Fields
         CalvaRo pdfViewer;
-        private ToolbarItem selectedToolbarItem;
+        private SfToolbarItem selectedToolbarItem;
         private ToolbarItem pdfViewerToolbarItem;
         string continuousPageText = "Continuous";
         string pageByPageText = "Single page";
@@ -103,9 +103,9 @@ namespace Syncfusion.Maui.PdfViewer
                     // Modes are matched by display text, so the texts set in AddItems must stay
                     // equal to these fields. The mode is only assigned when it differs, so tapping
                     // the current mode leaves the viewer untouched.
-                    if (this.selectedToolbarItem.Text == this.pageByPageText && this.pdfViewer.PageLayoutMode != PageLayoutMode.SinglePage)
+                    if (this.selectedToolbarItem.Text == this.pageByPageText && this.pdfViewer.PageLayoutMode != PageLayoutMode.Single)
                     {
-                        this.pdfViewer.PageLayoutMode = PageLayoutMode.SinglePage;
+                        this.pdfViewer.PageLayoutMode = PageLayoutMode.Single;
                     }
                     if (this.selectedToolbarItem.Text == this.continuousPageText && this.pdfViewer.PageLayoutMode != PageLayoutMode.Continuous)
                     {

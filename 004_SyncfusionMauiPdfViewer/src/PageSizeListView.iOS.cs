@@ -58,11 +58,11 @@ namespace Syncfusion.Maui.PdfViewer
                 // updates the highlight.
                 if (item.ToString() == this.pdfViewerBase.LocalizationResourceAccessor.GetLocalizedContent("FitPage"))
                 {
-                    this.pdfViewerBase.ZoomMode = ZoomMode.FitPage;
+                    this.pdfViewerBase.ZoomMode = ZoomMode.FitToPage;
                 }
                 else if (item.ToString() == this.pdfViewerBase.LocalizationResourceAccessor.GetLocalizedContent("FitWidth"))
                 {
-                    this.pdfViewerBase.ZoomMode = ZoomMode.FitWidth;
+                    this.pdfViewerBase.ZoomMode = ZoomMode.FitToWidth;
                 }
                 SetHighlight();
             }

@@ -3,7 +3,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// <summary>
     /// Represents a generic UI item used in toolbars.
     /// </summary>
-    public class ToolbarItem : Syncfusion.Maui.Core.Internals.SfToolbarItem
+    public partial class ToolbarItem : Syncfusion.Maui.Core.Internals.SfToolbarItem
     {
         /// <summary>
         /// Field indicates the visibility of the item .
@@ -62,7 +62,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// <summary>
     /// Represents a collection of items in a DropDownButton or ToolbarGroup.
     /// </summary>
-    public class ToolbarItemCollection
+    public partial class ToolbarItemCollection
     {
         /// <summary>
         /// Field for measures index of the particular item.

@@ -43,7 +43,7 @@ namespace Syncfusion.Maui.PdfViewer
         {
             // Opacity 0 hides the button while keeping its 35-unit width in the auto column. A
             // CornerRadius of 17, just under half of 35, makes the button near-circular.
-            Button deleteButton = new Button
+            MaterialButton deleteButton = new MaterialButton
             {
                 Text = "\xE700",
                 HorizontalOptions = LayoutOptions.End,

@@ -78,7 +78,11 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>
         /// Stamp that says "Preliminary Results."
         /// </summary>
-        PreliminaryResults
+        PreliminaryResults,
+        /// <summary>
+        /// Marks a new stamp that goes with the standard stamps rather than the custom ones.
+        /// </summary>
+        Standard
     }
 
 }

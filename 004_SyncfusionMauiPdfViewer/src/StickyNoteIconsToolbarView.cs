@@ -18,7 +18,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// Sticky-note icon picker shown as one horizontally scrollable strip. Start and end indicator
     /// grids mark icons that lie outside the visible area.
     /// </summary>
-    internal class StickyNoteIconsToolbarView : Toolbar
+    internal partial class StickyNoteIconsToolbarView : Toolbar
     {
         private CalvaRo pdfViewer;
 

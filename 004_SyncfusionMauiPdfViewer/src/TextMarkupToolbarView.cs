@@ -10,7 +10,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// Fixed, centered toolbar with the four text-markup tools: highlight, underline, strikethrough
     /// and squiggly.
     /// </summary>
-    internal class TextMarkupToolbarView : Toolbar
+    internal partial class TextMarkupToolbarView : Toolbar
     {
         private CalvaRo pdfViewer;
 

@@ -66,7 +66,7 @@ namespace Syncfusion.Maui.PdfViewer
         public bool IsVisible
         {
             // ChangeVisibility runs only when the value changes.
-            get => base.IsVisible;
+            get => isVisible;
             set
             {
                 if (isVisible != value)

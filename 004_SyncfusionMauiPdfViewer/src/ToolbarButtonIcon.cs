@@ -131,7 +131,7 @@ namespace Syncfusion.Maui.PdfViewer
             {
                 Text = name,
                 FontFamily = CommonMethods.GetMediumFontFamily(),
-                FontSize = this.XScale > 1.0 ? 13.5 : 14,
+                FontSize = this.ScaleX > 1.0 ? 13.5 : 14,
                 Margin = new Thickness(25,15,18,15),
                 VerticalTextAlignment = TextAlignment.Center,
                 MinimumHeightRequest = 22
@@ -301,7 +301,7 @@ namespace Syncfusion.Maui.PdfViewer
                         // Only the first visible item reached after forward navigation takes
                         // focus. Clearing the flag stops later items from also grabbing it.
                         this.Focus();
-                        layout.IsForwardNavigation = false;
+                        layout.EndForwardNavigation();
                     }
                 }
 
@@ -310,7 +310,7 @@ namespace Syncfusion.Maui.PdfViewer
                     this.Shadow = null;
                     // A stroke that has already been set is kept. Only the transparent default is
                     // replaced with the None-theme stroke.
-                    if(this.Stroke == Colors.Transparent)
+                    if(Equals(this.Stroke, (Brush)Colors.Transparent))
                         this.Stroke = CommonMethods.GetStrokeForNoneTheme();
                    
                 }

@@ -30,7 +30,7 @@ namespace Syncfusion.Maui.PdfViewer
             this.IconLabel = new Label()
             {                
                 Text = icon,
-                FontSize = this.XScale > 1.0 ? 14 : 15,
+                FontSize = this.ScaleX > 1.0 ? 14 : 15,
                 VerticalTextAlignment = TextAlignment.Center,
                 FontFamily = CommonMethods.GetMediumFontFamily(),
 #pragma warning disable CS0618 // Type or member is obsolete

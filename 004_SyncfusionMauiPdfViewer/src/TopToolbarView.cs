@@ -13,7 +13,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// Top bar with two centered strips. The fixed strip holds the zoom item, and the scrollable
     /// strip holds select, eraser and any items added through AddItemInToolbar.
     /// </summary>
-    internal class TopToolbarView : Toolbar
+    internal partial class TopToolbarView : Toolbar
     {
         private CalvaRo pdfViewer;
 

@@ -53,11 +53,11 @@ namespace Syncfusion.Maui.PdfViewer
             // The layout choices are compared without trimming, unlike the header check above.
             if (item.ToString() == this.pdfViewerBase.LocalizationResourceAccessor.GetLocalizedContent("VerticalPageLayout"))
             {
-                this.pdfViewerBase.PageViewMode = PageViewMode.Page;
+                this.pdfViewerBase.PageViewMode = PageLayoutMode.Single;
             }
             else if (item.ToString() == this.pdfViewerBase.LocalizationResourceAccessor.GetLocalizedContent("ContinuousPageLayout"))
             {
-                this.pdfViewerBase.PageViewMode = PageViewMode.Continuous;
+                this.pdfViewerBase.PageViewMode = PageLayoutMode.Continuous;
             }
             // The highlight is updated even when the item matches neither layout.
             SetHighlight();

@@ -17,7 +17,7 @@ namespace Syncfusion.Maui.PdfViewer
     {
         private CalvaRo pdfViewer;
 
-        private ToolbarItem? selectedToolbarItem;
+        private SfToolbarItem? selectedToolbarItem;
 
         private ToolbarItem? pdfViewerToolbarItem;
 

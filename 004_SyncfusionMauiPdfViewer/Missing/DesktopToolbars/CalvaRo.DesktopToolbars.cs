@@ -24,7 +24,6 @@ namespace Syncfusion.Maui.PdfViewer
 
         private PageLayoutModeToolbar? pageMenuView;
 
-        private ToolbarModule? mainToolbarModule;
 
         private Button? clearSignatureButton;
 
@@ -77,7 +76,7 @@ namespace Syncfusion.Maui.PdfViewer
         internal Point _previousToolBarPosition;
 
         /// <summary>The viewer's main toolbar.</summary>
-        internal ToolbarModule toolbarModule => this.mainToolbarModule ??= new ToolbarModule(this);
+        internal ToolbarModule toolbarModule => this.ToolbarModule;
 
         /// <summary>The view at the bottom of the viewer.</summary>
         internal ToolbarBottomView viewBottom = new ToolbarBottomView();

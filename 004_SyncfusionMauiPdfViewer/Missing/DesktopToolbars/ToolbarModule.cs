@@ -5,15 +5,8 @@ namespace Syncfusion.Maui.PdfViewer
     /// <summary>
     /// The viewer's main toolbar, which the annotation toolbar takes the place of while it shows.
     /// </summary>
-    internal class ToolbarModule
+    internal partial class ToolbarModule
     {
-        private readonly CalvaRo pdfViewer;
-
-        internal ToolbarModule(CalvaRo pdfViewer)
-        {
-            this.pdfViewer = pdfViewer;
-        }
-
         /// <summary>The main toolbar view.</summary>
         internal View? ToolbarView { get; set; }
 

@@ -1,7 +1,12 @@
+using Syncfusion.Maui.Core.Internals;
+
 namespace Syncfusion.Maui.PdfViewer
 {
     internal partial class SearchToolbar
     {
+        /// <summary>The search bar's strip of items.</summary>
+        internal SfToolbar Toolbar => this.ScrollableToolbar;
+
         /// <summary>How long a message stays over the viewer.</summary>
         private static readonly TimeSpan MessageDuration = TimeSpan.FromSeconds(2);
 

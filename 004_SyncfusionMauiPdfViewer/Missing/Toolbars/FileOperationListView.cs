@@ -1,0 +1,30 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Microsoft.Maui.Controls;
+using Microsoft.Maui.Graphics;
+using Syncfusion.Maui.ListView;
+
+namespace Syncfusion.Maui.PdfViewer
+{
+    internal partial class FileOperationListView
+    {
+        private PdfViewerBase pdfViewerBase;
+
+        /// <summary>The colour of the theme key under the viewer's current theme.</summary>
+        private Color SetDynamicColor(string key)
+        {
+            return CommonMethods.GetThemeColor(key, this.pdfViewerBase.PdfViewer.ThemeManager.currentTheme);
+        }
+
+        /// <summary>Takes the theme of the name and restyles the list with it.</summary>
+        private void SetAppTheme(string themeName)
+        {
+            this.pdfViewerBase.PdfViewer.ThemeManager.SetTheme(themeName);
+            this.ApplyDynamicStyles();
+        }
+
+        /// <summary>The texts of the list, in the order of the operations.</summary>
+        private List<string> listItems;
+    }
+}

@@ -30,8 +30,6 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>Lays the pages out and sizes them.</summary>
         internal PdfRenderer? PdfRenderer { get; private set; }
 
-        internal PdfRenderer? Renderer => this.PdfRenderer;
-
         internal PdfViewerScrollView ScrollView => this.pdfViewerView.ScrollView;
 
         /// <summary>The canvas the pages are drawn on.</summary>
@@ -65,10 +63,6 @@ namespace Syncfusion.Maui.PdfViewer
 
         internal bool IsFormFieldItemFocused { get; set; }
 
-        internal bool IsDisposing { get; private set; }
-
-        internal bool IsDisposed { get; private set; }
-
         /// <summary>True when the current page fits into the view whole.</summary>
         internal bool IsCurrentPageFit => this.PdfRenderer != null && this.PageNumber > 0
             && this.PdfRenderer.GetScaledSize(this.PageNumber - 1).Height * this.ZoomFactor <= this.ScrollView.ScrollView.ViewportSize.Height;
@@ -85,7 +79,9 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>Opens the document; a password request that a handler answers opens it again with the password.</summary>
         private void LoadDocument(object documentSource, string? password)
         {
-            var documentManager = new PdfDocumentManager { annotationsLoader = new AnnotationsLoader(), DeviceDensity = 1, PageSizeMultiplier = 1 };
+            var documentManager = new PdfDocumentManager { annotationsLoader = this.AnnotationsLoader, DeviceDensity = 1, PageSizeMultiplier = 1 };
+            this.AnnotationsLoader.Settings = this.AnnotationSettings;
+            this.AnnotationsLoader.SetDocumentManager(documentManager);
             documentManager.DocumentLoadingCompleted += this.OnDocumentLoadingCompleted;
             documentManager.DocumentLoadingFailed += (sender, e) => this.DocumentLoadFailed?.Invoke(this, e);
             documentManager.PasswordRequested += (sender, e) => this.OnPasswordRequested(documentSource, e);
@@ -113,6 +109,10 @@ namespace Syncfusion.Maui.PdfViewer
             for (int pageNumber = 1; pageNumber <= documentManager.PageCount; pageNumber++)
             {
                 var pageView = new PdfPageView(pageNumber, documentManager.LoadedDocument.Pages[pageNumber - 1]);
+                var annotationLayer = new AnnotationContainerExt(pageNumber, this.AnnotationSettings);
+                AbsoluteLayout.SetLayoutBounds(annotationLayer, new Rect(0, 0, 1, 1));
+                AbsoluteLayout.SetLayoutFlags(annotationLayer, Microsoft.Maui.Layouts.AbsoluteLayoutFlags.All);
+                pageView.Children.Add(annotationLayer);
                 documentManager.Pages.Add(pageView);
                 this.DrawingCanvas.Children.Add(pageView);
             }

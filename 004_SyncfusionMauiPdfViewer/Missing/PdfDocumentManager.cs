@@ -7,12 +7,6 @@ namespace Syncfusion.Maui.PdfViewer
 {
     internal partial class PdfDocumentManager
     {
-        /// <summary>The views of the pages, in page order.</summary>
-        internal List<PdfPageView> Pages { get; } = new List<PdfPageView>();
-
-        /// <summary>True once the annotations of every page are loaded.</summary>
-        internal bool IsDocumentReady { get; set; }
-
         /// <summary>The loader that keeps the document's annotations.</summary>
         private AnnotationsLoader AnnotationFilter => this.annotationsLoader;
 
@@ -62,15 +56,13 @@ namespace Syncfusion.Maui.PdfViewer
             return copy.ToArray();
         }
 
-        /// <summary>Loads the annotations of every page, one page after another, until all are in or the loading is cancelled.</summary>
+        /// <summary>
+        /// Gives the loader the opened document, which reads its custom bookmarks; each page's
+        /// annotations are loaded as the page is drawn.
+        /// </summary>
         private void LoadDocumentAnnotations(AnnotationsLoader annotations)
         {
             annotations.SetDocumentManager(this);
-            for (int index = 0; index < this.PageCount && !this.cancelAnnotationsLoadingTask; index++)
-            {
-                annotations.LoadAnnotations(this.LoadedDocument.Pages[index], index + 1);
-            }
-
             this.IsDocumentReady = !this.cancelAnnotationsLoadingTask;
         }
 

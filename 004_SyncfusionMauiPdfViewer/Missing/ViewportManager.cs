@@ -17,8 +17,6 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>The pages shown stretched from an image rendered at a lower zoom, by page number.</summary>
         internal Dictionary<int, double> LowQualityViewDataStorage { get; } = new Dictionary<int, double>();
 
-        internal bool IsZooming { get; set; }
-
         /// <summary>True while the viewport turns between portrait and landscape.</summary>
         internal bool IsChangingOrientation { get; private set; }
 

@@ -9,7 +9,8 @@ namespace Syncfusion.Maui.PdfViewer
     public enum BorderStyle
     {
         Solid,
-        Cloudy
+        Cloudy,
+        Dash
     }
 
     internal enum CheckBoxStyle

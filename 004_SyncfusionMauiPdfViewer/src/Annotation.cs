@@ -39,6 +39,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         internal int ZOrder
         {
+            get => this.zOrder;
             set 
             {
                 // ZOrder is the only setter here that passes the old and new values on to
@@ -165,6 +166,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         internal View? View
         {
+            get => view;
             set
             {
                 if (view != value)
@@ -258,6 +260,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         public string? Author
         {
+            get => author;
             set
             {
                 if (author != value)
@@ -270,6 +273,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         public string? Subject
         {
+            get => subject;
             set
             {
                 if (subject != value)
@@ -282,6 +286,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         public Color? Color
         {
+            get => color;
             set
             {
                 if (color != value)
@@ -294,6 +299,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         public Color? FillColor
         {
+            get => fillColor;
             set
             {
                 if (fillColor != value)
@@ -306,6 +312,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         public float Opacity
         {
+            get => opacity;
             set
             {
                 if (opacity != value)
@@ -318,6 +325,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         public bool IsLocked
         {
+            get => isLocked;
             set
             {
                 if (isLocked != value)
@@ -330,6 +338,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         public bool Hidden
         {
+            get => hidden;
             set
             {
                 if (hidden != value)

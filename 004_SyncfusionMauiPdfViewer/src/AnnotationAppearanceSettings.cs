@@ -18,6 +18,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public Color? Color
         {
+            get => color;
             set
             {
                 // A null colour is ignored, so the settings keep their previous colour and can
@@ -35,6 +36,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public float Opacity
         {
+            get => opacity;
             set
             {
                 // This is an exact float comparison, and NaN never equals itself, so assigning NaN

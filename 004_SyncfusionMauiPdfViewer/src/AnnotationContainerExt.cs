@@ -18,7 +18,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// drawing canvases, form fields, ink views and annotation selection. The route depends on the
     /// current annotation mode and signature state.
     /// </summary>
-    internal class AnnotationContainerExt : AnnotationContainer, ILongPressGestureListener, IDoubleTapGestureListener
+    internal partial class AnnotationContainerExt : AnnotationContainer, ILongPressGestureListener, IDoubleTapGestureListener
     {
         #region Fields
 
@@ -313,14 +313,14 @@ namespace Syncfusion.Maui.PdfViewer
                 case AnnotationMode.Arrow:
                 case AnnotationMode.Highlight:
                 case AnnotationMode.Underline:
-                case AnnotationMode.Strikethrough:
+                case AnnotationMode.StrikeOut:
                 case AnnotationMode.Squiggly:
-                case AnnotationMode.Loop:
+                case AnnotationMode.Polyline:
                 case AnnotationMode.Polygon:
                     // While free text is being edited, the selection is kept.
                     if (!this.IsFreeTextEditing)
                     {
-                        this.DeselectAnnotation(this.SelectedAnnotation);
+                        this.DeselectAnnotation(this.SelectedAnnotation as Annotation);
                     }
 
                     break;
@@ -598,17 +598,17 @@ namespace Syncfusion.Maui.PdfViewer
                 return;
             }
 
-            if (this.Settings.CurrentInteraction == Enums.Interaction.Formfield && formFieldEditor.FocusedView is ListView listView)
+            if (this.Settings.CurrentInteraction == Enums.Interaction.Formfield && formFieldEditor.FocusedView is ListBoxWidgetView listView)
             {
                 this.ResetListBoxFormFieldState(default);
             }
 
-            if (this.Settings.CurrentInteraction == Enums.Interaction.Formfield && formFieldEditor.FocusedView is ComboBox comboBox)
+            if (this.Settings.CurrentInteraction == Enums.Interaction.Formfield && formFieldEditor.FocusedView is ComboBoxWidgetView comboBox)
             {
                 this.ResetComboBoxFormFieldState(default);
             }
 
-            if (formFieldEditor.FocusedView is TextBox textBox)
+            if (formFieldEditor.FocusedView is TextBoxWidgetView textBox)
             {
                 this.Settings.Redraw = true;
             }
@@ -681,6 +681,12 @@ namespace Syncfusion.Maui.PdfViewer
 
         private async void Editor_ParentChanged(object? sender, EventArgs e)
         {
+            // The editor takes the focus once it is on the layer and has a handler.
+            if (sender is Editor editor && editor.Parent != null)
+            {
+                await Task.Delay(100);
+                editor.Focus();
+            }
         }
 
         /// <summary>

@@ -5,7 +5,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// <summary>
     /// Provides data for annotation events.
     /// </summary>
-    public class AnnotationEventArgs : EventArgs
+    public partial class AnnotationEventArgs : EventArgs
     {
         #region Public Properties
 

@@ -5,7 +5,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// <summary>
     /// Annotation Pdf annotation Property changing event arguments.
     /// </summary>
-    internal class AnnotationPropertyChangingEventArgs : EventArgs
+    internal partial class AnnotationPropertyChangingEventArgs : EventArgs
     {
         #region Public properties
 

@@ -71,6 +71,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public string? Author 
         { 
+            get => author;
             set
             {
                 // Unlike the per-type settings below, Author accepts null and reports the change.
@@ -217,6 +218,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public StampAnnotationSettings? Stamp
         {
+            get => stamp;
             set
             {
                 // A null value keeps the current stamp settings.
@@ -353,6 +355,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public AnnotationSelectorSettings? Selector
         {
+            get => selector;
             set
             {
                 // Unlike the other settings, Selector accepts null, does not compare the values

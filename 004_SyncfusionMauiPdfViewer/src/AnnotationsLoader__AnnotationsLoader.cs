@@ -258,7 +258,7 @@ namespace Syncfusion.Maui.PdfViewer
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal void RequestPanModeChange(bool enablePan, PointerDeviceType pointerType)
         {
-            PanModeChangeRequested?.Invoke(this, new PanModeChangeRequestedEventArgs() { EnablePan = enablePan, PointerType = pointerType });
+            PanModeChangeRequested?.Invoke(this, new PanModeChangeRequestedEventArgs(enablePan, pointerType));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -313,7 +313,7 @@ namespace Syncfusion.Maui.PdfViewer
         internal void EndInkSession(int pageNumberToSkip = -1)
         {
             // The default of -1 is passed through unchanged in PageNumberToSkip.
-            InkSessionEnded?.Invoke(this, new InkSessionEndedEventArgs() { PageNumberToSkip = pageNumberToSkip});
+            InkSessionEnded?.Invoke(this, new InkSessionEndedEventArgs(this.UnconfirmedInks, pageNumberToSkip));
         }
 
         /// <summary>
@@ -787,7 +787,7 @@ namespace Syncfusion.Maui.PdfViewer
         internal void OnLinkTapped(LinkView? linkView)
         {
             // The link view may be null, and it is forwarded unchanged.
-            this.LinkTapped?.Invoke(this, new LinkTappedEventArgs() { LinkView = linkView });
+            this.LinkTapped?.Invoke(this, new LinkTappedEventArgs(linkView));
         }
         #endregion
         #region Tapped Event

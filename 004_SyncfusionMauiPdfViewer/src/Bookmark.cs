@@ -7,7 +7,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// Represents the bookmark that is used in bookmark pane.
     /// </summary>
     /// <seealso cref="INotifyPropertyChanged" />
-    public class Bookmark : INotifyPropertyChanged
+    public partial class Bookmark : INotifyPropertyChanged
     {
         private int pageNumber;
         private string? name;

@@ -5,7 +5,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// <summary>
     /// Represents widget properties of the  PDF form field.
     /// </summary>
-    internal class FormWidget
+    internal partial class FormWidget
     {
         #region Field
 

@@ -10,7 +10,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// Desktop view for one free text annotation. Annotation and freeTextAnnotation start as the
     /// same instance.
     /// </summary>
-    internal class FreeTextAnnotationView : FreeTextView, IAnnotationView
+    internal partial class FreeTextAnnotationView : FreeTextView, IAnnotationView
     {
         private readonly FreeTextAnnotation? freeTextAnnotation;
         private readonly AnnotationSettings? annotationSettings;
@@ -70,6 +70,17 @@ namespace Syncfusion.Maui.PdfViewer
 
         public void SetAutomationId()
         {
+            if (Annotation == null)
+            {
+                return;
+            }
+
+            if (string.IsNullOrEmpty(Annotation.Name))
+            {
+                Annotation.Name = PdfViewerUtils.GetGuidName(Guid.NewGuid());
+            }
+
+            AutomationId = Annotation.Name + PdfViewerUtils.GetGuidName(Guid.NewGuid());
         }
     }
 }

@@ -6,7 +6,7 @@ namespace Syncfusion.Maui.PdfViewer
 	/// <summary>
 	/// The FreeTextAnnotation class represents a free text annotation that can be added to a PDF document.
 	/// </summary>
-	public class FreeTextAnnotation : Annotation
+	public partial class FreeTextAnnotation : Annotation
 	{
 		/// <summary>
 		/// Specifies the text in the free text annotation.

@@ -19,6 +19,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public Color? FillColor
         {
+            get => fillColor;
             set
             {
                 // A null fill colour is ignored, unlike BorderColor below.
@@ -35,6 +36,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public double FontSize
         {
+            get => fontSize;
             set
             {
                 if (fontSize != value)
@@ -50,6 +52,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public Color? BorderColor
         {
+            get => borderColor;
             set
             {
                 // Unlike FillColor, a null border colour is accepted and reported.
@@ -66,6 +69,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public float BorderWidth
         {
+            get => borderThickness;
             set
             {
                 // The value is stored in borderThickness but reported as "BorderWidth", which is

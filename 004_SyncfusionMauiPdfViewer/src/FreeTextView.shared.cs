@@ -6,7 +6,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// Derives from the Core annotations InteractiveGraphicsView and draws through the OnDraw and
     /// DrawSelectionBorder overrides.
     /// </summary>
-    internal class FreeTextView : Syncfusion.Maui.Core.Annotations.InteractiveGraphicsView
+    internal partial class FreeTextView : Syncfusion.Maui.Core.Annotations.InteractiveGraphicsView
     {
         #region Constructor
 

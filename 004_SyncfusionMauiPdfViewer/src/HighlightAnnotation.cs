@@ -7,7 +7,7 @@ namespace Syncfusion.Maui.PdfViewer
 	/// <summary>
 	/// The HighlightAnnotation class represents a highlight annotation that can be added to a PDF document.
 	/// </summary>
-	public class HighlightAnnotation : Annotation
+	public partial class HighlightAnnotation : Annotation
 	{
         #region constructor 
 

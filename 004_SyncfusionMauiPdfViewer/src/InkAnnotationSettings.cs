@@ -53,6 +53,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public float BorderWidth
         {
+            get => borderWidth;
             set
             {
                 if (borderWidth != value)
@@ -68,6 +69,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public bool AggregateInkStrokes
         {
+            get => aggregateInkStrokes;
             set
             {
                 // No event is raised here. The value is read when the ink view is sized.

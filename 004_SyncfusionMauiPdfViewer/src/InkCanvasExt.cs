@@ -12,7 +12,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// Ink canvas that takes stroke thickness and opacity from the settings. A measurement stroke
     /// completes the unconfirmed ink given at construction.
     /// </summary>
-    internal class InkCanvasExt : InkCanvas
+    internal partial class InkCanvasExt : InkCanvas
     {
         #region Fields
 

@@ -22,8 +22,9 @@ namespace Syncfusion.Maui.PdfViewer
 		/// </summary>
 		public float Thickness
         {
-            // This is write-only. It starts at 20 and raises Thickness only when the value
+            // It starts at 20 and raises Thickness only when the value
             // actually changes.
+            get => this.thickness;
             set
             {
                 if (this.thickness != value)

@@ -17,7 +17,7 @@ namespace Syncfusion.Maui.PdfViewer
     {
     }
 
-#if ANDROID || IOS || MACCATALYST
+#if !WINDOWS
     /// <summary>
     /// Represents the class that is used to update icon for the custom bookmark based
     /// on publisher enabled state and theme setting.
@@ -55,6 +55,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// <param name="propertyName">A name of a property.</param>
         protected void OnPropertyChanged(string propertyName)
         {
+            this.PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
     }
 #endif

@@ -7,7 +7,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// <summary>
     /// Represents an object that is used to change the rendering visual of PolygonAnnotation.
     /// </summary>
-    public class PolygonAnnotation : ShapeAnnotation
+    public partial class PolygonAnnotation : ShapeAnnotation
     {
         /// <summary>
         /// Represent the style of the border.

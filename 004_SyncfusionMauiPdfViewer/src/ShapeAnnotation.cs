@@ -43,11 +43,12 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public RectF Bounds
         {
-            // Bounds and BorderWidth declare only set accessors, so values can be assigned but not
-            // read through these properties.
+            get => this.bounds;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                this.bounds = value;
+                this.OnPropertyChanged(nameof(Bounds));
             }
         }
 
@@ -56,9 +57,12 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public float BorderWidth
         {
+            get => this.borderWidth;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                this.borderWidth = value;
+                this.OnPropertyChanged(nameof(BorderWidth));
             }
         }
         #endregion

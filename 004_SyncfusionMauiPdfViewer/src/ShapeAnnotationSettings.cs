@@ -24,6 +24,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public Color? FillColor
         {
+            get => fillColor;
             set
             {
                 // A null fill colour is ignored, so the previous fill stays.
@@ -55,6 +56,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public float BorderWidth
         {
+            get => borderWidth;
             set
             {
                 // This is an exact float comparison, so 1 and 1.0001 count as different widths.
@@ -71,6 +73,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public BorderStyle BorderStyle
         {
+            get => borderStyle;
             set
             {
                 // Enum values compare by value, so setting the current style again raises nothing.

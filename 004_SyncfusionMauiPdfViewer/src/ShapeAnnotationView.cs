@@ -10,7 +10,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// <summary>
     /// Represents the shape annotation.
     /// </summary>
-    internal class ShapeAnnotationView : ShapeDrawableView, IAnnotationView
+    internal partial class ShapeAnnotationView : ShapeDrawableView, IAnnotationView
     {
         AnnotationSettings? annotationSettings;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]

@@ -11,7 +11,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// Shape canvas for lines, arrows and polygons, styled from the settings. It raises
     /// AnnotationDrawingCompleted after mapping the finished shape.
     /// </summary>
-    internal class ShapeCanvasExt : ShapeCanvas
+    internal partial class ShapeCanvasExt : ShapeCanvas
     {
         #region Fields
 
@@ -74,7 +74,7 @@ namespace Syncfusion.Maui.PdfViewer
             if (this.ShapeType == ShapeType.Arrow)
             {
                 var pagePadding = this.FindViewport().GetPagePadding(this.settings.PdfViewer);
-                var alignedPageNumber = this.settings.PdfViewer.PageLayoutMode == PageLayoutMode.Single ? this.settings.PdfViewer.CurrentPageIndex : this.settings.PdfViewer.AlignedPageNumber;
+                var alignedPageNumber = this.settings.PdfViewer.PageLayoutMode == PageLayoutMode.Single ? this.settings.PdfViewer.CurrentPageNumber : this.settings.PdfViewer.AlignedPageNumber;
                 this.PageNumber = e.Y < (this.FindViewport().GetPageRect(alignedPageNumber - 1).Bottom + AnnotationConstants.ArrowAnnotationViewMargin + pagePadding) ? alignedPageNumber : -1;
             }
         }

@@ -10,7 +10,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// <summary>
     /// Represents squiggly annotation.
     /// </summary>
-    public class SquigglyAnnotation : Annotation
+    public partial class SquigglyAnnotation : Annotation
     {
         private PdfPageRotateAngle rotation;
 

@@ -41,6 +41,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public float Opacity
         {
+            get => opacity;
             set
             {
                 // This is an exact float comparison; NaN raises Opacity on every call.

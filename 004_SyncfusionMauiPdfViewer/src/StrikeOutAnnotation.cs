@@ -10,7 +10,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// <summary>
     /// Represents a strikeOut annotation.
     /// </summary>
-    public class StrikeOutAnnotation : Annotation
+    public partial class StrikeOutAnnotation : Annotation
     {
         private PdfPageRotateAngle rotation;
 

@@ -15,7 +15,7 @@ namespace Syncfusion.Maui.PdfViewer
     using Syncfusion.Maui.Core.Carousel;
     using global::Syncfusion.Maui.Core.Internals;
     using global::Syncfusion.Maui.Themes;    
-    internal partial class ToolbarButtonIcon : Border, IThemeElement, IKeyboardListener
+    internal partial class ToolbarButtonIcon : ToolbarIcon, IThemeElement, IKeyboardListener
     {
         /// <summary>
         /// Builds a plain icon button. An explicit color wins. Otherwise the colour comes from

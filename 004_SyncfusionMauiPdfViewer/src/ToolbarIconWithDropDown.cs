@@ -10,7 +10,7 @@ namespace Syncfusion.Maui.PdfViewer
     using Syncfusion.Maui.Core.Carousel;
     using Syncfusion.Maui.Core.Internals;
     using Syncfusion.Maui.Themes;    
-    internal partial class ToolbarIconWithDropDown : Border, IThemeElement, IKeyboardListener
+    internal partial class ToolbarIconWithDropDown : ToolbarIcon, IThemeElement, IKeyboardListener
     {                
         /// <summary>
         /// Icon button, 30 high, with an expand arrow. The grid is input-transparent so this Border

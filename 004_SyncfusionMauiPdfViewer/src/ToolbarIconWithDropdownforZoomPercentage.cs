@@ -10,7 +10,7 @@ namespace Syncfusion.Maui.PdfViewer
     using Syncfusion.Maui.Core.Carousel;
     using Syncfusion.Maui.Core.Internals;
     using Syncfusion.Maui.Themes;    
-    internal partial class ToolbarIconWithDropdownforZoomPercentage : Border, IThemeElement, IKeyboardListener
+    internal partial class ToolbarIconWithDropdownforZoomPercentage : ToolbarIcon, IThemeElement, IKeyboardListener
     {        
         /// <summary>
         /// Zoom-percentage button, 30 high: value text plus an expand arrow in two equal columns. A

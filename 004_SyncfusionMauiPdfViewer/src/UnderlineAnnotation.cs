@@ -10,7 +10,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// <summary>
     /// Represents a underline annotation.
     /// </summary>
-    public class UnderlineAnnotation : Annotation
+    public partial class UnderlineAnnotation : Annotation
     {
         private PdfPageRotateAngle rotation;
 

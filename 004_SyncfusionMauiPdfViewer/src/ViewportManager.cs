@@ -100,6 +100,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         internal double ZoomFactor
         {
+            get => m_zoomFactor;
             set
             {
                 if (m_zoomFactor != value)

@@ -7,11 +7,6 @@ namespace Syncfusion.Maui.PdfViewer
     public partial class AnnotationSettings
     {
         /// <summary>
-        /// Gets or sets the viewer the settings belong to.
-        /// </summary>
-        internal CalvaRo? PdfViewer { get; set; }
-
-        /// <summary>
         /// Gets or sets the text of the sticky note dialog's save button; null shows "Save".
         /// </summary>
         internal string? SaveButtonLabel { get; set; }

@@ -49,10 +49,7 @@ namespace Syncfusion.Maui.PdfViewer
         private bool isClickColor;
 
         /// <summary>The colour of the theme key under the viewer's current theme.</summary>
-        private Color SetDynamicColor(string key)
-        {
-            return CommonMethods.GetThemeColor(key, this.pdfViewerBase.PdfViewer.ThemeManager.currentTheme);
-        }
+        private Color SetDynamicColor(string key) => CommonMethods.GetThemeColor(key, this.pdfViewerBase.PdfViewer.ThemeManager.currentTheme);
 
         /// <summary>A swatch was tapped: its colour, at the slider's opacity, becomes the selected colour.</summary>
         internal void OnSwatchTapped(Color color)

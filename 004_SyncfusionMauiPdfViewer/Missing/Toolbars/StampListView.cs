@@ -12,10 +12,7 @@ namespace Syncfusion.Maui.PdfViewer
         private PdfViewerBase pdfViewerBase;
 
         /// <summary>The colour of the theme key under the viewer's current theme.</summary>
-        private Color SetDynamicColor(string key)
-        {
-            return CommonMethods.GetThemeColor(key, this.pdfViewerBase.PdfViewer.ThemeManager.currentTheme);
-        }
+        private Color SetDynamicColor(string key) => CommonMethods.GetThemeColor(key, this.pdfViewerBase.PdfViewer.ThemeManager.currentTheme);
 
         /// <summary>Takes the theme of the name and restyles the list with it.</summary>
         private void SetAppTheme(string themeName)

@@ -6,34 +6,18 @@ namespace Syncfusion.Maui.PdfViewer
 {
     internal partial class ToolbarButtonIcon
     {
-        internal static readonly BindableProperty BorderBackgroundProperty =
-            BindableProperty.Create(nameof(BorderBackground), typeof(Color), typeof(ToolbarButtonIcon), Colors.Transparent);
-
         private Label dropDown;
 
         private Grid grid;
 
-        /// <summary>The background colour of the button; transparent shows the theme's hover colour.</summary>
-        internal Color BorderBackground
-        {
-            get => (Color)this.GetValue(BorderBackgroundProperty);
-            set => this.SetValue(BorderBackgroundProperty, value);
-        }
-
         /// <summary>The name of a menu row.</summary>
         internal Label NameLabel { get; set; }
-
-        /// <summary>The name of the toolkit theme the button is styled for.</summary>
-        internal string ControlThemeName { get; set; } = SfThemeResources.GetCommonThemeName();
 
         /// <summary>The icon glyph the button shows, or null when it shows none.</summary>
         internal string? Icon => string.IsNullOrEmpty(this.IconLabel?.Text) ? null : this.IconLabel.Text;
 
         /// <summary>The name a menu row shows, or null.</summary>
         private string? name => this.NameLabel?.Text;
-
-        /// <summary>The hover colour of toolbar buttons under a light theme.</summary>
-        private Color BorderBackgroundHover => CommonMethods.GetResourceColor("PdfViewerToolbarItemHoverColor", Color.FromArgb("#14000000"));
 
         /// <summary>The hover colour of toolbar buttons under a dark theme.</summary>
         private Color ToolbarButtonBackgroundHover => CommonMethods.GetResourceColor("PdfViewerToolbarItemDarkHoverColor", Color.FromArgb("#14FFFFFF"));

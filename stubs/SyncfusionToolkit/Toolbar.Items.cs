@@ -1,6 +1,6 @@
-// Stands in for the toolkit's toolbar members that the viewer's search bar calls: the item list
-// under its other names, adding and removing one item, the text view of each item, and an item's
-// tooltip.
+// Stands in for the toolkit's toolbar members that the viewer's toolbars and search bar call: the
+// item list under its other names, adding and removing one item, the text view of each item, an
+// item's tooltip, and the toolbar's flyout.
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
@@ -12,6 +12,20 @@ namespace Syncfusion.Maui.Core.Internals
 {
     public partial class SfToolbar
     {
+        VerticalStackLayout flyoutToolbar;
+
+        /// <summary>The items of the toolbar.</summary>
+        public ObservableCollection<SfToolbarItem> ToolbarItemCollection => Items;
+
+        /// <summary>The flyout that holds what the toolbar moves out of its row.</summary>
+        public VerticalStackLayout FlyoutToolbar => flyoutToolbar ??= new VerticalStackLayout();
+
+        /// <summary>Adds the item at the end of the toolbar.</summary>
+        public void Add(SfToolbarItem item) => Items.Add(item);
+
+        /// <summary>Takes the item out of the toolbar.</summary>
+        public void RemoveItemFromToolbar(SfToolbarItem item) => Items.Remove(item);
+
         /// <summary>The items, in order.</summary>
         public ObservableCollection<SfToolbarItem> ToolbarItems => Items;
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Threading;
@@ -20,9 +21,25 @@ namespace Syncfusion.Maui.PdfViewer
             this.RequestHandlerDispatcher = new PdfRequestHandlerDispatcher(this);
             this.pdfViewerView = new PdfViewerView(this);
             this.Children.Add(this.pdfViewerView);
+            this.PrimaryToolbar = new PrimaryToolbarViewDesktop(this);
+            this.PrimaryToolbar.AddItems(new Dictionary<string, string>
+            {
+                ["Page_Up_Id"] = "Previous page",
+                ["Page_Down_Id"] = "Next page",
+                ["Page_No_Id"] = "Page number",
+                ["Zoom_Out_Id"] = "Zoom out",
+                ["Zoom_In_Id"] = "Zoom in",
+                ["PageViewMode_Id"] = "Page layout",
+            }, true, true);
+            this.PrimaryToolbar.TrailingView.Insert(new ZoomToolbarItem(this), 1);
+            this.PrimaryToolbar.WireItems();
+            this.pdfViewerView.SetToolbar(this.PrimaryToolbar);
             this.SizeChanged += (sender, e) => this.RefreshPdfPageSize();
             this.PropertyChanged += this.OnViewerPropertyChanged;
         }
+
+        /// <summary>The toolbar over the pages: page up and down, the page entry, zoom out and in.</summary>
+        internal PrimaryToolbarViewDesktop PrimaryToolbar { get; }
 
         /// <summary>The manager of the loaded document.</summary>
         internal PdfDocumentManager? DocumentManager { get; private set; }
@@ -76,7 +93,7 @@ namespace Syncfusion.Maui.PdfViewer
             }
         }
 
-        /// <summary>Opens the document; a password request that a handler answers opens it again with the password.</summary>
+        /// <summary>Opens the document through a document manager of its own.</summary>
         private void LoadDocument(object documentSource, string? password)
         {
             var documentManager = new PdfDocumentManager { annotationsLoader = this.AnnotationsLoader, DeviceDensity = 1, PageSizeMultiplier = 1 };
@@ -85,18 +102,45 @@ namespace Syncfusion.Maui.PdfViewer
             documentManager.DocumentLoadingCompleted += this.OnDocumentLoadingCompleted;
             documentManager.DocumentLoadingFailed += (sender, e) => this.DocumentLoadFailed?.Invoke(this, e);
             documentManager.PasswordRequested += (sender, e) => this.OnPasswordRequested(documentSource, e);
+            documentManager.PasswordVerified += (sender, e) => this.ScrollView.PasswordDialog.IsOpen = false;
             this.DocumentManager = documentManager;
             documentManager.LoadDocument(documentSource, password);
         }
 
+        /// <summary>
+        /// The document asks for a password: a handler of <see cref="PasswordRequested"/> may give it;
+        /// else the password dialog asks for it, and shows that a password it gave was wrong.
+        /// </summary>
         private void OnPasswordRequested(object documentSource, PasswordRequestedEventArgs e)
         {
             e.DocumentSource = documentSource;
             this.PasswordRequested?.Invoke(this, e);
-            if (e.Handled && e.Password != null)
+            var passwordDialog = this.ScrollView.PasswordDialog;
+            if (e.Handled)
             {
-                this.UnloadDocument();
-                this.LoadDocument(documentSource, e.Password);
+                if (e.Password != null)
+                {
+                    this.Dispatcher.Dispatch(() => this.DocumentManager?.LoadDocument(documentSource, e.Password));
+                }
+            }
+            else if (passwordDialog.IsOpen)
+            {
+                passwordDialog.NotifyInvalidPassword();
+            }
+            else
+            {
+                passwordDialog.PasswordSubmitted += OnPasswordSubmitted;
+                passwordDialog.CloseRequested += OnPasswordDialogClosed;
+                passwordDialog.IsOpen = true;
+            }
+
+            // Opened once the dialog has cleared its box, so that a wrong password's error stays.
+            void OnPasswordSubmitted(object? sender, EventArgs args) => this.Dispatcher.Dispatch(() => this.DocumentManager?.LoadDocument(documentSource, passwordDialog.Password));
+
+            void OnPasswordDialogClosed(object? sender, EventArgs args)
+            {
+                passwordDialog.PasswordSubmitted -= OnPasswordSubmitted;
+                passwordDialog.CloseRequested -= OnPasswordDialogClosed;
             }
         }
 
@@ -158,8 +202,43 @@ namespace Syncfusion.Maui.PdfViewer
             }
             else if (e.PropertyName == nameof(this.ZoomFactor))
             {
+                this.CurrentScrollView.ZoomFactor = this.ZoomFactor;
                 this.FrameAllPages();
             }
+            else if (e.PropertyName == nameof(this.PageLayoutMode))
+            {
+                this.ApplyPageLayoutMode();
+            }
+        }
+
+        /// <summary>The scroll view the pages show in: the single-page one while that layout is on.</summary>
+        private SfInteractiveScrollViewExt CurrentScrollView => (SfInteractiveScrollViewExt?)this.SinglePageScrollView ?? this.ScrollView.ScrollView;
+
+        /// <summary>
+        /// Shows the pages one under another in the scroll view, or one at a time in a single-page
+        /// scroll view, which takes the canvas of the pages while it shows.
+        /// </summary>
+        private void ApplyPageLayoutMode()
+        {
+            var continuous = this.ScrollView.ScrollView;
+            if (this.PageLayoutMode == PageLayoutMode.Continuous && this.SinglePageScrollView != null)
+            {
+                this.ScrollView.Children.Remove(this.SinglePageScrollView);
+                this.SinglePageScrollView.Content = null!;
+                this.SinglePageScrollView = null;
+                continuous.Content = this.DrawingCanvas;
+                continuous.IsVisible = true;
+            }
+            else if (this.PageLayoutMode != PageLayoutMode.Continuous && this.SinglePageScrollView == null)
+            {
+                continuous.Content = null!;
+                continuous.IsVisible = false;
+                this.SinglePageScrollView = new SinglePageScrollView(continuous.Width, continuous.Height) { PdfViewer = this, ViewportManager = this.ScrollView.ViewportManager, ZoomFactor = this.ZoomFactor };
+                this.ScrollView.Children.Insert(0, this.SinglePageScrollView);
+                this.SinglePageScrollView.Content = this.DrawingCanvas;
+            }
+
+            this.FrameAllPages();
         }
 
         /// <summary>Fits the pages to the view again, as its size or the zoom mode asks.</summary>
@@ -170,7 +249,7 @@ namespace Syncfusion.Maui.PdfViewer
                 return;
             }
 
-            this.PdfRenderer.Fit(this.ScrollView.ScrollView.ViewportSize, this.ZoomMode);
+            this.PdfRenderer.Fit(this.CurrentScrollView.ViewportSize, this.ZoomMode);
             this.ScrollView.ViewportManager.ZoomStorage.Clear();
             this.FrameAllPages();
         }
@@ -184,12 +263,19 @@ namespace Syncfusion.Maui.PdfViewer
             }
 
             var bounds = this.PdfRenderer.GetPageBounds();
+            if (this.SinglePageScrollView != null && this.PageNumber > 0)
+            {
+                // The page alone, at the start of the canvas.
+                var page = bounds[this.PageNumber];
+                bounds = new Dictionary<int, Rect> { { this.PageNumber, new Rect(PdfRenderer.PageSpacing, PdfRenderer.PageSpacing, page.Width, page.Height) } };
+            }
+
             this.ScrollView.ViewportManager.PagesBoundsInfo = bounds;
             this.DrawingCanvas.Arrange(bounds, this.ZoomFactor);
-            var size = this.PdfRenderer.DocumentSize;
-            this.ScrollView.ScrollView.UpdateContentSize(size.Width * this.ZoomFactor, size.Height * this.ZoomFactor);
-            this.UpdateScrollOrZoomProperty((float)this.ScrollView.ScrollView.ScrollX, (float)this.ScrollView.ScrollView.ScrollY, (float)this.ZoomFactor, size.Width * this.ZoomFactor);
-            this.RenderVisiblePages();
+            var size = new Size(bounds.Values.Max(page => page.Right), bounds.Values.Max(page => page.Bottom)) + new Size(PdfRenderer.PageSpacing, PdfRenderer.PageSpacing);
+            var scrollView = this.CurrentScrollView;
+            scrollView.UpdateContentSize(size.Width * this.ZoomFactor, size.Height * this.ZoomFactor);
+            scrollView.ScrollTo(scrollView.ScrollX, scrollView.ScrollY);
         }
 
         /// <summary>Zooms the pages to the factor.</summary>
@@ -213,11 +299,10 @@ namespace Syncfusion.Maui.PdfViewer
                 return;
             }
 
-            var bounds = this.PdfRenderer.GetPageBounds();
-            double top = scrollY / zoomFactor;
-            var page = bounds.FirstOrDefault(pair => pair.Value.Bottom >= top);
-            this.PageNumber = page.Key > 0 ? page.Key : this.PageCount;
-            this.ScrollView.ViewportManager.CurrentPageNumber = this.PageNumber;
+            if (this.SinglePageScrollView == null && this.ScrollView.ViewportManager.CurrentPageNumber > 0)
+            {
+                this.PageNumber = this.ScrollView.ViewportManager.CurrentPageNumber;
+            }
         }
 
         /// <summary>The area in sight changed; once the scrolling ends the pages in it are drawn.</summary>
@@ -225,7 +310,7 @@ namespace Syncfusion.Maui.PdfViewer
         {
             if (isScrollEnd)
             {
-                this.ScrollView.ScrollView.RequestData();
+                this.DrawingCanvas.BaseWidgetDrawingController.RedrawForPan();
             }
         }
 
@@ -233,7 +318,7 @@ namespace Syncfusion.Maui.PdfViewer
         internal void UpdatePagesOnScrolling()
         {
             this.ScrollView.ViewportManager.ChangeVisiblePageView(this.PageNumber);
-            this.RenderVisiblePages();
+            this.CurrentScrollView.RequestData();
         }
 
         /// <summary>A scroll ended: the pages in sight are drawn.</summary>
@@ -250,12 +335,32 @@ namespace Syncfusion.Maui.PdfViewer
                 return;
             }
 
-            var bounds = this.PdfRenderer.GetPageBounds()[pageNumber];
             this.IsJumping = true;
-            this.ScrollView.ScrollView.ScrollTo(this.ScrollView.ScrollView.ScrollX, (bounds.Top - PdfRenderer.PageSpacing) * this.ZoomFactor);
+            if (this.SinglePageScrollView != null)
+            {
+                this.PageNumber = pageNumber;
+                this.FrameAllPages();
+                this.SinglePageScrollView.ScrollTo(0, 0);
+            }
+            else
+            {
+                var bounds = this.PdfRenderer.GetPageBounds()[pageNumber];
+                this.ScrollView.ScrollView.ScrollTo(this.ScrollView.ScrollView.ScrollX, (bounds.Top - PdfRenderer.PageSpacing) * this.ZoomFactor);
+                this.PageNumber = pageNumber;
+            }
+
             this.IsJumping = false;
-            this.PageNumber = pageNumber;
         }
+
+        /// <summary>Says that the page number asked for is not in the document.</summary>
+        internal void ShowPageNavigationError()
+        {
+            this.ScrollView.PageNavigationErrorDialog.SetContent("Error", Constants.PageNoOutOfRange);
+            this.ScrollView.PageNavigationErrorDialog.IsOpen = true;
+        }
+
+        /// <summary>Asks for the images of the pages in sight, once the scroll view rests.</summary>
+        internal void RequestPageContents() => this.CurrentScrollView.RequestData();
 
         internal void HidePageNavigationDialog()
         {

@@ -122,16 +122,32 @@ namespace Syncfusion.Maui.PdfViewer
             this.PagesView = new PdfPagesView(pdfViewer);
             this.ScrollThumb = new ScrollHeadView(pdfViewer.PageLayoutMode, pdfViewer) { HorizontalOptions = LayoutOptions.End, VerticalOptions = LayoutOptions.Start, IsVisible = false };
             this.ZoomIndicator = new ZoomIndicator();
+            this.PageCountLabel = new PageCountLabelView { HorizontalOptions = LayoutOptions.Start, VerticalOptions = LayoutOptions.End, Margin = new Thickness(PdfRenderer.PageSpacing) };
+            this.PageCountLabel.CreateLabels();
+            pdfViewer.PropertyChanged += (sender, e) =>
+            {
+                if (e.PropertyName == nameof(CalvaRo.PageNumber) || e.PropertyName == nameof(CalvaRo.PageCount))
+                {
+                    this.PageCountLabel.SetPageNumberLabelText(pdfViewer.PageNumber);
+                    this.PageCountLabel.SetPageCountLabelText(pdfViewer.PageCount);
+                }
+            };
             this.ViewportManager.ErrorIndicationView = new ErrorIndicationView();
             this.ScrollView = new SfInteractiveScrollViewExt { Content = this.PagesView };
             this.Children.Add(this.ScrollView);
             this.Children.Add(this.ScrollThumb);
             this.Children.Add(this.ZoomIndicator);
+            this.Children.Add(this.PageCountLabel);
             this.Children.Add(this.ViewportManager.ErrorIndicationView);
             this.PageNavigationDialog = new PageNavigationDialog { ParentView = pdfViewer, IsVisible = false };
+            this.PageNavigationErrorDialog = new PageNavigationErrorDialog { ParentView = pdfViewer, IsVisible = false };
             this.ScrollThumb.PageNavigationDialog = this.PageNavigationDialog;
+            this.PasswordDialog = new PasswordDialog { ParentView = pdfViewer, IsVisible = false };
             this.Children.Add(this.PageNavigationDialog);
+            this.Children.Add(this.PasswordDialog);
+            this.Children.Add(this.PageNavigationErrorDialog);
             this.ScrollView.AssignViewportManager(this.ViewportManager);
+            this.ViewportManager.PageContentsRequested += (sender, e) => pdfViewer.RequestPageContents();
             this.ScrollView.WireZoomEvents();
         }
 
@@ -153,7 +169,16 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>Asks for a page number to go to, when the scroll head is tapped.</summary>
         internal PageNavigationDialog PageNavigationDialog { get; }
 
+        /// <summary>Asks for the password of a protected document.</summary>
+        internal PasswordDialog PasswordDialog { get; }
+
+        /// <summary>Says that a page number is not in the document.</summary>
+        internal PageNavigationErrorDialog PageNavigationErrorDialog { get; }
+
         internal ZoomIndicator ZoomIndicator { get; }
+
+        /// <summary>Shows the current page and the page count, as "2/5".</summary>
+        internal PageCountLabelView PageCountLabel { get; }
 
         /// <summary>Shows the zoom on a slider, where one is given.</summary>
         internal ZoomIndicator? PdfViewerZoomSlider { get; set; }
@@ -203,14 +228,14 @@ namespace Syncfusion.Maui.PdfViewer
         internal IEnumerable<PdfPageView> PageViews => this.Children.OfType<PdfPageView>();
 
         /// <summary>The page views inside the viewport area.</summary>
-        internal IEnumerable<PdfPageView> VisiblePageViews => this.PageViews.Where(page => AbsoluteLayout.GetLayoutBounds(page).IntersectsWith(this.PdfViewerRef.ViewportArea));
+        internal IEnumerable<PdfPageView> VisiblePageViews => this.PageViews.Where(page => page.IsVisible && AbsoluteLayout.GetLayoutBounds(page).IntersectsWith(this.PdfViewerRef.ViewportArea));
 
         /// <summary>Puts the page views at their places at the zoom.</summary>
         internal void Arrange(Dictionary<int, Rect> pageBounds, double zoomFactor)
         {
             foreach (var page in this.PageViews)
             {
-                var bounds = pageBounds[page.PageNumber];
+                page.IsVisible = pageBounds.TryGetValue(page.PageNumber, out var bounds);
                 AbsoluteLayout.SetLayoutBounds(page, new Rect(bounds.X * zoomFactor, bounds.Y * zoomFactor, bounds.Width * zoomFactor, bounds.Height * zoomFactor));
             }
         }

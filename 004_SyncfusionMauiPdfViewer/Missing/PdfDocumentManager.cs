@@ -35,6 +35,10 @@ namespace Syncfusion.Maui.PdfViewer
                 this.PageContentManager = new PdfPageContentManager();
                 this.PageContentManager.CreateNewPageContentProvider(this, new MemoryStream(documentBytes), password);
                 this.NotifyDocumentLoadingCompleted(this.PageCount);
+                if (password != null)
+                {
+                    this.PasswordVerified?.Invoke(this, EventArgs.Empty);
+                }
             }
         }
 

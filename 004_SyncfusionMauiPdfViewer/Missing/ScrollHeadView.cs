@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Microsoft.Maui.Controls;
+using Microsoft.Maui.Controls.Internals;
 using Syncfusion.Maui.Core.Internals;
 
 namespace Syncfusion.Maui.PdfViewer
@@ -77,6 +78,19 @@ namespace Syncfusion.Maui.PdfViewer
 
         /// <summary>The named element of the view's content.</summary>
         private object? GetTemplateChild(string name) => this.FindByName(name);
+
+        /// <summary>Gives the view its two labels, found by their names: the page number and the page count.</summary>
+        internal void CreateLabels()
+        {
+            var pageNumber = new Label();
+            var pageCount = new Label();
+            var content = new HorizontalStackLayout { Children = { pageNumber, pageCount } };
+            INameScope scope = new NameScope();
+            NameScope.SetNameScope(this, scope);
+            scope.RegisterName("m_pagecontent", pageNumber);
+            scope.RegisterName("m_pagetotal", pageCount);
+            this.Content = content;
+        }
     }
 
     public partial class PasswordRequestedEventArgs

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 
@@ -69,13 +70,42 @@ namespace Syncfusion.Maui.PdfViewer
             }
         }
 
-        /// <summary>Takes the visible area of the document, in zoomed coordinates, and finds the pages in it.</summary>
+        /// <summary>
+        /// Takes the visible area of the document, in zoomed coordinates: the pages in it become the
+        /// current viewport pages, the first of them the current page, and once the scroll rests
+        /// their contents are asked for.
+        /// </summary>
         internal void UpdateViewport(Rect viewport, double zoomFactor, double topMargin, bool isVerticallyIncreased, bool isIntermediate)
         {
+            this.m_horizontalOffset = viewport.X;
+            this.m_verticalOffset = viewport.Y - topMargin;
             this.m_viewportWidth = viewport.Width;
             this.m_viewportHeight = viewport.Height;
             this.ZoomFactor = zoomFactor;
-            this.UpdateScrollData(viewport.X, viewport.Y - topMargin, viewport.Width, viewport.Height, isIntermediate, isVerticallyIncreased);
+            var visiblePages = new Dictionary<int, Rect>();
+            foreach (var page in this.m_bounds)
+            {
+                var bounds = new Rect(page.Value.X * zoomFactor, page.Value.Y * zoomFactor, page.Value.Width * zoomFactor, page.Value.Height * zoomFactor);
+                if (bounds.IntersectsWith(new Rect(this.m_horizontalOffset, this.m_verticalOffset, viewport.Width, viewport.Height)))
+                {
+                    visiblePages.Add(page.Key, bounds);
+                }
+            }
+
+            if (visiblePages.Count > 0)
+            {
+                this.m_startPageIndex = visiblePages.Keys.Min();
+                this.m_endPageIndex = visiblePages.Keys.Max();
+                this.CurrentPageNumber = this.m_startPageIndex;
+            }
+
+            this.CurrentViewportInfo = visiblePages;
+            this.NotifyPropertyChanged(nameof(this.CurrentViewportInfo));
+            if (!isIntermediate)
+            {
+                this.UpdatePageContentsInfo();
+            }
+
             this.ViewportChanged?.Invoke(this, System.EventArgs.Empty);
         }
 

@@ -12,7 +12,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// select and eraser are also kept in fields so their state can follow later viewer property
     /// changes.
     /// </summary>
-    internal class PrimaryToolbarViewDesktop : Toolbar
+    internal partial class PrimaryToolbarViewDesktop : Toolbar
     {
         #region Fields
 
@@ -544,7 +544,7 @@ namespace Syncfusion.Maui.PdfViewer
         #region Event
         private void PageEntry_Completed(object? sender, EventArgs e)
         {
-
+            this.GoToEnteredPage();
         }
 
         private void PageEntry_TextChanged(object? sender, TextChangedEventArgs e)
@@ -564,7 +564,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         private void TopToolbar_Tapped(object? sender, ToolbarTappedEventArgs e)
         {
-           
+            this.RunItem(e.Item.Key);
         }
 
         private void SearchDialog_NoMatchesFound(object? sender, EventArgs e)
@@ -588,7 +588,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         internal override void AddItemInToolbar(ToolbarItem toolbarItem, int i)
         {
-
+            this.CenterView.Insert(toolbarItem, i == -1 ? this.CenterView.Count : i);
         }
 
         #endregion

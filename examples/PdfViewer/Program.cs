@@ -1,8 +1,10 @@
 // Example: does the host's part for the PDF viewer (004). A small app on the host stand-in, started
 // as the app starts (UIApplication.Main with an app delegate), shows one page holding a CalvaRo.
-// Given a PDF (and its password, if it has one), it loads the file and prints what the viewer
-// reports. It ends when standard input ends.
+// Given a PDF (and its password, if it has one), it loads the file, prints the page count, presses
+// the toolbar's next page button, prints the current page, and prints the size of that page's
+// rendered image once it shows. It ends when standard input ends.
 // Usage: PdfViewer [<file.pdf> [<password>]]
+using SkiaSharp;
 using Syncfusion.Maui.PdfViewer;
 using UIKit;
 
@@ -20,10 +22,12 @@ public class ExampleApp : Application
 {
     internal static string[] Arguments { get; set; } = [];
 
-    public CalvaRo PdfViewer { get; } = new CalvaRo();
+    public CalvaRo PdfViewer { get; }
 
     public ExampleApp()
     {
+        // Made once the app is current: the viewer reads the app's resources.
+        PdfViewer = new CalvaRo();
         if (Arguments.Length > 0)
         {
             Dispatcher.Dispatch(() => Open(Arguments[0], Arguments.ElementAtOrDefault(1)));
@@ -35,7 +39,15 @@ public class ExampleApp : Application
 
     void Open(string file, string? password)
     {
-        PdfViewer.DocumentLoaded += (s, e) => Console.WriteLine($"loaded {file}: {e.PageCount} pages");
+        PdfViewer.DocumentLoaded += (s, e) =>
+        {
+            Console.WriteLine($"loaded {file}: {e.PageCount} pages");
+            // As a user does: the toolbar's next page button.
+            var next = PdfViewer.PrimaryToolbar.GetView("Page_Down_Id")!;
+            ((ToolbarStrip)next.Parent).Tap(next);
+            Console.WriteLine($"page {PdfViewer.PageNumber} of {PdfViewer.PageCount}");
+            PrintRenderedSize(PdfViewer.DocumentManager!.Pages[PdfViewer.PageNumber - 1]);
+        };
         PdfViewer.DocumentLoadFailed += (s, e) => Console.WriteLine($"not loaded: {e.Message}");
         PdfViewer.PasswordRequested += (s, e) =>
         {
@@ -44,5 +56,22 @@ public class ExampleApp : Application
             e.Handled = password != null;
         };
         PdfViewer.DocumentSource = File.ReadAllBytes(file);
+    }
+
+    /// <summary>Once the page shows its image, prints the image's size.</summary>
+    void PrintRenderedSize(PdfPageView page)
+    {
+        if (page.ContentView.Source is StreamImageSource source)
+        {
+            var stream = source.Stream(CancellationToken.None).Result;
+            stream.Position = 0;
+            using var codec = SKCodec.Create(new SKManagedStream(stream, false));
+            Console.WriteLine($"page {page.PageNumber} rendered at {codec.Info.Width} x {codec.Info.Height} pixels");
+            stream.Position = 0;
+        }
+        else
+        {
+            Dispatcher.DispatchDelayed(TimeSpan.FromMilliseconds(50), () => PrintRenderedSize(page));
+        }
     }
 }

@@ -332,7 +332,20 @@ namespace Microsoft.Maui
             {
                 if (args is Microsoft.Maui.Handlers.LayoutHandlerUpdate update)
                     Connect(MauiContext, update.View);
+                else if (command == nameof(IView.Focus) && args is FocusRequest request && VirtualView is IView view)
+                {
+                    // The keyboard focus moves to the view.
+                    if (focused != null && focused.TryGetTarget(out var previous) && previous != view)
+                        previous.IsFocused = false;
+                    view.IsFocused = true;
+                    focused = new WeakReference<IView>(view);
+                    request.TrySetResult(true);
+                }
+                else if (command == nameof(IView.Unfocus) && VirtualView is IView unfocused)
+                    unfocused.IsFocused = false;
             }
+
+            static WeakReference<IView> focused;
             public void DisconnectHandler() { }
         }
     }

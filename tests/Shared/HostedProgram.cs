@@ -58,7 +58,8 @@ abstract class HostedProgram : IDisposable
                 throw new InvalidOperationException("The program failed.", _failure);
             if (!_main.IsAlive)
                 throw new InvalidOperationException("The program ended.\n" + Output);
-            if (await condition())
+            // A main thread that stopped answering ends the wait at the deadline too.
+            if (await condition().WaitAsync(TimeSpan.FromTicks(Math.Max(0, (deadline - DateTime.UtcNow).Ticks)) + TimeSpan.FromSeconds(1)))
                 return;
             if (DateTime.UtcNow > deadline)
                 throw new TimeoutException("Condition not met. Output:\n" + Output);

@@ -10,4 +10,30 @@ public class LoadTests
         Assert.Equal(3, loaded.PageCount);
         Assert.Equal(3, await app.OnMainAsync(() => app.Viewer.PageCount));
     }
+
+    [Fact]
+    public async Task Loading_another_document_from_a_stream_unloads_the_first()
+    {
+        using var app = await RunningViewer.StartAsync();
+        await app.LoadAsync(RunningViewer.MakePdf((612, 792), (612, 792), (612, 792)));
+        var loaded = await app.LoadAsync(new MemoryStream(RunningViewer.MakePdf((300, 300))));
+        Assert.Equal(1, loaded.PageCount);
+        Assert.Equal(1, await app.OnMainAsync(() => app.Viewer.DrawingCanvas.PageViews.Count()));
+        Assert.Equal(1, await app.OnMainAsync(() => app.Viewer.PageNumber));
+    }
+
+    [Fact]
+    public async Task A_file_that_is_not_a_PDF_raises_DocumentLoadFailed_with_the_reason()
+    {
+        using var app = await RunningViewer.StartAsync();
+        var failed = new TaskCompletionSource<DocumentLoadFailedEventArgs>();
+        await app.OnMainAsync(() =>
+        {
+            app.Viewer.DocumentLoadFailed += (s, e) => failed.TrySetResult(e);
+            app.Viewer.DocumentSource = "not a PDF"u8.ToArray();
+        });
+        var e = await failed.Task.WaitAsync(TimeSpan.FromSeconds(15));
+        Assert.Contains("PdfException", e.ErrorDetails);
+        Assert.Equal(0, await app.OnMainAsync(() => app.Viewer.PageCount));
+    }
 }

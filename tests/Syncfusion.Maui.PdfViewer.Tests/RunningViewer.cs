@@ -1,4 +1,5 @@
 using HostedPrograms;
+using SkiaSharp;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 
@@ -35,10 +36,56 @@ sealed class RunningViewer : HostedProgram
         return await loaded.Task.WaitAsync(TimeSpan.FromSeconds(15));
     }
 
-    /// <summary>A PDF of the given page sizes (points), each page with its number written on it.</summary>
-    public static byte[] MakePdf(params (double Width, double Height)[] pages)
+    /// <summary>Waits until the page (from 1) shows an image other than the one given, and decodes it.</summary>
+    public async Task<SKBitmap> PageImageAsync(int pageNumber, ImageSource previous = null)
+    {
+        var page = await OnMainAsync(() => Viewer.DocumentManager!.Pages[pageNumber - 1]);
+        await WaitForAsync(() => page.ContentView.Source != null && page.ContentView.Source != previous);
+        var source = await OnMainAsync(() => (StreamImageSource)page.ContentView.Source);
+        // The stream stays the page view's.
+        var stream = await source.Stream(CancellationToken.None);
+        using var copy = new MemoryStream();
+        stream.Position = 0;
+        await stream.CopyToAsync(copy);
+        return SKBitmap.Decode(copy.ToArray());
+    }
+
+    /// <summary>Taps the item of the key in the viewer's toolbar.</summary>
+    public void Tap(string key)
+    {
+        var item = Viewer.PrimaryToolbar.GetView(key)!;
+        ((ToolbarStrip)item.Parent).Tap(item);
+    }
+
+    /// <summary>Types the text into the toolbar's page entry and completes it.</summary>
+    public void EnterPage(string text)
+    {
+        var entry = Viewer.PageEntryBorder!.PageEntry;
+        entry.Text = text;
+        entry.SendCompleted();
+    }
+
+    /// <summary>Types the password into the password dialog and submits it.</summary>
+    public void SubmitPassword(string password)
+    {
+        var entry = Viewer.ScrollView.PasswordDialog.PasswordEntry;
+        entry.Text = password;
+        entry.SendCompleted();
+    }
+
+    /// <summary>A PDF of the given page sizes (points), each with a black rectangle near its top left.</summary>
+    public static byte[] MakePdf(params (double Width, double Height)[] pages) => MakePdf(null, pages);
+
+    /// <summary>The same, protected by the password when one is given.</summary>
+    public static byte[] MakePdf(string password, params (double Width, double Height)[] pages)
     {
         using var document = new PdfDocument();
+        if (password != null)
+        {
+            document.SecuritySettings.UserPassword = password;
+            document.SecuritySettings.OwnerPassword = password + "-owner";
+        }
+
         for (int index = 0; index < pages.Length; index++)
         {
             var page = document.AddPage();

@@ -69,7 +69,7 @@ namespace Syncfusion.Maui.PdfViewer
             {
                 IsPassword = true,
                 Placeholder = "Password",
-                ErrorText = "Invalid password",
+                ErrorText = "The password you entered is wrong.",
                 HeightRequest = 40,
             };
             var message = new Label

@@ -100,7 +100,7 @@ namespace Syncfusion.Maui.PdfViewer
         {
             if (!this.views.TryGetValue(key, out var item))
             {
-                item = new SfToolbarItem() { Key = key, ID = key, Name = key };
+                item = new ToolbarItem() { Key = key, ID = key, Name = key };
                 this.views[key] = item;
             }
 
@@ -252,9 +252,34 @@ namespace Syncfusion.Maui.PdfViewer
     /// </summary>
     internal class ToolbarStrip : HorizontalStackLayout
     {
+        internal ToolbarStrip()
+        {
+            this.ChildAdded += (sender, e) =>
+            {
+                if (e.Element is SfToolbarItem item)
+                {
+                    var tap = new TapGestureRecognizer();
+                    tap.Tapped += (s, args) => this.Tap(item);
+                    item.GestureRecognizers.Add(tap);
+                }
+            };
+        }
+
+        /// <summary>Occurs when an item of the strip is tapped.</summary>
+        internal event System.EventHandler<ToolbarTappedEventArgs>? Tapped;
+
         internal void Insert(View item, int index)
         {
             this.Insert(System.Math.Min(index, this.Count), item);
+        }
+
+        /// <summary>The item is tapped: the strip says so, unless the item is disabled.</summary>
+        internal void Tap(SfToolbarItem item)
+        {
+            if (item.IsEnabled)
+            {
+                this.Tapped?.Invoke(this, new ToolbarTappedEventArgs(item));
+            }
         }
     }
 

@@ -43,13 +43,7 @@ namespace Syncfusion.Maui.PdfViewer
         {
             this.IsVisible = true;
             this.AsStripItem();
-            pdfViewer.PropertyChanged += (sender, e) =>
-            {
-                if (e.PropertyName == CalvaRo.ZoomFactorProperty.PropertyName)
-                {
-                    ((ToolbarIconWithDropdownforZoomPercentage)this.View).IconLabel.Text = pdfViewer.ZoomPercentage + "%";
-                }
-            };
+            ((ToolbarIconWithDropdownforZoomPercentage)this.View).IconLabel.SetBinding(Label.TextProperty, new Binding(nameof(CalvaRo.ZoomFactor), source: pdfViewer, converter: new ZoomFactorPercentageConverter()));
         }
     }
 

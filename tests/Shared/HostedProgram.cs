@@ -14,6 +14,7 @@ abstract class HostedProgram : IDisposable
     readonly AnonymousPipeServerStream _inputPipe = new(PipeDirection.Out);
     readonly StreamWriter _input;
     readonly StringWriter _output = new();
+    readonly TextWriter _writer;
     readonly Thread _main;
     Exception _failure;
 
@@ -23,7 +24,9 @@ abstract class HostedProgram : IDisposable
         Environment.SetEnvironmentVariable("XDG_DATA_HOME", DataHome);
         _input = new StreamWriter(_inputPipe) { AutoFlush = true };
         Console.SetIn(new StreamReader(new AnonymousPipeClientStream(PipeDirection.In, _inputPipe.ClientSafePipeHandle)));
-        Console.SetOut(TextWriter.Synchronized(_output));
+        // The synchronized writer locks on itself while it writes; Output takes the same lock.
+        _writer = TextWriter.Synchronized(_output);
+        Console.SetOut(_writer);
         var main = program.EntryPoint;
         _main = new Thread(() =>
         {
@@ -35,7 +38,7 @@ abstract class HostedProgram : IDisposable
 
     public string DataHome { get; }
 
-    public string Output { get { lock (_output) return _output.ToString(); } }
+    public string Output { get { lock (_writer) return _output.ToString(); } }
 
     public Task<T> OnMainAsync<T>(Func<T> work) => MainThread.InvokeOnMainThreadAsync(work);
 

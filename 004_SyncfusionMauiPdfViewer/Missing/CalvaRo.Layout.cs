@@ -30,10 +30,13 @@ namespace Syncfusion.Maui.PdfViewer
                 ["Zoom_Out_Id"] = "Zoom out",
                 ["Zoom_In_Id"] = "Zoom in",
                 ["PageViewMode_Id"] = "Page layout",
+                ["Search_Id"] = "Search",
             }, true, true);
             this.PrimaryToolbar.TrailingView.Insert(new ZoomToolbarItem(this), 1);
             this.PrimaryToolbar.WireItems();
             this.pdfViewerView.SetToolbar(this.PrimaryToolbar);
+            this.InitializeTextSearch();
+            this.InitializeTextSelection();
             this.SizeChanged += (sender, e) => this.RefreshPdfPageSize();
             this.PropertyChanged += this.OnViewerPropertyChanged;
         }
@@ -157,6 +160,7 @@ namespace Syncfusion.Maui.PdfViewer
                 AbsoluteLayout.SetLayoutBounds(annotationLayer, new Rect(0, 0, 1, 1));
                 AbsoluteLayout.SetLayoutFlags(annotationLayer, Microsoft.Maui.Layouts.AbsoluteLayoutFlags.All);
                 pageView.Children.Add(annotationLayer);
+                this.AttachTextSelection(documentManager, pageView, annotationLayer);
                 documentManager.Pages.Add(pageView);
                 this.DrawingCanvas.Children.Add(pageView);
             }

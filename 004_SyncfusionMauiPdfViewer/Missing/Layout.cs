@@ -87,9 +87,10 @@ namespace Syncfusion.Maui.PdfViewer
         internal PdfViewerView(CalvaRo pdfViewer)
         {
             this.RowDefinitions.Add(new RowDefinition(GridLength.Auto));
+            this.RowDefinitions.Add(new RowDefinition(GridLength.Auto));
             this.RowDefinitions.Add(new RowDefinition(GridLength.Star));
             this.ScrollView = new PdfViewerScrollView(pdfViewer);
-            this.Add(this.ScrollView, 0, 1);
+            this.Add(this.ScrollView, 0, 2);
         }
 
         internal PdfViewerScrollView ScrollView { get; }
@@ -106,6 +107,12 @@ namespace Syncfusion.Maui.PdfViewer
             {
                 this.Add(toolbar, 0, 0);
             }
+        }
+
+        /// <summary>Shows the search bar between the toolbar and the pages.</summary>
+        internal void SetSearchBar(View searchBar)
+        {
+            this.Add(searchBar, 0, 1);
         }
     }
 

@@ -226,7 +226,7 @@ namespace Syncfusion.Maui.PdfViewer
             foreach (var item in ToolbarIconsItems)
             {
               
-                SfToolbarItem sfToolbarItem = new SfToolbarItem();
+                SfToolbarItem sfToolbarItem = new ToolbarItem();
                 sfToolbarItem.ID = item.Key;
                 // The search entry gets no StyleId or icon, so the tap switch never matches it.
                 if (item.Value.name != Constants.SearchEntry)
@@ -261,9 +261,11 @@ namespace Syncfusion.Maui.PdfViewer
                         // The helper keeps this entry so that Close and match case can dispose it
                         // later.
                         pdfViewer.ViewModel.TextSearchHelper.SearchEntry = searchEntry;
-                        this.FocusEntry();
                     }                             
                     this.Toolbar.Add(sfToolbarItem);
+                    // The entry is focused once its item is in the toolbar.
+                    if (item.Value.name == "SearchEntry")
+                        this.FocusEntry();
                 }
                     
             }

@@ -139,17 +139,17 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>
         /// Gets a vale indicating whether the selected text line bounds.
         /// </summary>
-        internal List<Rect> SelectedTextLineBoundsInPixels { private get; set; }
+        internal List<Rect> SelectedTextLineBoundsInPixels { get; set; }
 
         /// <summary>
         /// Gets the current selection page number.
         /// </summary>
-        internal int CurrentSelectionPageNumber { set; private get; }
+        internal int CurrentSelectionPageNumber { set; get; }
 
         /// <summary>
         /// Holds the value of selected text.
         /// </summary>
-        internal StringBuilder SelectedText { set; private get; }
+        internal StringBuilder SelectedText { set; get; }
 
         /// <summary>
         /// Holds the value of flow direction.

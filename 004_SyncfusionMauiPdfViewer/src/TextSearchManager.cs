@@ -58,10 +58,10 @@ namespace Syncfusion.Maui.PdfViewer
                 CurrentInstanceItemIndex++;
                 CurrentMatchChanged?.Invoke(this, EventArgs.Empty);
             }
-            else if (CurrentInstancePageIndex < MatchCollection.Keys.Count)
+            else if (MatchCollection.Count > 0)
             {
-                var parsedPageIndex = SearchResults.CurrentParsedPageIndex + 1;
-                // Later pages are parsed on demand, starting after the last parsed page.
+                var parsedPageIndex = CurrentInstancePageIndex + 1;
+                // Later pages are parsed on demand, starting after the page of the current match.
                 while (parsedPageIndex < (int)m_documentManager.LoadedDocument.PageCount)
                 {
                     var loadedPage = m_documentManager.LoadedDocument.Pages[parsedPageIndex];
@@ -82,6 +82,9 @@ namespace Syncfusion.Maui.PdfViewer
                     parsedPageIndex++;
                 }
 
+                // Past the last page with matches, the walk wraps to the first one.
+                if (parsedPageIndex == (int)m_documentManager.LoadedDocument.PageCount)
+                    parsedPageIndex = MatchCollection.Keys.Min();
                 PreviousInstancePageIndex = CurrentInstancePageIndex;
                 PreviousInstanceItemIndex = CurrentInstanceItemIndex;
                 CurrentInstancePageIndex = parsedPageIndex;
@@ -101,7 +104,7 @@ namespace Syncfusion.Maui.PdfViewer
             }
             else if (CurrentInstancePageIndex != 0)
             {
-                var parsedPageIndex = SearchResults.CurrentParsedPageIndex;
+                var parsedPageIndex = CurrentInstancePageIndex - 1;
                 // At match 1 or 0, going back resets the totals, restarts parsing at
                 // StartingPageIndex and raises SearchEnded.
                 if (SearchResults.CurrentMatchIndex == 1 || SearchResults.CurrentMatchIndex == 0)
@@ -113,7 +116,7 @@ namespace Syncfusion.Maui.PdfViewer
                 }
                 else
                 {
-                    // Scans backward from the last parsed page. The first page with matches makes
+                    // Scans backward from the page before the current match. The first page with matches makes
                     // its last match current.
                     while (parsedPageIndex >= 0)
                     {
@@ -220,7 +223,7 @@ namespace Syncfusion.Maui.PdfViewer
                 var instances = extractor.Find(text, searchOption);
                 if (instances.Count > 0)
                 {
-                    if (CurrentInstancePageIndex == 0)
+                    if (MatchCollection.Count == 0)
                     {
                         CurrentInstancePageIndex = pageIndex;
                     }
@@ -228,6 +231,7 @@ namespace Syncfusion.Maui.PdfViewer
                     // Dictionary.Add throws on a duplicate page key; Reset has already emptied the
                     // collection, so each page is added once.
                     MatchCollection.Add(pageIndex, instances);
+                    SearchResults.TotalMatchesCount += instances.Count;
                 }
             }
         }

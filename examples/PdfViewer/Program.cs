@@ -2,8 +2,9 @@
 // as the app starts (UIApplication.Main with an app delegate), shows one page holding a CalvaRo.
 // Given a PDF (and its password, if it has one), it loads the file, prints the page count, presses
 // the toolbar's next page button, prints the current page, and prints the size of that page's
-// rendered image once it shows. It ends when standard input ends.
-// Usage: PdfViewer [<file.pdf> [<password>]]
+// rendered image once it shows. Given a word to search for, it types it into the search bar and
+// prints the number of matches. It ends when standard input ends.
+// Usage: PdfViewer [<file.pdf> [<password>]] [--search <word>]
 using SkiaSharp;
 using Syncfusion.Maui.PdfViewer;
 using UIKit;
@@ -22,15 +23,19 @@ public class ExampleApp : Application
 {
     internal static string[] Arguments { get; set; } = [];
 
+    static string? SearchWord => Arguments.SkipWhile(argument => argument != "--search").Skip(1).FirstOrDefault();
+
+    static string[] Files => Arguments.TakeWhile(argument => argument != "--search").ToArray();
+
     public CalvaRo PdfViewer { get; }
 
     public ExampleApp()
     {
         // Made once the app is current: the viewer reads the app's resources.
         PdfViewer = new CalvaRo();
-        if (Arguments.Length > 0)
+        if (Files.Length > 0)
         {
-            Dispatcher.Dispatch(() => Open(Arguments[0], Arguments.ElementAtOrDefault(1)));
+            Dispatcher.Dispatch(() => Open(Files[0], Files.ElementAtOrDefault(1)));
         }
     }
 
@@ -47,6 +52,8 @@ public class ExampleApp : Application
             ((ToolbarStrip)next.Parent).Tap(next);
             Console.WriteLine($"page {PdfViewer.PageNumber} of {PdfViewer.PageCount}");
             PrintRenderedSize(PdfViewer.DocumentManager!.Pages[PdfViewer.PageNumber - 1]);
+            if (SearchWord != null)
+                Search(SearchWord);
         };
         PdfViewer.DocumentLoadFailed += (s, e) => Console.WriteLine($"not loaded: {e.Message}");
         PdfViewer.PasswordRequested += (s, e) =>
@@ -56,6 +63,21 @@ public class ExampleApp : Application
             e.Handled = password != null;
         };
         PdfViewer.DocumentSource = File.ReadAllBytes(file);
+    }
+
+    /// <summary>As a user does: opens the search bar, types the word and presses return; prints the matches found.</summary>
+    void Search(string word)
+    {
+        PdfViewer.SearchProgress += (s, e) =>
+        {
+            if (e.IsSearchCompleted)
+                Console.WriteLine($"\"{word}\": {e.SearchResult.TotalMatchesCount} matches");
+        };
+        var search = PdfViewer.PrimaryToolbar.GetView("Search_Id")!;
+        ((ToolbarStrip)search.Parent).Tap(search);
+        var entry = PdfViewer.TextSearchHelper.SearchEntry!;
+        entry.Text = word;
+        entry.SendCompleted();
     }
 
     /// <summary>Once the page shows its image, prints the image's size.</summary>

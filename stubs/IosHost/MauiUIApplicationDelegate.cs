@@ -20,6 +20,7 @@ using Microsoft.Maui.Dispatching;
 using Microsoft.Maui.Graphics;
 using Microsoft.Maui.Hosting;
 using Microsoft.Maui.Storage;
+using Microsoft.Maui.ApplicationModel.DataTransfer;
 using UIKit;
 
 namespace Microsoft.Maui
@@ -50,6 +51,7 @@ namespace Microsoft.Maui
             SetPlatform(typeof(Launcher), "SetDefault", new HostLauncher(loop.Output));
             SetPlatform(typeof(DeviceInfo), "SetCurrent", new HostDeviceInfo());
             SetPlatform(typeof(FilePicker), "SetDefault", new HostFilePicker(loop));
+            SetPlatform(typeof(Clipboard), "SetDefault", new HostClipboard(loop.Output));
 
             var mauiApp = CreateMauiApp();
             Services = mauiApp.Services;
@@ -265,6 +267,29 @@ namespace Microsoft.Maui
                 var file = await PickAsync(options);
                 return file == null ? Array.Empty<FileResult>() : new[] { file };
             }
+        }
+
+        /// <summary>The clipboard keeps the text copied last and prints that it was copied.</summary>
+        sealed class HostClipboard : IClipboard
+        {
+            readonly TextWriter output;
+            string text;
+
+            public HostClipboard(TextWriter output) { this.output = output; }
+
+            public bool HasText => !string.IsNullOrEmpty(text);
+
+            public event EventHandler<EventArgs> ClipboardContentChanged;
+
+            public Task SetTextAsync(string text)
+            {
+                this.text = text;
+                output.WriteLine($"[clipboard] {text}");
+                ClipboardContentChanged?.Invoke(this, EventArgs.Empty);
+                return Task.CompletedTask;
+            }
+
+            public Task<string> GetTextAsync() => Task.FromResult(text);
         }
 
         sealed class HostDeviceInfo : IDeviceInfo

@@ -57,6 +57,49 @@ sealed class RunningViewer : HostedProgram
         ((ToolbarStrip)item.Parent).Tap(item);
     }
 
+    /// <summary>Opens the search bar if it is closed, types the word and waits for the search to end; gives its result.</summary>
+    public async Task<TextSearchResult> SearchAsync(string word)
+    {
+        var ended = new TaskCompletionSource<TextSearchResult>();
+        EventHandler<TextSearchProgressEventArgs> onProgress = (s, e) => { if (e.IsSearchCompleted) ended.TrySetResult(e.SearchResult); };
+        await OnMainAsync(() =>
+        {
+            if (!Viewer.ViewModel.IsSearchVisible)
+                Tap("Search_Id");
+            Viewer.SearchProgress += onProgress;
+            var entry = Viewer.TextSearchHelper.SearchEntry!;
+            entry.Text = word;
+            entry.SendCompleted();
+        });
+        var result = await ended.Task.WaitAsync(TimeSpan.FromSeconds(15));
+        await OnMainAsync(() => Viewer.SearchProgress -= onProgress);
+        return result;
+    }
+
+    /// <summary>Where, in the page view's pixels, the middle of the word of the page's line (from 0) is shown.</summary>
+    public Task<Point> WordPoint(int pageNumber, int lineIndex, string word) => OnMainAsync(() =>
+    {
+        var line = Viewer.DocumentManager!.LoadedDocument.Pages[pageNumber - 1].TextLines[lineIndex];
+        var letter = line.LetterBounds[line.Text.IndexOf(word) + word.Length / 2];
+        double zoom = Viewer.PdfRenderer!.DefaultZoom * Viewer.ZoomFactor;
+        return new Point((letter.X + letter.Width / 2) * zoom, (letter.Y + letter.Height / 2) * zoom);
+    });
+
+    /// <summary>A touch on the page, at the point of its view, as the page's annotation layer gets it.</summary>
+    public void Touch(int pageNumber, Syncfusion.Maui.Core.Internals.PointerActions action, Point point)
+    {
+        var layer = Viewer.DocumentManager!.Pages[pageNumber - 1].Children.OfType<AnnotationContainerExt>().Single();
+        ((Syncfusion.Maui.Core.Internals.ITouchListener)layer).OnTouch(new Syncfusion.Maui.Core.Internals.PointerEventArgs(1, action, point));
+    }
+
+    /// <summary>Taps the item of the search bar with the style id.</summary>
+    public void TapSearchBar(string styleId)
+    {
+        var toolbar = Viewer.SearchBar.Toolbar;
+        var item = toolbar.ToolbarItems.Single(item => item.StyleId == styleId);
+        toolbar.RaiseTouch(item, new Syncfusion.Maui.Core.Internals.PointerEventArgs(1, Syncfusion.Maui.Core.Internals.PointerActions.Released, Point.Zero));
+    }
+
     /// <summary>Types the text into the toolbar's page entry and completes it.</summary>
     public void EnterPage(string text)
     {
@@ -71,6 +114,39 @@ sealed class RunningViewer : HostedProgram
         var entry = Viewer.ScrollView.PasswordDialog.PasswordEntry;
         entry.Text = password;
         entry.SendCompleted();
+    }
+
+    /// <summary>
+    /// A PDF of letter-size pages, each with its lines of text in 24-point Helvetica, the first line's
+    /// baseline 92 points from the top and each next one 40 points lower.
+    /// </summary>
+    public static byte[] MakeTextPdf(params string[][] pages)
+    {
+        var objects = new List<string> { "<< /Type /Catalog /Pages 2 0 R >>", null, "<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica >>" };
+        var kids = new List<string>();
+        foreach (var lines in pages)
+        {
+            var content = string.Concat(lines.Select((line, index) => $"BT /F1 24 Tf 72 {700 - 40 * index} Td ({line}) Tj ET\n"));
+            objects.Add($"<< /Length {content.Length} >>\nstream\n{content}endstream");
+            objects.Add($"<< /Type /Page /Parent 2 0 R /MediaBox [0 0 612 792] /Resources << /Font << /F1 3 0 R >> >> /Contents {objects.Count} 0 R >>");
+            kids.Add($"{objects.Count} 0 R");
+        }
+
+        objects[1] = $"<< /Type /Pages /Kids [{string.Join(" ", kids)}] /Count {pages.Length} >>";
+        var pdf = new System.Text.StringBuilder("%PDF-1.4\n");
+        var offsets = new List<int>();
+        for (int index = 0; index < objects.Count; index++)
+        {
+            offsets.Add(pdf.Length);
+            pdf.Append($"{index + 1} 0 obj\n{objects[index]}\nendobj\n");
+        }
+
+        int xref = pdf.Length;
+        pdf.Append($"xref\n0 {objects.Count + 1}\n0000000000 65535 f \n");
+        foreach (var offset in offsets)
+            pdf.Append($"{offset:D10} 00000 n \n");
+        pdf.Append($"trailer\n<< /Size {objects.Count + 1} /Root 1 0 R >>\nstartxref\n{xref}\n%%EOF\n");
+        return System.Text.Encoding.ASCII.GetBytes(pdf.ToString());
     }
 
     /// <summary>A PDF of the given page sizes (points), each with a black rectangle near its top left.</summary>

@@ -25,7 +25,7 @@ namespace Syncfusion.Maui.PdfViewer
             pdfViewer.PropertyChanged += this.OnViewerPageChanged;
         }
 
-        /// <summary>Runs the item of the key: a page up or down, a zoom out or in, or the other page layout.</summary>
+        /// <summary>Runs the item of the key: a page up or down, a zoom out or in, the search bar, or the other page layout.</summary>
         private void RunItem(string key)
         {
             var pdfViewer = this.pdfViewer!;
@@ -42,6 +42,9 @@ namespace Syncfusion.Maui.PdfViewer
                     break;
                 case "Zoom_Out_Id":
                     pdfViewer.ZoomFactor -= 0.25;
+                    break;
+                case "Search_Id":
+                    pdfViewer.ToggleSearch();
                     break;
                 case "PageViewMode_Id":
                     pdfViewer.PageLayoutMode = pdfViewer.PageLayoutMode == PageLayoutMode.Continuous ? PageLayoutMode.Single : PageLayoutMode.Continuous;

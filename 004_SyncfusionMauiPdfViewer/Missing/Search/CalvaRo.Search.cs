@@ -10,8 +10,23 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>The viewer's text search, which the view model holds.</summary>
         internal TextSearchHelper TextSearchHelper => this.ViewModel.TextSearchHelper;
 
-        /// <summary>Whether the search bar shows its more-options items.</summary>
-        internal bool IsMoreOptionsVisible { get; set; }
+        private SearchDialog? searchDialog;
+
+        /// <summary>Whether the search bar shows its more options: the search dialog over the pages.</summary>
+        internal bool IsMoreOptionsVisible
+        {
+            get => this.searchDialog?.IsVisible == true;
+            set
+            {
+                if (this.searchDialog == null)
+                {
+                    this.searchDialog = new SearchDialog { SearchHelper = this, HorizontalOptions = LayoutOptions.End, VerticalOptions = LayoutOptions.Start };
+                    this.ScrollView.Children.Add(this.searchDialog);
+                }
+
+                this.searchDialog.IsVisible = value;
+            }
+        }
 
         /// <summary>Whether the search bar's entry holds text.</summary>
         internal bool IsTextEntered { get; set; }

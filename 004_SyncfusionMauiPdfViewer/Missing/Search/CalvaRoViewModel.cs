@@ -16,6 +16,10 @@ namespace Syncfusion.Maui.PdfViewer
         {
             this.IsSearchVisible = !this.IsSearchVisible;
             this.TextSearchHelper.ClearSearch();
+            this.SearchToggled?.Invoke(this, System.EventArgs.Empty);
         }
+
+        /// <summary>Occurs when the search bar opens or closes.</summary>
+        internal event System.EventHandler? SearchToggled;
     }
 }

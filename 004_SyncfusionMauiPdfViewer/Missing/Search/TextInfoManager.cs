@@ -15,6 +15,56 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>
         /// Drops the selection and asks the views to clear its highlight. The page texts stay.
         /// </summary>
+        /// <summary>Where the pointer selecting text is, in page points; a selection end falls on the word there.</summary>
+        private Point? pointerInPoints;
+
+        /// <summary>
+        /// Selects from the pointer, in the page's pixels: a press starts a new selection at the word
+        /// under it, a move takes the selection's end to the word under it.
+        /// </summary>
+        internal void SelectTextAt(int pageNumber, Point positionInPixels, SelectionEnd selectionEnd)
+        {
+            if (selectionEnd == SelectionEnd.Start)
+            {
+                this.ClearSelectionInfo();
+            }
+
+            double zoomFactor = this.documentManager.GetZoomFactor(pageNumber) * this.documentManager.ZoomPercentage;
+            this.pointerInPoints = new Point(positionInPixels.X / zoomFactor, positionInPixels.Y / zoomFactor);
+            this.SelectText(pageNumber, positionInPixels, selectionEnd);
+        }
+
+        /// <summary>The pointer is let go: the selection is told, or the context menu is asked for.</summary>
+        internal void EndSelection()
+        {
+            this.UpdateSelectedText();
+        }
+
+        /// <summary>The first and last characters of the word of the line under the pointer.</summary>
+        private (int Start, int End) WordAtPointer(TextLine line)
+        {
+            var letters = line.LetterBounds;
+            int index = 0;
+            if (this.pointerInPoints is Point pointer && letters.Count > 0)
+            {
+                index = Enumerable.Range(0, letters.Count).OrderBy(i => System.Math.Abs(letters[i].X + (letters[i].Width / 2) - pointer.X)).First();
+            }
+
+            index = System.Math.Min(index, line.Text.Length - 1);
+            int start = index, end = index;
+            while (start > 0 && !char.IsWhiteSpace(line.Text[start - 1]))
+            {
+                start--;
+            }
+
+            while (end < line.Text.Length - 1 && !char.IsWhiteSpace(line.Text[end + 1]))
+            {
+                end++;
+            }
+
+            return (start, end);
+        }
+
         private void ClearTextInfo()
         {
             this.ClearSelectionInfo();
@@ -85,18 +135,20 @@ namespace Syncfusion.Maui.PdfViewer
         {
             var lines = this.pageText[pageNumber];
             bool isNewSelection = this.SelectedText == null || this.SelectedText.Length == 0;
+            // Without a character index the selection ends on the word under the pointer.
+            var word = this.WordAtPointer(lines[lineIndex]);
             if (selectionEnd != SelectionEnd.End || isNewSelection)
             {
                 this.CurrentStartLineIndex = lineIndex;
                 this.CurrentStartWordIndex = wordIndex;
-                this.CurrentStartCharacterIndex = characterIndex < 0 ? 0 : characterIndex;
+                this.CurrentStartCharacterIndex = characterIndex < 0 ? word.Start : characterIndex;
             }
 
             if (selectionEnd != SelectionEnd.Start || isNewSelection)
             {
                 this.CurrentEndLineIndex = lineIndex;
                 this.CurrentEndWordIndex = wordIndex;
-                this.CurrentEndCharacterIndex = characterIndex < 0 ? Math.Max(0, lines[lineIndex].Text.Length - 1) : characterIndex;
+                this.CurrentEndCharacterIndex = characterIndex < 0 ? word.End : characterIndex;
             }
 
             bool inOrder = this._currentStartLineIndex < this._currentEndLineIndex

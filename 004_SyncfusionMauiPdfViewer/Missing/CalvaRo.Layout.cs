@@ -165,6 +165,7 @@ namespace Syncfusion.Maui.PdfViewer
                 this.DrawingCanvas.Children.Add(pageView);
             }
 
+            this.LoadFormWidgets();
             this.PageCount = e.PageCount;
             this.PageNumber = 1;
             this.ScrollView.PageNavigationDialog.MaximumPage = e.PageCount;

@@ -26,7 +26,7 @@ namespace Syncfusion.Maui.PdfViewer
             this.PasswordRequested += onPasswordRequested;
             this.CancellationTokenSource = new CancellationTokenSource();
             byte[] documentBytes = ReadDocumentBytes(documentSource);
-            this.LoadNewDocument(documentBytes, password);
+            this.LoadNewDocument(documentBytes, password, this.annotationsLoader.DocumentFlattenOptions);
             this.DocumentLoadingFailed -= onFailed;
             this.PasswordRequested -= onPasswordRequested;
             if (!failed && this.LoadedDocument != null)

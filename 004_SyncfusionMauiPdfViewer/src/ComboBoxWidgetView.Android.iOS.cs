@@ -257,8 +257,8 @@ namespace Syncfusion.Maui.PdfViewer
         internal override void OnTap(Point tapPoint)
         {
             var comboBoxField = Widget.Field as ComboBoxFormField;
-            CalvaRo? pdfViewer = this.Parent as CalvaRo;
-            // Parent must be the CalvaRo; read-only fields never open the list.
+            CalvaRo? pdfViewer = this.Parent?.GetViewer();
+            // Read-only fields never open the list.
             if (comboBoxField!.ReadOnly)
             {
                 return;

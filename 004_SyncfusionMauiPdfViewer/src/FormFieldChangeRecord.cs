@@ -38,7 +38,12 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         internal object? OldValue
         {
-            // This is write-only, so a record created with only its field can receive its old
+            get
+            {
+                return this.oldValue;
+            }
+
+            // It is settable, so a record created with only its field can receive its old
             // value later.
             set
             {
@@ -51,7 +56,12 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         internal object? NewValue
         {
-            // This is the write-only counterpart of OldValue, for the value after the change.
+            get
+            {
+                return this.newValue;
+            }
+
+            // This is the counterpart of OldValue, for the value after the change.
             set
             {
                 this.newValue = value;

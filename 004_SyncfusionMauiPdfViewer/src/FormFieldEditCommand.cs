@@ -65,6 +65,10 @@ namespace Syncfusion.Maui.PdfViewer
         /// <param name="sholdUseOldValue">Whether the old values are applied.</param>
         internal void SetPropertyValues(bool sholdUseOldValue)
         {
+            foreach (FormFieldChangeRecord change in this.formFieldChanges)
+            {
+                change.FormField.Value = sholdUseOldValue ? change.OldValue : change.NewValue;
+            }
         }
     }
 }

@@ -66,6 +66,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// <value>The index of the page.</value>
         internal int PageIndex
         {
+            get { return pageIndex; }
             set { pageIndex = value; }
         }
 

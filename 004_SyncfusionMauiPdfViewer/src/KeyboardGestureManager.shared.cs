@@ -25,6 +25,12 @@ namespace Syncfusion.Maui.PdfViewer
         /// <param name="args">Holds the keyDown arguments.</param>
         public void OnKeyDown(KeyEventArgs args)
         {
+            CheckEditableListBoxReceivesKeyEvent(true, args);
+            // Tab moves the focus to the next form field, Shift+Tab to the one before.
+            if (args.Keys == KeyboardKeys.Tab)
+            {
+                m_pdfViewer.MoveFormFieldFocus(args.NavigationReason != NavigationReason.Prior);
+            }
         }
 
         /// <summary>

@@ -20,6 +20,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public string? SelectedItem
         {
+            get => this.selectedItem;
             set
             {
                 if (this.selectedItem != value)

@@ -14,6 +14,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public object? Signature
         {
+            get => this.signature;
             set
             {
                 if (this.signature != value)

@@ -161,7 +161,7 @@ namespace Syncfusion.Maui.PdfViewer
             this.FormFields.Clear();
             foreach (var loadedField in document.Form?.Fields ?? Enumerable.Empty<PdfLoadedField>())
             {
-                var formField = new FormField(loadedField, loadedField.GetPageIndex() + 1);
+                var formField = CreateFormField(loadedField, loadedField.GetPageIndex() + 1);
                 formField.PropertyChanged += this.FormField_PropertyChanged;
                 formField.FormFieldFocusChanged += this.FormField_FormFieldFocusChanged;
                 this.FormFields.Add(formField);

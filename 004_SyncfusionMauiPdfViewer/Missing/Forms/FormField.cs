@@ -1,4 +1,6 @@
 using System;
+using System.Collections.ObjectModel;
+using System.Linq;
 using Microsoft.Maui.Graphics;
 
 namespace Syncfusion.Maui.PdfViewer
@@ -142,6 +144,52 @@ namespace Syncfusion.Maui.PdfViewer
         /// Gets the mark a check box field draws when checked; other fields draw the check mark.
         /// </summary>
         internal CheckBoxStyle Style => this is CheckboxFormField checkBox ? checkBox.Style : CheckBoxStyle.Check;
+
+        /// <summary>
+        /// Gets or sets the field's value: a text field's text, a check box's checked state, the
+        /// selected item of a radio button, combo box or (as an array) list box, or a signature.
+        /// Setting it raises the change as the user's edit does.
+        /// </summary>
+        internal object? Value
+        {
+            get => this switch
+            {
+                TextFormField text => text.Text,
+                CheckboxFormField checkBox => checkBox.IsChecked,
+                RadioButtonFormField radioButton => radioButton.SelectedItem,
+                ComboBoxFormField comboBox => comboBox.SelectedItem,
+                ListBoxFormField listBox => listBox.SelectedItems?.ToArray() ?? Array.Empty<string>(),
+                SignatureFormField signature => signature.Signature,
+                _ => null,
+            };
+
+            set
+            {
+                switch (this)
+                {
+                    case TextFormField text:
+                        text.Text = (string)value!;
+                        text.Save();
+                        this.OnPropertyChanged(nameof(text.Text));
+                        break;
+                    case CheckboxFormField checkBox:
+                        checkBox.IsChecked = (bool)value!;
+                        break;
+                    case RadioButtonFormField radioButton:
+                        radioButton.SelectedItem = (string?)value;
+                        break;
+                    case ComboBoxFormField comboBox:
+                        comboBox.SelectedItem = (string?)value;
+                        break;
+                    case ListBoxFormField listBox:
+                        listBox.SelectedItems = new ObservableCollection<string>((string[])value!);
+                        break;
+                    case SignatureFormField signature:
+                        signature.Signature = value;
+                        break;
+                }
+            }
+        }
 
         /// <summary>
         /// Sets the size of the field's font, keeping its family.

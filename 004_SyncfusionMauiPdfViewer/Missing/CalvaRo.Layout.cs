@@ -24,6 +24,7 @@ namespace Syncfusion.Maui.PdfViewer
             this.PrimaryToolbar = new PrimaryToolbarViewDesktop(this);
             this.PrimaryToolbar.AddItems(new Dictionary<string, string>
             {
+                ["Navigation_Id"] = "Outline",
                 ["Page_Up_Id"] = "Previous page",
                 ["Page_Down_Id"] = "Next page",
                 ["Page_No_Id"] = "Page number",
@@ -31,12 +32,14 @@ namespace Syncfusion.Maui.PdfViewer
                 ["Zoom_In_Id"] = "Zoom in",
                 ["PageViewMode_Id"] = "Page layout",
                 ["Search_Id"] = "Search",
+                ["Print_Document_Id"] = "Print",
             }, true, true);
             this.PrimaryToolbar.TrailingView.Insert(new ZoomToolbarItem(this), 1);
             this.PrimaryToolbar.WireItems();
             this.pdfViewerView.SetToolbar(this.PrimaryToolbar);
             this.InitializeTextSearch();
             this.InitializeTextSelection();
+            this.InitializeOutline();
             this.SizeChanged += (sender, e) => this.RefreshPdfPageSize();
             this.PropertyChanged += this.OnViewerPropertyChanged;
         }

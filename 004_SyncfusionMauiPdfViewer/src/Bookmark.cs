@@ -22,6 +22,8 @@ namespace Syncfusion.Maui.PdfViewer
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Bookmark(string name, int pageNumber)
         {
+            this.name = name;
+            this.pageNumber = pageNumber;
         }
 
         #endregion
@@ -41,12 +43,12 @@ namespace Syncfusion.Maui.PdfViewer
         /// <value>The page number.</value>
         public int PageNumber
         {
-            // Only a set accessor is declared, so callers and bindings can write the page number
-            // but cannot read it through this property.
+            get => this.pageNumber;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-              
+                this.pageNumber = value;
+                this.PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(this.PageNumber)));
             }
         }
 
@@ -58,10 +60,12 @@ namespace Syncfusion.Maui.PdfViewer
         {
             // Declared nullable, so null can be assigned here even though the constructor's name
             // parameter is non-nullable.
+            get => this.name;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-              
+                this.name = value;
+                this.PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(this.Name)));
             }
         }
 

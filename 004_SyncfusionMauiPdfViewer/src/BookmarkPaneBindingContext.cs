@@ -24,6 +24,11 @@ namespace Syncfusion.Maui.PdfViewer
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal BookmarkPaneBindingContext(PdfBookmark bookmark)
         {
+            this.bookmark = bookmark;
+            this.title = bookmark.Title;
+            this.pageIndex = bookmark.Destination?.PageIndex ?? bookmark.NamedDestination?.Destination.PageIndex ?? -1;
+            this.Children = bookmark.Select(child => new BookmarkPaneBindingContext(child)).ToList();
+            this.hasChildren = this.Children.Count > 0;
         }
         #endregion
 
@@ -51,6 +56,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         internal int PageIndex
         {
+            get => this.pageIndex;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -75,12 +81,13 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public bool IsExpanded
         {
-            // Public so bindings in the pane can set it. Like the other properties here it has no
-            // get accessor.
+            // Public so bindings in the pane can set it.
+            get => this.isExpanded;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-               
+                this.isExpanded = value;
+                this.OnPropertyChanged(nameof(this.IsExpanded));
             }
         }
 
@@ -89,10 +96,12 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public int LeftMargin
         {
+            get => this.leftMargin;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                
+                this.leftMargin = value;
+                this.OnPropertyChanged(nameof(this.LeftMargin));
             }
         }
 
@@ -102,6 +111,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// <value>The title.</value>
         public string? Title
         {
+            get => this.title;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -117,6 +127,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </value>
         public bool HasChildren
         {
+            get => this.hasChildren;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -134,6 +145,7 @@ namespace Syncfusion.Maui.PdfViewer
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnPropertyChanged(string propertyName = "")
         {
+            this.PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
 
         #endregion

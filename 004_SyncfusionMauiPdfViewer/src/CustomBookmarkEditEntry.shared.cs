@@ -14,6 +14,8 @@ namespace Syncfusion.Maui.PdfViewer
 
         internal CustomBookmarkEditEntry()
         {
+            this.BindingContextChanged += this.CustomBookmarkEditEntry_BindingContextChanged;
+            this.PropertyChanged += this.CustomBookmarkEditEntry_PropertyChanged;
         }
         #endregion
 
@@ -21,10 +23,19 @@ namespace Syncfusion.Maui.PdfViewer
 
         private void CustomBookmarkEditEntry_BindingContextChanged(object? sender, EventArgs e)
         {
+            if (this.BindingContext is Bookmark bookmark)
+            {
+                this.Text = bookmark.Name;
+            }
         }
 
         private void CustomBookmarkEditEntry_PropertyChanged(object? sender, PropertyChangedEventArgs e)
         {
+            // A name typed in renames the bookmark; an emptied entry leaves the name as it was.
+            if (e.PropertyName == nameof(this.Text) && this.BindingContext is Bookmark bookmark && !string.IsNullOrWhiteSpace(this.Text))
+            {
+                bookmark.Name = this.Text;
+            }
         }
         #endregion
     }

@@ -264,6 +264,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// <param name="extraMargin"> extraMargin</param>
         internal virtual void AddFooterOptions(List<Button> buttons, Thickness extraMargin = default)
         {
+            this.buttons = new List<View>(buttons);
         }
 
         /// <summary>

@@ -29,6 +29,8 @@ namespace Syncfusion.Maui.PdfViewer
         /// </returns>
         public bool Handled
         {
+            get => this.handled;
+
             set => this.handled = value;
         }
 

@@ -11,6 +11,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         internal LinkView LinkView
         {
+            get { return this.linkView; }
             set { this.linkView = value; }
         }
         /// <summary>

@@ -27,7 +27,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         internal string Uri
         {
-            // The link URI is write-only here.
+            get { return linkUri; }
             set { linkUri = value; }
         }
 
@@ -43,6 +43,7 @@ namespace Syncfusion.Maui.PdfViewer
         {
             // The page number starts at -1, which marks a link without a page target until one is
             // set.
+            get { return pageNumber; }
             set
             {
                 pageNumber = value;

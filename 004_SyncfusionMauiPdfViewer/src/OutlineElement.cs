@@ -7,7 +7,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// <summary>
     /// Represents the bookmark element.
     /// </summary>
-    public class OutlineElement
+    public partial class OutlineElement
     {
         #region Fields
 

@@ -1,6 +1,7 @@
 // Stand-in for UIKit's printing (UIPrintInteractionController, UIPrintInfo) and Foundation's
 // NSData.FromStream, as the iOS host gives them to the PDF viewer's print service. No printer is
-// here: the print controller prints a line saying what it would print.
+// here: the print controller prints a line saying what it would print (its job name, or "document",
+// and for a PDF its page count).
 using System.IO;
 using Foundation;
 
@@ -15,6 +16,9 @@ namespace Foundation
             stream.CopyTo(memory);
             return new NSData(memory.ToArray());
         }
+
+        /// <summary>The bytes, as they are held.</summary>
+        internal byte[] Data => pinnedBytes;
     }
 }
 
@@ -53,7 +57,8 @@ namespace UIKit
         public bool Present(bool animated, UIPrintInteractionCompletionHandler completion)
         {
             var name = string.IsNullOrEmpty(PrintInfo?.JobName) ? "document" : PrintInfo.JobName;
-            var size = PrintingItem is NSData data ? $"{data.Length} bytes" : PrintingItem?.GetType().Name ?? "nothing";
+            // A PDF is told by its pages as CoreGraphics reads them.
+            var size = PrintingItem is NSData data ? $"{new CoreGraphics.CGPDFDocument(new CoreGraphics.CGDataProvider(data.Data)).Pages} pages, {data.Length} bytes" : PrintingItem?.GetType().Name ?? "nothing";
             NSRunLoop.Main?.Output.WriteLine($"[print] {name} ({size}, {PrintInfo?.OutputType ?? UIPrintInfoOutputType.General})");
             completion?.Invoke(this, true, null);
             return true;

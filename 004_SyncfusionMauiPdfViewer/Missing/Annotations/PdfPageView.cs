@@ -58,9 +58,7 @@ namespace Syncfusion.Maui.PdfViewer
                 double y = size.Height > bounds.Height ? bounds.Y / (size.Height - bounds.Height) : 0;
                 AbsoluteLayout.SetLayoutBounds(linkView, new Rect(x, y, bounds.Width / size.Width, bounds.Height / size.Height));
                 AbsoluteLayout.SetLayoutFlags(linkView, AbsoluteLayoutFlags.All);
-                var tap = new TapGestureRecognizer();
-                tap.Tapped += (sender, e) => this.GetViewer()?.AnnotationsLoader.OnLinkTapped(linkView);
-                linkView.GestureRecognizers.Add(tap);
+                linkView.GestureRecognizers.Add(new TapGestureRecognizer { Command = new Command(() => this.GetViewer()?.AnnotationsLoader.OnLinkTapped(linkView)) });
                 this.Children.Add(linkView);
             }
         }

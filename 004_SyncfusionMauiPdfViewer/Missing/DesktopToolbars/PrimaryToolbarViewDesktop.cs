@@ -25,7 +25,7 @@ namespace Syncfusion.Maui.PdfViewer
             pdfViewer.PropertyChanged += this.OnViewerPageChanged;
         }
 
-        /// <summary>Runs the item of the key: a page up or down, a zoom out or in, the search bar, or the other page layout.</summary>
+        /// <summary>Runs the item of the key: a page up or down, a zoom out or in, the search bar, the other page layout, the outline pane or the print.</summary>
         private void RunItem(string key)
         {
             var pdfViewer = this.pdfViewer!;
@@ -48,6 +48,12 @@ namespace Syncfusion.Maui.PdfViewer
                     break;
                 case "PageViewMode_Id":
                     pdfViewer.PageLayoutMode = pdfViewer.PageLayoutMode == PageLayoutMode.Continuous ? PageLayoutMode.Single : PageLayoutMode.Continuous;
+                    break;
+                case "Navigation_Id":
+                    pdfViewer.IsOutlineViewVisible = !pdfViewer.IsOutlineViewVisible;
+                    break;
+                case "Print_Document_Id":
+                    pdfViewer.PrintDocument();
                     break;
             }
         }

@@ -69,10 +69,12 @@ namespace Syncfusion.Maui.PdfViewer
             this.DocumentSource = documentStream;
         }
 
-        /// <summary>Writes the document, with the values of its form fields and its annotations, to the stream.</summary>
+        /// <summary>Writes the document, with the values of its form fields, its annotations and its custom bookmarks, to the stream.</summary>
         public void SaveDocument(Stream outputStream)
         {
             this.FocusFormField(null);
+            // The custom bookmarks are read on a task of their own; the outline is written from them.
+            this.DocumentManager!.AwaitAnnotationsLoadingTaskCompletion();
             this.AnnotationsLoader.Save(outputStream);
         }
 

@@ -32,11 +32,13 @@ namespace Syncfusion.Maui.PdfViewer
                 ["Zoom_In_Id"] = "Zoom in",
                 ["PageViewMode_Id"] = "Page layout",
                 ["Search_Id"] = "Search",
+                ["Annotation_Id"] = "Annotations",
                 ["Print_Document_Id"] = "Print",
             }, true, true);
             this.PrimaryToolbar.TrailingView.Insert(new ZoomToolbarItem(this), 1);
             this.PrimaryToolbar.WireItems();
             this.pdfViewerView.SetToolbar(this.PrimaryToolbar);
+            this.InitializeAnnotationToolbar();
             this.InitializeTextSearch();
             this.InitializeTextSelection();
             this.InitializeOutline();
@@ -165,6 +167,7 @@ namespace Syncfusion.Maui.PdfViewer
                 pageView.Children.Add(annotationLayer);
                 this.AttachTextSelection(documentManager, pageView, annotationLayer);
                 documentManager.Pages.Add(pageView);
+                this.AttachAnnotations(pageView, annotationLayer);
                 this.DrawingCanvas.Children.Add(pageView);
             }
 

@@ -88,9 +88,10 @@ namespace Syncfusion.Maui.PdfViewer
         {
             this.RowDefinitions.Add(new RowDefinition(GridLength.Auto));
             this.RowDefinitions.Add(new RowDefinition(GridLength.Auto));
+            this.RowDefinitions.Add(new RowDefinition(GridLength.Auto));
             this.RowDefinitions.Add(new RowDefinition(GridLength.Star));
             this.ScrollView = new PdfViewerScrollView(pdfViewer);
-            this.Add(this.ScrollView, 0, 2);
+            this.Add(this.ScrollView, 0, 3);
         }
 
         internal PdfViewerScrollView ScrollView { get; }
@@ -109,10 +110,16 @@ namespace Syncfusion.Maui.PdfViewer
             }
         }
 
-        /// <summary>Shows the search bar between the toolbar and the pages.</summary>
+        /// <summary>Shows the annotation toolbar under the toolbar.</summary>
+        internal void SetAnnotationToolbar(View annotationToolbar)
+        {
+            this.Add(annotationToolbar, 0, 1);
+        }
+
+        /// <summary>Shows the search bar between the toolbars and the pages.</summary>
         internal void SetSearchBar(View searchBar)
         {
-            this.Add(searchBar, 0, 1);
+            this.Add(searchBar, 0, 2);
         }
     }
 

@@ -641,11 +641,11 @@ namespace Syncfusion.Maui.PdfViewer
              // early.
              this.parsingAnnotationPageNumbers.Add(page.PageNumber);
 
-             // When Settings reports nothing added to this page, the whole Annotations collection
-             // is cleared, not only this page's entries.
+             // When Settings reports nothing added to this page, this page's entries are cleared,
+             // to be loaded again below.
              if (!this.Settings.IsAnnotationAddedToPage(page.PageNumber))
              {
-                 this.Annotations.Clear();
+                 foreach (var annotation in this.Annotations.Where(annotation => annotation.PageNumber == page.PageNumber).ToList()) this.Annotations.Remove(annotation);
              }
         
              if (this.documentManager!.LoadedDocument != null)

@@ -45,6 +45,12 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public void Redo()
         {
+            for (int i = 0; i < this.inkAnnotations.Count; i++)
+            {
+                this.inkAnnotations[i].PointsCollection = this.newValues[i];
+                this.inkAnnotations[i].SetBoundsFromPointsCollection(this.newValues[i]);
+                this.annotationRedoCallBack(this.inkAnnotations[i]);
+            }
         }
 
         /// <summary>
@@ -52,6 +58,12 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public void Undo()
         {
+            for (int i = 0; i < this.inkAnnotations.Count; i++)
+            {
+                this.inkAnnotations[i].PointsCollection = this.oldValues[i];
+                this.inkAnnotations[i].SetBoundsFromPointsCollection(this.oldValues[i]);
+                this.annotationUndoCallBack(this.inkAnnotations[i]);
+            }
         }
     }
 }

@@ -20,6 +20,8 @@ namespace Syncfusion.Maui.PdfViewer
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal PolylineAnnotation(List<PointF> points, float thickness)
         {
+            this.Points = points;
+            this.BorderWidth = thickness;
         }
 
         /// <summary>
@@ -31,6 +33,9 @@ namespace Syncfusion.Maui.PdfViewer
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal PolylineAnnotation(List<PointF> points, int pageNumber, float thickness)
         {
+            this.Points = points;
+            this.PageNumber = pageNumber;
+            this.BorderWidth = thickness;
         }
 
         /// <summary>
@@ -41,6 +46,8 @@ namespace Syncfusion.Maui.PdfViewer
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PolylineAnnotation(List<PointF> points, int pageNumber)
         {
+            this.Points = points;
+            this.PageNumber = pageNumber;
         }
 
         #endregion
@@ -86,12 +93,13 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public List<PointF> Points
         {
-            // Only a set accessor is declared, so callers can assign a point list but cannot read
-            // one back through this property.
+            get => field;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-              
+                field = value;
+                this.bounds = this.GetBoundsFromPointCollection(value);
+                this.OnPropertyChanged("Points");
             }
         }
 
@@ -104,6 +112,9 @@ namespace Syncfusion.Maui.PdfViewer
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void UpdateBounds()
         {
+            // Points off the page are brought back to its edge.
+            this.Points = this.Points.Select(point => new PointF(Math.Max(0, point.X), Math.Max(0, point.Y))).ToList();
+            this.OnPropertyChanged(nameof(this.Bounds));
         }
         #endregion
     }

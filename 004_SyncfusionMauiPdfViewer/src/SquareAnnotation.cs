@@ -21,7 +21,8 @@ namespace Syncfusion.Maui.PdfViewer
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SquareAnnotation(RectF bounds, int pageNumber)
         {
-
+            this.Bounds = bounds;
+            this.PageNumber = pageNumber;
         }        
 
         /// <summary>
@@ -31,6 +32,7 @@ namespace Syncfusion.Maui.PdfViewer
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal SquareAnnotation(RectF bounds)
         {
+            this.Bounds = bounds;
         }
 
         #endregion

@@ -24,7 +24,9 @@ namespace Syncfusion.Maui.PdfViewer
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SquigglyAnnotation(int pageNumber, List<RectF> textBoundsCollection)
         {
-         
+            this.PageNumber = pageNumber;
+            this.TextBoundsCollection = textBoundsCollection;
+            this.bounds = AnnotationGeometry.Union(textBoundsCollection);
         }
 
         /// <summary>
@@ -36,7 +38,9 @@ namespace Syncfusion.Maui.PdfViewer
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal SquigglyAnnotation(int pageNumber, List<RectF> textBoundsCollection, RectF bounds)
         {
-
+            this.PageNumber = pageNumber;
+            this.TextBoundsCollection = textBoundsCollection;
+            this.Bounds = bounds;
         }
 
         #endregion    
@@ -49,11 +53,9 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         internal List<RectF> TextBoundsCollection
         {
+            get;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-                
-            }
+            set;
         }
         /// <summary>
         /// Typed as PdfPageRotateAngle, so the value is one of that enum's named angles unless a

@@ -37,7 +37,10 @@ namespace Syncfusion.Maui.PdfViewer
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StampAnnotation(StampType stampType, int pageNumber, PointF position)
         {
-
+            this.PageNumber = pageNumber;
+            this.stampType = stampType;
+            this.Position = position;
+            this.StampSizeFromStampType(stampType);
         }
 
         /// <summary>
@@ -51,7 +54,12 @@ namespace Syncfusion.Maui.PdfViewer
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal StampAnnotation(int pageNumber, Point position, string text, string fontFamily, Color textColor)
         {
-
+            this.PageNumber = pageNumber;
+            this.text = text;
+            this.fontFamily = fontFamily;
+            this.Color = textColor;
+            this.isCustomStamp = true;
+            this.bounds = new RectF((float)position.X, (float)position.Y, (text.Length * 10) + 20, 30);
         }
 
         /// <summary>
@@ -99,7 +107,10 @@ namespace Syncfusion.Maui.PdfViewer
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal StampAnnotation(RectF bounds, int pageNumber, PdfLoadedRubberStampAnnotation loadedStampAnnotation)
         {
-
+            this.PageNumber = pageNumber;
+            this.bounds = bounds;
+            this.isCustomStamp = !System.Enum.TryParse(loadedStampAnnotation.GetIconName(), out this.stampType);
+            this.text = loadedStampAnnotation.Text;
         }
 
         #endregion
@@ -134,7 +145,8 @@ namespace Syncfusion.Maui.PdfViewer
         [MethodImpl(MethodImplOptions.NoInlining)]
         void StampSizeFromStampType(StampType stampType)
         {
-          
+            // The stamp's name in capitals, about 10 points a letter, between margins.
+            this.bounds = new RectF(this.bounds.X, this.bounds.Y, (stampType.ToString().Length * 10) + 20, 30);
         }
 
 
@@ -147,10 +159,12 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public StampType StampType
         {
+            get => this.stampType;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-               
+                this.stampType = value;
+                this.OnPropertyChanged(nameof(StampType));
             }
         }
 
@@ -162,7 +176,7 @@ namespace Syncfusion.Maui.PdfViewer
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-               
+                this.bounds = new RectF((float)value.X, (float)value.Y, this.bounds.Width, this.bounds.Height);
             }
         }
 
@@ -171,10 +185,11 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         internal bool IsCustomStamp
         {
+            get => this.isCustomStamp;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-               
+                this.isCustomStamp = value;
             }
         }
 
@@ -213,10 +228,11 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public RectF Bounds
         {
+            get => this.bounds;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-               
+                base.Bounds = value;
             }
         }
 

@@ -38,7 +38,10 @@ namespace Syncfusion.Maui.PdfViewer
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal StickyNoteAnnotation(int pageNumber, RectF bounds, string text, StickyNoteIcon icon)
         {
-
+            this.PageNumber = pageNumber;
+            this.bounds = bounds;
+            this.text = text;
+            this.icon = icon;
         }
 
         /// <summary>
@@ -51,7 +54,11 @@ namespace Syncfusion.Maui.PdfViewer
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StickyNoteAnnotation(StickyNoteIcon icon, string text, int pageNumber, PointF position)
         {
-
+            this.PageNumber = pageNumber;
+            this.text = text;
+            this.icon = icon;
+            // A note's icon is 20 points square.
+            this.bounds = new RectF(position.X, position.Y, 20, 20);
         }
 
         #endregion
@@ -127,7 +134,7 @@ namespace Syncfusion.Maui.PdfViewer
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void SetText(string text)
         {
-           
+            this.text = text;
         }
 
         /// <summary>
@@ -161,7 +168,8 @@ namespace Syncfusion.Maui.PdfViewer
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-              
+                this.text = value;
+                this.OnPropertyChanged(nameof(Text));
             }
         }
 
@@ -171,10 +179,12 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public StickyNoteIcon Icon
         {
+            get => this.icon;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-              
+                this.icon = value;
+                this.OnPropertyChanged(nameof(Icon));
             }
         }
 
@@ -195,10 +205,11 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         internal RectF Bounds
         {
+            get => this.bounds;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-               
+                base.Bounds = value;
             }
         }
 

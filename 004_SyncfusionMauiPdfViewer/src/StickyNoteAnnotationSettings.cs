@@ -20,6 +20,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public StickyNoteIcon Icon
         {
+            get => icon;
             set
             {
                 if (icon != value)

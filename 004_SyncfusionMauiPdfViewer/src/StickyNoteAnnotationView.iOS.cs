@@ -20,7 +20,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         internal StickyNoteAnnotationView(StickyNoteAnnotation stickyNoteAnnotation, AnnotationSettings annotationSettings)
         {
-
+            this.Annotation = stickyNoteAnnotation;
         }
 
         #endregion

@@ -25,6 +25,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         internal TextMarkupAnnotationView(Annotation textMarkupAnnotation, AnnotationSettings annotationSettings)
         {
+            this.Annotation = textMarkupAnnotation;
         }
         #endregion
 

@@ -55,6 +55,11 @@ namespace Syncfusion.Pdf.Interactive
             Write(annotation, "/BS", style);
         }
 
+        /// <summary>The name of a stamp's or a note's icon (/Name), such as Approved or Comment, or null.</summary>
+        public static string? GetIconName(this PdfAnnotation annotation) => PdfObjects.Text(PdfObjects.Get(annotation.Dictionary, "/Name"));
+
+        public static void SetIconName(this PdfAnnotation annotation, string name) => Write(annotation, "/Name", new PdfName("/" + name));
+
         /// <summary>The annotation's unique name (/NM), or null.</summary>
         public static string? GetName(this PdfAnnotation annotation) => PdfObjects.Text(PdfObjects.Get(annotation.Dictionary, "/NM"));
 

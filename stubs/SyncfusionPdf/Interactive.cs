@@ -658,7 +658,8 @@ namespace Syncfusion.Pdf.Interactive
             }
             else
             {
-                annotations = fresh.Select(d => PdfAnnotation.Create(page, d)).ToList();
+                // Annotations still on the page keep their objects, so those who hold them still find them.
+                annotations = fresh.Select(d => annotations.FirstOrDefault(a => ReferenceEquals(a.Dictionary, d)) ?? PdfAnnotation.Create(page, d)).ToList();
             }
         }
 

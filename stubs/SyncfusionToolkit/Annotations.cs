@@ -264,7 +264,7 @@ namespace Syncfusion.Maui.Core.Annotations
         /// <summary>Passes the pointer to the canvas it holds, if any.</summary>
         public virtual void OnTouch(PointerEventArgs e)
         {
-            foreach (var canvas in Children.OfType<AnnotationCanvas>())
+            foreach (var canvas in Children.OfType<AnnotationCanvas>().ToList())
                 canvas.OnTouch(e);
         }
 

@@ -103,18 +103,25 @@ namespace Syncfusion.Maui.PdfViewer
         }
 
         /// <summary>
-        /// Maps the shape dragged out from the press to the release into a line, arrow or polygon
-        /// annotation in page points, styled from the settings.
+        /// Maps the shape dragged out from the press to the release into a line, arrow, polygon,
+        /// polyline, square or circle annotation in page points, styled from the settings.
         /// </summary>
         internal void PerformMapping(CalvaRo viewer)
         {
             float scale = (float)AnnotationConstants.ZoomFactor * viewer.Renderer.ZoomLevel;
             var start = new PointF(this.StartPoint.X / scale, this.StartPoint.Y / scale);
             var end = new PointF(this.endPoint.X / scale, this.endPoint.Y / scale);
-            ShapeAnnotation annotation = this.ShapeType == ShapeType.Polygon
-                ? new PolygonAnnotation(new List<PointF> { start, end }, this.PageNumber, this.StrokeThickness)
-                : new LineAnnotation(new[] { start.X, start.Y, end.X, end.Y }, this.StrokeThickness, this.ShapeType == ShapeType.Arrow ? LineEndingStyle.Open : LineEndingStyle.None) { PageNumber = this.PageNumber };
+            var box = new RectF(Math.Min(start.X, end.X), Math.Min(start.Y, end.Y), Math.Abs(end.X - start.X), Math.Abs(end.Y - start.Y));
+            ShapeAnnotation annotation = this.ShapeType switch
+            {
+                ShapeType.Polygon => new PolygonAnnotation(new List<PointF> { start, end }, this.PageNumber, this.StrokeThickness),
+                ShapeType.Polyline => new PolylineAnnotation(new List<PointF> { start, end }, this.PageNumber, this.StrokeThickness),
+                ShapeType.Rectangle => new SquareAnnotation(box, this.PageNumber) { BorderWidth = this.StrokeThickness },
+                ShapeType.Circle => new CircleAnnotation(box, this.PageNumber) { BorderWidth = this.StrokeThickness },
+                _ => new LineAnnotation(new[] { start.X, start.Y, end.X, end.Y }, this.StrokeThickness, this.ShapeType == ShapeType.Arrow ? LineEndingStyle.Open : LineEndingStyle.None) { PageNumber = this.PageNumber },
+            };
             annotation.Color = this.AppearanceSettings.Color;
+            annotation.FillColor = (this.AppearanceSettings as ShapeAnnotationSettings)?.FillColor;
             annotation.Opacity = this.Opacity;
             annotation.Author = this.settings.Author;
             annotation.Source = AnnotationSource.User;

@@ -90,8 +90,7 @@ namespace Syncfusion.Maui.PdfViewer
         }
 
         /// <summary>
-        /// Shows the annotation on the page; its view is made when it has none. Kinds without a view
-        /// here are not shown.
+        /// Shows the annotation on the page; its view is made when it has none.
         /// </summary>
         internal void ShowAnnotation(Annotation annotation)
         {
@@ -100,6 +99,9 @@ namespace Syncfusion.Maui.PdfViewer
                 InkAnnotation ink => new InkAnnotationView(ink, this.GetViewer(), this.Scale),
                 ShapeAnnotation shape => new ShapeAnnotationView(shape, this.Scale),
                 FreeTextAnnotation freeText => new FreeTextAnnotationView(freeText, this.Settings, this.viewportManager),
+                TextMarkupAnnotation => new TextMarkupAnnotationView(annotation, this.Settings),
+                StickyNoteAnnotation note => new StickyNoteAnnotationView(note, this.Settings),
+                StampAnnotation => new StampAnnotationView { Annotation = annotation },
                 _ => null,
             };
 
@@ -188,7 +190,7 @@ namespace Syncfusion.Maui.PdfViewer
             if (annotation != null && annotation != this.SelectedAnnotation)
             {
                 this.EnsureAnnotationCanvas();
-                this.DeselectAnnotation(this.SelectedAnnotation as Annotation);
+                this.DeselectAndTell();
                 this.SelectAnnotation(annotation);
                 annotation.PropertyChanged -= this.SelectedAnnotation_PropertyChanged;
                 annotation.PropertyChanged += this.SelectedAnnotation_PropertyChanged;
@@ -248,9 +250,19 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         private void OnTappedOnBackground(EventArgs e, Point point)
         {
-            this.DeselectAnnotation(this.SelectedAnnotation as Annotation);
+            this.DeselectAndTell();
             this.UnfocusFormFields();
             this.tapped?.Invoke(this, e as TapEventArgs ?? new TapEventArgs(new List<Microsoft.Maui.TouchPoint> { new Microsoft.Maui.TouchPoint(point) }));
+        }
+
+        /// <summary>Deselects the selected annotation, if any, and tells the viewer's listeners.</summary>
+        private void DeselectAndTell()
+        {
+            if (this.SelectedAnnotation is Annotation selected)
+            {
+                this.DeselectAnnotation(selected);
+                this.GetViewer()?.AnnotationsLoader.OnAnnotationDeselected(new AnnotationEventArgs(selected));
+            }
         }
 
         /// <summary>Hides the selection of the free text whose text is about to be edited.</summary>

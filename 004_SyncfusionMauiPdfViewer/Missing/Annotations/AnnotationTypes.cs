@@ -230,6 +230,10 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>The renderer of annotations not (yet) on a viewer: no zoom.</summary>
         internal static AnnotationRenderer Unzoomed { get; } = new AnnotationRenderer(null);
 
-        internal float ZoomLevel => this.viewer != null ? (float)this.viewer.ZoomFactor : 1f;
+        /// <summary>
+        /// The zoom of the annotations over 96/72 pixels per point: the pages' pixels per point (the
+        /// renderer's fit times the zoom) over 96/72, so that annotations lie where the page shows.
+        /// </summary>
+        internal float ZoomLevel => this.viewer != null ? (float)(this.viewer.ZoomFactor * (this.viewer.PdfRenderer?.DefaultZoom ?? AnnotationConstants.ZoomFactor) / AnnotationConstants.ZoomFactor) : 1f;
     }
 }

@@ -96,6 +96,7 @@ namespace Syncfusion.Maui.PdfViewer
                 "Ink" => new InkAnnotation(pdfAnnotation.GetInkList(), pageNumber) { BorderWidth = pdfAnnotation.GetBorderWidth() },
                 "Line" => new LineAnnotation(pdfAnnotation.GetLinePoints() ?? new[] { bounds.Left, bounds.Top, bounds.Right, bounds.Bottom }, pageNumber, pdfAnnotation.GetLineEnding() == "None" ? LineEndingStyle.None : LineEndingStyle.Open) { BorderWidth = pdfAnnotation.GetBorderWidth() },
                 "Polygon" => new PolygonAnnotation(Enumerable.Range(0, vertices.Count / 2).Select(i => new PointF(vertices[2 * i], vertices[(2 * i) + 1])).ToList(), pageNumber) { BorderWidth = pdfAnnotation.GetBorderWidth() },
+                "PolyLine" => new PolylineAnnotation(Enumerable.Range(0, vertices.Count / 2).Select(i => new PointF(vertices[2 * i], vertices[(2 * i) + 1])).ToList(), pageNumber, pdfAnnotation.GetBorderWidth()),
                 "Square" => WithBounds(new SquareAnnotation(bounds, pageNumber) { BorderWidth = pdfAnnotation.GetBorderWidth() }),
                 "Circle" => new CircleAnnotation(bounds, pageNumber) { BorderWidth = pdfAnnotation.GetBorderWidth() },
                 "FreeText" => new FreeTextAnnotation(pdfAnnotation.Text ?? string.Empty, pageNumber, bounds) { BorderWidth = pdfAnnotation.GetBorderWidth(), FontSize = pdfAnnotation.GetFontSize() },
@@ -104,7 +105,7 @@ namespace Syncfusion.Maui.PdfViewer
                 "StrikeOut" => WithBounds(new StrikeOutAnnotation(pageNumber, textBounds, bounds)),
                 "Squiggly" => WithBounds(new SquigglyAnnotation(pageNumber, textBounds, bounds)),
                 "Stamp" when pdfAnnotation is PdfLoadedRubberStampAnnotation stamp => WithBounds(new StampAnnotation(bounds, pageNumber, stamp)),
-                "Text" => WithBounds(new StickyNoteAnnotation(pageNumber, bounds, pdfAnnotation.Text ?? string.Empty, StickyNoteIcon.Note)),
+                "Text" => WithBounds(new StickyNoteAnnotation(pageNumber, bounds, pdfAnnotation.Text ?? string.Empty, Enum.TryParse<StickyNoteIcon>(pdfAnnotation.GetIconName(), out var icon) ? icon : StickyNoteIcon.Note)),
                 _ => null,
             };
 
@@ -245,6 +246,10 @@ namespace Syncfusion.Maui.PdfViewer
                         pdfAnnotation.SetVertices(polygon.Points.SelectMany(point => new[] { point.X, point.Y }).ToList());
                         pdfAnnotation.SetBorderWidth(polygon.BorderWidth);
                         break;
+                    case PolylineAnnotation polyline:
+                        pdfAnnotation.SetVertices(polyline.Points.SelectMany(point => new[] { point.X, point.Y }).ToList());
+                        pdfAnnotation.SetBorderWidth(polyline.BorderWidth);
+                        break;
                     case ShapeAnnotation shape:
                         pdfAnnotation.SetBorderWidth(shape.BorderWidth);
                         break;
@@ -253,8 +258,15 @@ namespace Syncfusion.Maui.PdfViewer
                         pdfAnnotation.SetFontAppearance((float)freeText.FontSize, freeText.Color);
                         pdfAnnotation.SetBorderWidth(freeText.BorderWidth);
                         break;
-                    case HighlightAnnotation highlight:
-                        pdfAnnotation.SetTextBounds(highlight.TextBoundsCollection.Select(r => new RectangleF(r.X, r.Y, r.Width, r.Height)).ToList());
+                    case TextMarkupAnnotation:
+                        pdfAnnotation.SetTextBounds(AnnotationGeometry.TextBounds(annotation).Select(r => new RectangleF(r.X, r.Y, r.Width, r.Height)).ToList());
+                        break;
+                    case StickyNoteAnnotation note:
+                        pdfAnnotation.Text = note.Text;
+                        pdfAnnotation.SetIconName(note.Icon.ToString());
+                        break;
+                    case StampAnnotation stamp when !stamp.IsCustomStamp:
+                        pdfAnnotation.SetIconName(stamp.StampType.ToString());
                         break;
                 }
 

@@ -83,6 +83,10 @@ namespace Syncfusion.Maui.PdfViewer
                         element.Add(new XAttribute("width", Number(polygon.BorderWidth)),
                             new XElement(Xfdf + "vertices", string.Join(";", polygon.Points.Select(p => Point(p.X, p.Y)))));
                         break;
+                    case PolylineAnnotation polyline:
+                        element.Add(new XAttribute("width", Number(polyline.BorderWidth)),
+                            new XElement(Xfdf + "vertices", string.Join(";", polyline.Points.Select(p => Point(p.X, p.Y)))));
+                        break;
                     case ShapeAnnotation shape:
                         element.Add(new XAttribute("width", Number(shape.BorderWidth)));
                         break;
@@ -91,9 +95,15 @@ namespace Syncfusion.Maui.PdfViewer
                             new XElement(Xfdf + "contents", freeText.Text ?? string.Empty),
                             new XElement(Xfdf + "defaultappearance", "/Helv " + Number((float)freeText.FontSize) + " Tf"));
                         break;
-                    case HighlightAnnotation highlight:
-                        element.Add(new XAttribute("coords", string.Join(",", highlight.TextBoundsCollection.Select(r =>
+                    case TextMarkupAnnotation:
+                        element.Add(new XAttribute("coords", string.Join(",", AnnotationGeometry.TextBounds(annotation).Select(r =>
                             Point(r.Left, r.Top) + "," + Point(r.Right, r.Top) + "," + Point(r.Left, r.Bottom) + "," + Point(r.Right, r.Bottom)))));
+                        break;
+                    case StickyNoteAnnotation note:
+                        element.Add(new XAttribute("icon", note.Icon.ToString()), new XElement(Xfdf + "contents", note.Text ?? string.Empty));
+                        break;
+                    case StampAnnotation stamp when !stamp.IsCustomStamp:
+                        element.Add(new XAttribute("icon", stamp.StampType.ToString()));
                         break;
                 }
 

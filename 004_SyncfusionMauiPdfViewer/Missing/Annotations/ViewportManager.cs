@@ -14,8 +14,9 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>A point on a page, in the page's pixels at the zoom, as page points.</summary>
         internal Point GetScaledPoint(double x, double y)
         {
-            // A zoom of 0 is the unloaded state: no zoom applies.
-            double scale = AnnotationConstants.ZoomFactor * (this.m_zoomFactor == 0 ? 1 : this.m_zoomFactor);
+            // The annotations' renderer scales as the pages do; without one, a zoom of 0 is the
+            // unloaded state: no zoom applies.
+            double scale = AnnotationConstants.ZoomFactor * (this.Renderer?.ZoomLevel ?? (this.m_zoomFactor == 0 ? 1 : this.m_zoomFactor));
             return new Point(x / scale, y / scale);
         }
 

@@ -8,6 +8,26 @@ namespace Syncfusion.Maui.PdfViewer
 {
     internal partial class AnnotationsToolbarViewDesktop
     {
+        /// <summary>
+        /// Makes each item AddItems showed tappable: a tap runs the item named by the view's
+        /// automation id, the name the toolbar's tap handler goes by.
+        /// </summary>
+        internal void WireItems()
+        {
+            foreach (var view in this.Children.OfType<View>().Where(view => !string.IsNullOrEmpty(view.AutomationId)))
+            {
+                var tap = new TapGestureRecognizer();
+                tap.Tapped += (sender, e) => this.Tap(view.AutomationId);
+                view.GestureRecognizers.Add(tap);
+            }
+        }
+
+        /// <summary>The item of the name is tapped.</summary>
+        internal void Tap(string name)
+        {
+            this.AnnotationsToolbar_Tapped(this, new ToolbarTappedEventArgs(new SfToolbarItem { Name = name }));
+        }
+
         /// <summary>Identifies the signature saved on this device, which the dialog clears when it closes.</summary>
         internal static readonly BindableProperty DeviceSignProperty =
             BindableProperty.Create("DeviceSign", typeof(SignatureItem), typeof(AnnotationsToolbarViewDesktop), null);

@@ -25,7 +25,7 @@ namespace Syncfusion.Maui.PdfViewer
             pdfViewer.PropertyChanged += this.OnViewerPageChanged;
         }
 
-        /// <summary>Runs the item of the key: a page up or down, a zoom out or in, the search bar, the other page layout, the outline pane or the print.</summary>
+        /// <summary>Runs the item of the key: a page up or down, a zoom out or in, the annotation toolbar, the search bar, the other page layout, the outline pane or the print.</summary>
         private void RunItem(string key)
         {
             var pdfViewer = this.pdfViewer!;
@@ -42,6 +42,9 @@ namespace Syncfusion.Maui.PdfViewer
                     break;
                 case "Zoom_Out_Id":
                     pdfViewer.ZoomFactor -= 0.25;
+                    break;
+                case "Annotation_Id":
+                    pdfViewer.ShowAnnotationToolbar(!((View)pdfViewer.AnnotationToolbar).IsVisible);
                     break;
                 case "Search_Id":
                     pdfViewer.ToggleSearch();

@@ -28,10 +28,33 @@ namespace Syncfusion.Maui.PdfViewer
 
         internal AnnotationType CurrentAnnotationType { get; set; }
 
-        internal float CurrentStrokeThickness { get; set; } = 1;
+        private float currentStrokeThickness = 1;
+
+        private float currentOpacity = 1;
+
+        /// <summary>Raised with "Thickness" or "Opacity" when a tool sets that value.</summary>
+        internal event EventHandler<string>? ValueChanged;
+
+        internal float CurrentStrokeThickness
+        {
+            get => this.currentStrokeThickness;
+            set
+            {
+                this.currentStrokeThickness = value;
+                this.ValueChanged?.Invoke(this, "Thickness");
+            }
+        }
 
         /// <summary>The opacity, from 0 to 1.</summary>
-        internal float CurrentOpacity { get; set; } = 1;
+        internal float CurrentOpacity
+        {
+            get => this.currentOpacity;
+            set
+            {
+                this.currentOpacity = value;
+                this.ValueChanged?.Invoke(this, "Opacity");
+            }
+        }
 
         internal Color CurrentStrokeColor { get; set; } = Colors.Black;
 

@@ -69,15 +69,6 @@ namespace Syncfusion.Maui.PdfViewer
             this.DocumentSource = documentStream;
         }
 
-        /// <summary>Writes the document, with the values of its form fields, its annotations and its custom bookmarks, to the stream.</summary>
-        public void SaveDocument(Stream outputStream)
-        {
-            this.FocusFormField(null);
-            // The custom bookmarks are read on a task of their own; the outline is written from them.
-            this.DocumentManager!.AwaitAnnotationsLoadingTaskCompletion();
-            this.AnnotationsLoader.Save(outputStream);
-        }
-
         /// <summary>Writes the values of the form fields to the stream in the format.</summary>
         public void ExportFormData(Stream outputStream, DataFormat dataFormat)
         {
@@ -226,14 +217,11 @@ namespace Syncfusion.Maui.PdfViewer
         private void LoadFormWidgets()
         {
             this.formFieldValues = this.FormFields.ToDictionary(field => field, field => field.Value);
-            this.ChangeTracker.ClearStacks();
-            this.UpdateChangeCounts();
             this.AnnotationsLoader.FormFieldPropertyChanged -= this.OnFormFieldPropertyChanged;
             this.AnnotationsLoader.FormFieldPropertyChanged += this.OnFormFieldPropertyChanged;
             foreach (var page in this.DocumentManager!.Pages)
             {
                 var layer = page.Children.OfType<AnnotationContainerExt>().Single();
-                layer.AssignViewportManager(this.ScrollView.ViewportManager);
                 layer.Touched += (sender, e) => this.OnFormLayerTouched(layer, e);
                 layer.SizeChanged += (sender, e) => this.PlaceFormWidgets(layer);
             }

@@ -10,33 +10,15 @@ namespace Syncfusion.Maui.PdfViewer
         private Command? redoCommand;
 
         /// <summary>Gets the command that undoes the last change.</summary>
-        public ICommand UndoCommand => this.undoCommand ??= new Command(() =>
-        {
-            this.ChangeTracker.Undo();
-            this.UpdateChangeCounts();
-        });
+        public ICommand UndoCommand => this.undoCommand ??= new Command(this.Undo);
 
         /// <summary>Gets the command that redoes the last change undone.</summary>
-        public ICommand RedoCommand => this.redoCommand ??= new Command(() =>
-        {
-            this.ChangeTracker.Redo();
-            this.UpdateChangeCounts();
-        });
-
-        /// <summary>Keeps the changes that can be undone and redone.</summary>
-        internal ChangeTracker ChangeTracker { get; } = new ChangeTracker();
+        public ICommand RedoCommand => this.redoCommand ??= new Command(this.Redo);
 
         /// <summary>Records a change to be undone; the changes undone before it can no longer be redone.</summary>
         internal void RegisterChange(IChangeCommand command)
         {
             this.ChangeTracker.RegisterChange(command);
-            this.UpdateChangeCounts();
-        }
-
-        private void UpdateChangeCounts()
-        {
-            this.UndoCount = this.ChangeTracker.UndoStack.Count;
-            this.RedoCount = this.ChangeTracker.RedoStack.Count;
         }
     }
 }

@@ -21,19 +21,7 @@ public class AnnotationTests
             $"<< /Type /Page /Parent 2 0 R /MediaBox [0 0 612 792] /Resources << /Font << /F1 3 0 R >> >> /Contents 4 0 R /Annots [{string.Join(" ", annotations.Select((a, i) => $"{i + 6} 0 R"))}] >>",
         };
         objects.AddRange(annotations.Select(a => $"<< /Type /Annot {a} >>"));
-        var pdf = new System.Text.StringBuilder("%PDF-1.4\n");
-        var offsets = new List<int>();
-        for (int i = 0; i < objects.Count; i++)
-        {
-            offsets.Add(pdf.Length);
-            pdf.Append($"{i + 1} 0 obj\n{objects[i]}\nendobj\n");
-        }
-
-        int xref = pdf.Length;
-        pdf.Append($"xref\n0 {objects.Count + 1}\n0000000000 65535 f \n");
-        offsets.ForEach(offset => pdf.Append($"{offset:D10} 00000 n \n"));
-        pdf.Append($"trailer\n<< /Size {objects.Count + 1} /Root 1 0 R >>\nstartxref\n{xref}\n%%EOF\n");
-        return System.Text.Encoding.ASCII.GetBytes(pdf.ToString());
+        return RunningViewer.WritePdf(objects);
     }
 
     const string Square = "/Subtype /Square /Rect [100 592 200 692] /C [1 0 0] /IC [0 0 1] /CA 0.5 /BS << /W 3 >>";

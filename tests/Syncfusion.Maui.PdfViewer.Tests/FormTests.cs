@@ -34,20 +34,7 @@ public class FormTests
             $"<< /FT /Btn /T (Go) /Ff 65536 {widget} /Rect [300 640 360 660] >>",
             $"<< /FT /Sig /T (Sign) {widget} /Rect [300 400 500 460] >>",
         };
-        var pdf = new System.Text.StringBuilder("%PDF-1.4\n");
-        var offsets = new List<int>();
-        for (int index = 0; index < objects.Count; index++)
-        {
-            offsets.Add(pdf.Length);
-            pdf.Append($"{index + 1} 0 obj\n{objects[index]}\nendobj\n");
-        }
-
-        int xref = pdf.Length;
-        pdf.Append($"xref\n0 {objects.Count + 1}\n0000000000 65535 f \n");
-        foreach (var offset in offsets)
-            pdf.Append($"{offset:D10} 00000 n \n");
-        pdf.Append($"trailer\n<< /Size {objects.Count + 1} /Root 1 0 R >>\nstartxref\n{xref}\n%%EOF\n");
-        return System.Text.Encoding.ASCII.GetBytes(pdf.ToString());
+        return RunningViewer.WritePdf(objects);
     }
 
     /// <summary>Starts the app with the form loaded, once the page and its widgets are laid out.</summary>

@@ -133,6 +133,12 @@ sealed class RunningViewer : HostedProgram
         }
 
         objects[1] = $"<< /Type /Pages /Kids [{string.Join(" ", kids)}] /Count {pages.Length} >>";
+        return WritePdf(objects);
+    }
+
+    /// <summary>A PDF file of the objects, numbered from 1 in their order; the first is the catalog.</summary>
+    public static byte[] WritePdf(List<string> objects)
+    {
         var pdf = new System.Text.StringBuilder("%PDF-1.4\n");
         var offsets = new List<int>();
         for (int index = 0; index < objects.Count; index++)

@@ -184,6 +184,7 @@ namespace Syncfusion.Maui.PdfViewer
         private void UnloadDocument()
         {
             this.renderCancellation?.Cancel();
+            this.renderCancellation = null;
             if (this.DocumentManager != null)
             {
                 this.DocumentManager.annotationsLoader.Unload();

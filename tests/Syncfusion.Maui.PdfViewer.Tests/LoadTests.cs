@@ -12,14 +12,18 @@ public class LoadTests
     }
 
     [Fact]
-    public async Task Loading_another_document_from_a_stream_unloads_the_first()
+    public async Task Loading_another_document_from_a_stream_unloads_the_first_and_draws_the_pages_of_each()
     {
         using var app = await RunningViewer.StartAsync();
         await app.LoadAsync(RunningViewer.MakePdf((612, 792), (612, 792), (612, 792)));
+        await app.PageImageAsync(1);
         var loaded = await app.LoadAsync(new MemoryStream(RunningViewer.MakePdf((300, 300))));
         Assert.Equal(1, loaded.PageCount);
         Assert.Equal(1, await app.OnMainAsync(() => app.Viewer.DrawingCanvas.PageViews.Count()));
         Assert.Equal(1, await app.OnMainAsync(() => app.Viewer.PageNumber));
+        await app.PageImageAsync(1);
+        await app.LoadAsync(RunningViewer.MakePdf((612, 792), (792, 612)));
+        await app.PageImageAsync(1);
     }
 
     [Fact]

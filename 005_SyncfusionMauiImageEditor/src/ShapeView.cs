@@ -156,7 +156,7 @@ namespace Syncfusion.Maui.ImageEditor
         /// <summary>
         /// Gets a value indicating whether the shape is drawn with the pointer and not finished yet.
         /// </summary>
-        internal bool IsDrawing => this.isEditingEnabled && (this.IsPenShape || (this.IsPolyShape && !this.isEnded));
+        internal bool IsDrawing => this.isEditingEnabled && (this.IsPenShape || this.IsPolyShape) && !this.isEnded;
 
         private bool IsPenShape => this.shapeType is AnnotationShape.Pen or AnnotationShape.FreehandLine;
 
@@ -301,7 +301,7 @@ namespace Syncfusion.Maui.ImageEditor
                 {
                     this.DrawPolyShapeHandles(canvas);
                 }
-                else if (!this.IsPenShape)
+                else if (!this.IsDrawing)
                 {
                     this.DrawDragHandles(canvas, this.drawRect);
                 }
@@ -316,7 +316,7 @@ namespace Syncfusion.Maui.ImageEditor
         /// <param name="e">The pointer's event.</param>
         void ITouchListener.OnTouch(Syncfusion.Maui.Core.Internals.PointerEventArgs e)
         {
-            if (this.IsPenShape)
+            if (this.IsPenShape && !this.isEnded)
             {
                 this.UpdatePenPath(e.TouchPoint);
                 if (e.Action == PointerActions.Pressed)
@@ -329,6 +329,7 @@ namespace Syncfusion.Maui.ImageEditor
                 {
                     this.penPathList.Add(this.penPath);
                     this.penPath = null!;
+                    this.SetPenRect();
                     this.PushPropertyChange();
                 }
 
@@ -378,7 +379,13 @@ namespace Syncfusion.Maui.ImageEditor
                     {
                         this.isPressed = false;
                         this.selectedEdge = -1;
+                        Rect before = this.relativeRect;
                         this.SetRelativeRect(new RectF((float)this.drawRect.X, (float)this.drawRect.Y, (float)this.drawRect.Width, (float)this.drawRect.Height));
+                        for (int path = 0; path < this.penPathList.Count; path++)
+                        {
+                            this.penPathList[path] = ImageHelper.ToPath(this.penPathList[path].Points.Select(point => Fit(point, before, this.relativeRect)));
+                        }
+
                         this.PushPropertyChange();
                     }
 
@@ -601,11 +608,26 @@ namespace Syncfusion.Maui.ImageEditor
         /// <param name="canvas">The canvas to draw line</param>
         private void DrawPenPath(ICanvas canvas)
         {
-            Rect frame = this.annotationLayoutInfo.ImageFrame;
+            Rect frame = this.annotationLayoutInfo.ImageFrame, box = ImageHelper.ToView(this.relativeRect, frame);
             foreach (PathF path in this.penPath == null ? this.penPathList : this.penPathList.Append(this.penPath))
             {
-                canvas.DrawPath(ImageHelper.ToPath(path.Points.Select(point => ImageHelper.ToView(point, frame))));
+                canvas.DrawPath(ImageHelper.ToPath(path.Points.Select(point => Fit(ImageHelper.ToView(point, frame), box, this.drawRect))));
             }
+        }
+
+        /// <summary>
+        /// Where a point of the box from lies once the box is moved or resized to the box to.
+        /// </summary>
+        private static Point Fit(Point point, Rect from, Rect to) =>
+            new Point(to.X + (from.Width == 0 ? point.X - from.X : (point.X - from.X) * to.Width / from.Width), to.Y + (from.Height == 0 ? point.Y - from.Y : (point.Y - from.Y) * to.Height / from.Height));
+
+        /// <summary>
+        /// Sets the pen's rect to the box round its paths.
+        /// </summary>
+        private void SetPenRect()
+        {
+            List<PointF> points = this.penPathList.SelectMany(path => path.Points).ToList();
+            this.relativeRect = Rect.FromLTRB(points.Min(point => point.X), points.Min(point => point.Y), points.Max(point => point.X), points.Max(point => point.Y));
         }
 
         /// <summary>
@@ -709,6 +731,9 @@ namespace Syncfusion.Maui.ImageEditor
                 this.isEnded = true;
                 this.PushPropertyChange();
             }
+
+            // A pen draws until it is let go; selected again, it is moved and resized as a whole.
+            this.isEnded |= !isEnable && this.IsPenShape && this.penPathList.Count > 0;
 
             this.hoverPoint = null;
         }

@@ -159,6 +159,25 @@ public class AnnotationTests
         await app.OnMainAsync(() => app.Drag((160, 5), (215, 5)));
         using (var turned = await SavedAsync(app))
             Assert.True(!IsRed(turned.GetPixel(123, 23)) && IsRed(turned.GetPixel(160, 10)));
+
+        // A pen stroke, once let go, is tapped and moved as a whole, written out with the box round its path, and deleted.
+        var stream = new MemoryStream();
+        await app.OnMainAsync(() =>
+        {
+            app.Editor.AddShape(AnnotationShape.Pen, new ImageEditorShapeSettings { Id = "pen", Color = Colors.Red, StrokeThickness = 12, Opacity = 1 });
+            app.Drag((260, 140), (320, 160));
+            app.Editor.SelectAnnotation();
+            app.Drag((290, 150));
+            Assert.Equal("pen", app.Annotations.SelectedAnnotationID);
+            app.Drag((290, 150), (290, 100));
+            app.Editor.Serialize(stream);
+        });
+        using (var moved = await SavedAsync(app))
+            Assert.True(IsRed(moved.GetPixel(290, 100)) && !IsRed(moved.GetPixel(290, 150)));
+        var bounds = System.Xml.Linq.XDocument.Parse(System.Text.Encoding.UTF8.GetString(stream.ToArray())).Descendants().First(e => e.Name.LocalName == "AnnotationType" && e.Value == "Pen").Parent.Elements().First(e => e.Name.LocalName == "Bounds");
+        Assert.Equal("260 90 320 110", string.Join(" ", new[] { "Left", "Top", "Right", "Bottom" }.Select(side => Math.Round(double.Parse(bounds.Elements().First(e => e.Name.LocalName == side).Value)))));
+        await app.OnMainAsync(() => app.Editor.DeleteAnnotation());
+        Assert.DoesNotContain("pen", await app.OnMainAsync(() => app.Annotations.AnnotationCollection.Select(a => a.ID).ToList()));
     }
 
     [Fact]

@@ -18,7 +18,7 @@ namespace Syncfusion.Maui.ImageEditor
 
         void InvokeImageSaving(ImageSavingEventArgs eventArgs);
 
-        void InvokeToolbarItemSelected(string name);
+        void InvokeToolbarItemSelected(string name, ImageEditorToolbarItem? toolbarItem = null);
 
         void RaiseImageEditorPickingEvent(CancelEventArgs eventArgs);
 

@@ -111,12 +111,12 @@ namespace Syncfusion.Maui.ImageEditor
 
         void IImageEditor.RaiseImageEditorPickingEvent(CancelEventArgs eventArgs) => this.BrowseImage?.Invoke(this, eventArgs);
 
-        /// <summary>Raises ToolbarItemSelected for the item of the name; unless a handler cancels it, the item runs.</summary>
-        void IImageEditor.InvokeToolbarItemSelected(string name)
+        /// <summary>Raises ToolbarItemSelected for the item given, else the first of the name; unless a handler cancels it, the item runs.</summary>
+        void IImageEditor.InvokeToolbarItemSelected(string name, ImageEditorToolbarItem? toolbarItem)
         {
             IEnumerable<ImageEditorToolbarItem> Items(IEnumerable<ImageEditorToolbar>? toolbars) =>
                 toolbars?.SelectMany(toolbar => toolbar.GetToolbarItems()).SelectMany(item => Items(item.SubToolbars).Prepend(item)) ?? [];
-            ImageEditorToolbarItem? item = Items(this.Toolbars).Concat(this.ToolbarSettings.FooterToolbarItems).FirstOrDefault(toolbarItem => toolbarItem.Name == name);
+            ImageEditorToolbarItem? item = toolbarItem ?? Items(this.Toolbars).Concat(this.ToolbarSettings.FooterToolbarItems).FirstOrDefault(named => named.Name == name);
             ToolbarItemSelectedEventArgs args = new ToolbarItemSelectedEventArgs() { ToolbarItem = item! };
             this.ToolbarItemSelected?.Invoke(this, args);
             if (!args.Cancel && item != null)

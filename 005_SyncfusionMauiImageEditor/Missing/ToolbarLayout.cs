@@ -105,7 +105,7 @@ namespace Syncfusion.Maui.ImageEditor
             }
 
             item.ToolbarItem?.Select();
-            ((IImageEditor)this.imageEditor).InvokeToolbarItemSelected(item.Name!);
+            ((IImageEditor)this.imageEditor).InvokeToolbarItemSelected(item.Name!, item);
         }
     }
 

@@ -19,14 +19,15 @@ public class ToolbarTests
         return app;
     }
 
-    static ImageEditorToolbarItem Find(RunningEditor app, string name) =>
-        app.Editor.Toolbars.SelectMany(toolbar => toolbar.GetToolbarItems())
+    // The first item of the name, or the one in the sub toolbars of the parent item.
+    static ImageEditorToolbarItem Find(RunningEditor app, string name, string parent = null) =>
+        (parent != null ? Find(app, parent).SubToolbars.SelectMany(sub => sub.GetToolbarItems()) : app.Editor.Toolbars.SelectMany(toolbar => toolbar.GetToolbarItems())
             .SelectMany(item => (item.SubToolbars ?? []).SelectMany(sub => sub.GetToolbarItems()).Prepend(item))
-            .Concat(app.Editor.ToolbarSettings.FooterToolbarItems).First(item => item.Name == name);
+            .Concat(app.Editor.ToolbarSettings.FooterToolbarItems)).First(item => item.Name == name);
 
     // Taps the item's view, as the user chooses it.
-    static void Choose(RunningEditor app, string name) =>
-        Find(app, name).ToolbarItem!.GestureRecognizers.OfType<TapGestureRecognizer>().Single().Command.Execute(null);
+    static void Choose(RunningEditor app, string name, string parent = null) =>
+        Find(app, name, parent).ToolbarItem!.GestureRecognizers.OfType<TapGestureRecognizer>().Single().Command.Execute(null);
 
     [Fact]
     public async Task Choosing_an_item_raises_ToolbarItemSelected_and_runs_it_unless_cancelled()
@@ -36,7 +37,7 @@ public class ToolbarTests
         bool cancel = true;
         await app.OnMainAsync(() =>
         {
-            app.Editor.ToolbarItemSelected += (s, e) => { chosen.Add(e.ToolbarItem.Name!); e.Cancel = cancel; };
+            app.Editor.ToolbarItemSelected += (s, e) => { chosen.Add(e.ToolbarItem == Find(app, "Rectangle", "Shapes") ? "Shapes Rectangle" : e.ToolbarItem.Name!); e.Cancel = cancel; };
             Choose(app, "Rotate");
         });
         using (var unturned = RunningEditor.Decode(await app.SaveAsync()))
@@ -51,6 +52,8 @@ public class ToolbarTests
             Choose(app, "BlackAndWhite");
             Choose(app, "Shapes");
             Choose(app, "Circle");
+            Choose(app, "Rectangle", "Shapes");
+            Assert.Empty(app.Editor.Renderer.Layout.Children.OfType<CropLayer>());
             Choose(app, "Text");
         });
         using (var edited = RunningEditor.Decode(await app.SaveAsync()))
@@ -59,11 +62,18 @@ public class ToolbarTests
             var corner = edited.GetPixel(1, 38);
             Assert.True(corner.Red == corner.Blue && corner.Red < 120, $"grey from red: {corner}");
         }
-        Assert.Equal(["Rotate", "Rotate", "FlipVertical", "Effects", "BlackAndWhite", "Shapes", "Circle", "Text"], chosen);
-        Assert.Equal([AnnotationShape.Circle, AnnotationShape.Text], await app.OnMainAsync(() => app.Annotations.AnnotationCollection.Select(a => a.AnnotationType).ToList()));
+        Assert.Equal(["Rotate", "Rotate", "FlipVertical", "Effects", "BlackAndWhite", "Shapes", "Circle", "Shapes Rectangle", "Text"], chosen);
+        Assert.Equal([AnnotationShape.Circle, AnnotationShape.Rectangle, AnnotationShape.Text], await app.OnMainAsync(() => app.Annotations.AnnotationCollection.Select(a => a.AnnotationType).ToList()));
         Assert.True(await app.OnMainAsync(() => Find(app, "Undo").IsEnabled));
 
-        await app.OnMainAsync(() => { Choose(app, "Reset"); Choose(app, "Crop"); Choose(app, "Cancel"); });
+        await app.OnMainAsync(() =>
+        {
+            Choose(app, "Reset");
+            Choose(app, "Crop");
+            Choose(app, "Rectangle", "Crop");
+            Assert.Single(app.Editor.Renderer.Layout.Children.OfType<CropLayer>());
+            Choose(app, "Cancel");
+        });
         using var reset = RunningEditor.Decode(await app.SaveAsync());
         Assert.Equal((40, 20), (reset.Width, reset.Height));
     }

@@ -199,6 +199,8 @@ namespace Syncfusion.Maui.PdfViewer
             }
 
             this.DrawingCanvas.Children.Clear();
+            // The selection went with the pages: the picked tool's toolbar shows, if any.
+            this.ShowAnnotationKindToolbar(this.AnnotationToolbarHelper.AnnotationType);
             this.ScrollView.ViewportManager.Unload();
             this.ScrollView.ViewportManager.ZoomStorage.Clear();
             this.PdfRenderer = null;

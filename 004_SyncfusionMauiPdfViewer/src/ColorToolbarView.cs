@@ -98,6 +98,7 @@ namespace Syncfusion.Maui.PdfViewer
         {
             this.pdfViewer = pdfviewer;
             this.PropertyChanging += FixedToolbarView_PropertyChanging;
+            this.TrailingView.Tapped += Toolbar_Tapped;
 
         }
         #endregion
@@ -125,12 +126,22 @@ namespace Syncfusion.Maui.PdfViewer
 
         private void Toolbar_Tapped(object? sender, ToolbarTappedEventArgs e)
         {
-            
+            if (e.ToolbarItem is SfToolbarItem { ToolbarItemView: ToolbarColorIcon icon })
+                OnColorClicked(icon.Color);
         }
 
+        /// <summary>
+        /// The swatch's colour goes to the fill or the stroke, as the palette shown picks.
+        /// </summary>
         private void OnColorClicked(object? parameter)
         {
-          
+            if (parameter is Color color && pdfViewer is not null)
+            {
+                if (isFillColorToolbarVisible)
+                    SetFillColor(color, pdfViewer.AnnotationMode);
+                else
+                    SetStrokeColor(color, pdfViewer.AnnotationMode);
+            }
         }
 
         /// <summary>
@@ -148,9 +159,19 @@ namespace Syncfusion.Maui.PdfViewer
             }
         }
 
+        /// <summary>
+        /// Acts only when the mode is None. The free-text font colour goes to FreeText settings;
+        /// otherwise the palette and annotation stroke are set together.
+        /// </summary>
         private void SetStrokeColor(Color color, AnnotationMode annotationMode)
         {
-           
+            if (annotationMode == AnnotationMode.None && pdfViewer is not null)
+            {
+                if (isFreetextFontColorChanging)
+                    pdfViewer.AnnotationSettings.FreeText.Color = color;
+                else
+                    pdfViewer.ColorPaletteSettings.StrokeColor = pdfViewer.AnnotationSettings.StrokeColor = color;
+            }
         }
 
         #endregion

@@ -160,6 +160,8 @@ namespace Syncfusion.Maui.PdfViewer
         internal void SetSliderValues()
         {
             if (this.slider == null) return;
+            // Each showing subscribes the slider's handler once.
+            this.slider.ValueChangeEnd -= this.Slider_ValueChangeEnd;
             if (this.isThicknessToolbarVisible)
             {
                 this.slider.Minimum = this.minimumThickness;
@@ -172,10 +174,6 @@ namespace Syncfusion.Maui.PdfViewer
                 }
                 this.slider.Value = this.pdfViewer.SecondaryAnnotationSelector.CurrentStrokeThickness;
                 this.slider.ValueChangeEnd += Slider_ValueChangeEnd;
-                if (this.pdfViewer.AnnotationSelector.IsEraserSelected)
-                    this.slider.ValueChangeEnd += Slider_ValueChangeEnd;
-                else
-                    this.slider.ValueChangeEnd -= this.Slider_ValueChangeEnd;
                 this.slider.StepSize = 0.1f;
             }
             else if (this.isFillOpacityToolbarVisible || this.isStrokeOpacityToolbarVisible)

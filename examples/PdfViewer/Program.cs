@@ -37,6 +37,8 @@ public class ExampleApp : Application
 
     public ExampleApp()
     {
+        // The theme brush the viewer's colour palette rings the chosen swatch with.
+        Resources["PDFAnnotationSelectedColor"] = new SolidColorBrush(Colors.DodgerBlue);
         // Made once the app is current: the viewer reads the app's resources.
         PdfViewer = new CalvaRo();
         if (Files.Length > 0)

@@ -1,3 +1,4 @@
+using System.Reflection;
 using System.Xml.Linq;
 using Syncfusion.Maui.Core.Annotations;
 using Syncfusion.Maui.Core.Internals;
@@ -62,6 +63,29 @@ public class AnnotationTests
         listener.OnTouch(new PointerEventArgs(1, PointerActions.Pressed, Px(app, from.X, from.Y)));
         listener.OnTouch(new PointerEventArgs(1, PointerActions.Moved, Px(app, (from.X + to.X) / 2, (from.Y + to.Y) / 2)));
         listener.OnTouch(new PointerEventArgs(1, PointerActions.Released, Px(app, to.X, to.Y)));
+    }
+
+    /// <summary>Clicks the tool of the annotation kind's toolbar shown.</summary>
+    static void Tool(RunningViewer app, string descriptor) =>
+        ((Button)app.Viewer.toolbar.items.Single(item => item.ItemDescriptor == descriptor && item.IsVisible).View).SendClicked();
+
+    static string[] VisibleTools(RunningViewer app) => app.Viewer.toolbar.items.Where(item => item.IsVisible).Select(item => item.ItemDescriptor).ToArray();
+
+    /// <summary>Taps the swatch of the colour in the palette shown, as the swatch's tap gesture gets it.</summary>
+    static void TapSwatch(RunningViewer app, string hex)
+    {
+        var frame = app.Viewer.GetVisualTreeDescendants().OfType<ColorGrid>().Single(grid => grid.CircleFrame.BackgroundColor.ToHex() == hex).CircleFrame;
+        var sendTapped = typeof(TapGestureRecognizer).GetMethod("SendTapped", BindingFlags.Instance | BindingFlags.NonPublic)!;
+        sendTapped.Invoke(frame.GestureRecognizers.Single(), [frame, .. new object[sendTapped.GetParameters().Length - 1]]);
+    }
+
+    /// <summary>Opens the tool's slider and drags it to the value.</summary>
+    static void Slide(RunningViewer app, string descriptor, double value)
+    {
+        Tool(app, descriptor);
+        var slider = app.Viewer.GetVisualTreeDescendants().OfType<SfSlider>().Single();
+        slider.Value = value;
+        ((ISlider)slider).DragCompleted();
     }
 
     static RectF Round(RectF r) => new(MathF.Round(r.X, 2), MathF.Round(r.Y, 2), MathF.Round(r.Width, 2), MathF.Round(r.Height, 2));
@@ -175,7 +199,7 @@ public class AnnotationTests
     }
 
     [Fact]
-    public async Task The_toolbars_annotation_item_shows_the_annotation_toolbar_whose_tools_set_the_mode()
+    public async Task The_toolbars_annotation_item_shows_the_annotation_toolbar_whose_tools_set_the_mode_and_the_next_annotations_look()
     {
         using var app = await RunningViewer.StartAsync();
         await app.LoadAsync(MakeAnnotatedPdf());
@@ -191,13 +215,26 @@ public class AnnotationTests
         });
         Assert.IsType<SquareAnnotation>(Assert.Single(added));
 
+        // The rectangle's toolbar: its stroke palette and sliders are for the next rectangle.
+        await app.OnMainAsync(() =>
+        {
+            Assert.Equal(["StrokeColorTool", "FillColorTool", "ThicknessTool", "OpacityTool", "DeleteTool"], VisibleTools(app));
+            Tool(app, "StrokeColorTool");
+            TapSwatch(app, "#2196F3");
+            Slide(app, "ThicknessTool", 5);
+            Slide(app, "OpacityTool", 40);
+            Drag(app, new Point(100, 500), new Point(200, 600));
+        });
+        var next = Assert.IsType<SquareAnnotation>(added[1]);
+        Assert.Equal(("#2196F3", 5f, 0.4f), (next.Color?.ToHex(), next.BorderWidth, next.Opacity));
+
         // Hidden again, the toolbar ends the mode.
         app.Tap("Annotation_Id");
         Assert.Equal(AnnotationMode.None, await app.OnMainAsync(() => app.Viewer.AnnotationMode));
     }
 
     [Fact]
-    public async Task Tapping_selects_and_the_secondary_toolbars_move_resize_and_delete_change_the_annotation()
+    public async Task Tapping_selects_and_dragging_moves_and_resizes_the_annotation_unless_it_is_locked()
     {
         using var app = await RunningViewer.StartAsync();
         await app.LoadAsync(MakeAnnotatedPdf(Square));
@@ -212,24 +249,6 @@ public class AnnotationTests
         Assert.Equal(["selected"], events);
         Assert.Same(square, await app.OnMainAsync(() => app.Viewer.SelectedAnnotation));
 
-        await app.OnMainAsync(() =>
-        {
-            app.Viewer.AnnotationPropertyChanging += (s, e) => events.Add("changing " + e.PropertyName);
-            app.Viewer.AnnotationPropertyChanged += (s, e) => events.Add("changed " + e.PropertyName);
-            app.Viewer.ShowPalatte("BackgroundColor");
-            app.Viewer.AnnotationSettings.FillColor = Colors.Green;
-            app.Viewer.AnnotationSettings.StrokeColor = Colors.Black;
-            app.Viewer.ShowSlider("SOpacity");
-            var slider = app.Viewer.GetVisualTreeDescendants().OfType<SfSlider>().Single();
-            slider.Value = 40;
-            ((ISlider)slider).DragCompleted();
-            // The value the thickness tool sets.
-            app.Viewer.SecondaryAnnotationSelector.CurrentStrokeThickness = 6;
-        });
-        Assert.Equal((Colors.Green, Colors.Black, 0.4f, 6f), (square.FillColor, square.Color, square.Opacity, square.BorderWidth));
-        Assert.Contains("changing FillColor", events);
-        Assert.Contains("changed Color", events);
-
         // Dragged by its middle it moves; by its bottom-right corner it resizes.
         await app.OnMainAsync(() =>
         {
@@ -242,21 +261,9 @@ public class AnnotationTests
         await app.OnMainAsync(() =>
         {
             square.IsLocked = true;
-            app.Viewer.AnnotationSettings.FillColor = Colors.Pink;
-            app.Viewer.DeleteSelectedAnnotation();
             Drag(app, new Point(150, 150), new Point(160, 160));
         });
-        Assert.Equal((new RectF(120, 130, 120, 120), Colors.Green), (Round(square.Bounds), square.FillColor));
-        Assert.Single(await AnnotationsAsync(app));
-
-        await app.OnMainAsync(() =>
-        {
-            square.IsLocked = false;
-            Tap(app, 150, 150);
-            app.Viewer.DeleteSelectedAnnotation();
-        });
-        Assert.Empty(await AnnotationsAsync(app));
-        Assert.Empty(await app.OnMainAsync(() => Layer(app).Children.OfType<IAnnotationView>().ToList()));
+        Assert.Equal(new RectF(120, 130, 120, 120), Round(square.Bounds));
 
         // A tap away from an annotation deselects the one selected.
         await app.LoadAsync(MakeAnnotatedPdf(Square));
@@ -266,6 +273,74 @@ public class AnnotationTests
             Tap(app, 500, 700);
         });
         Assert.Equal("deselected", events[^1]);
+    }
+
+    [Fact]
+    public async Task Tapping_an_annotation_shows_its_kinds_toolbar_whose_tools_change_it_undoably_and_delete_it_unless_locked()
+    {
+        using var app = await RunningViewer.StartAsync();
+        await app.LoadAsync(MakeAnnotatedPdf(Square));
+        var square = (SquareAnnotation)(await AnnotationsAsync(app)).Single();
+        var events = new List<string>();
+        await app.OnMainAsync(() =>
+        {
+            app.Viewer.AnnotationPropertyChanging += (s, e) => events.Add("changing " + e.PropertyName);
+            app.Viewer.AnnotationPropertyChanged += (s, e) => events.Add("changed " + e.PropertyName);
+            Tap(app, 150, 150);
+            Assert.IsType<RectangleSecondaryAnnotationToolbarViewDesktop>(((VerticalStackLayout)((View)app.Viewer.AnnotationToolbar).Parent).Children.OfType<ContentView>().Single().Content);
+            Tool(app, "StrokeColorTool");
+            TapSwatch(app, "#2196F3");
+            Tool(app, "FillColorTool");
+            TapSwatch(app, "#4CAF50");
+            Slide(app, "ThicknessTool", 6);
+            Slide(app, "OpacityTool", 40);
+        });
+        Assert.Equal(("#2196F3", "#4CAF50", 6f, 0.4f), (square.Color?.ToHex(), square.FillColor?.ToHex(), square.BorderWidth, square.Opacity));
+        Assert.Contains("changing FillColor", events);
+        Assert.Contains("changed Color", events);
+
+        await app.OnMainAsync(() =>
+        {
+            for (int i = 0; i < 4; i++)
+                app.Viewer.UndoCommand.Execute(null);
+        });
+        Assert.Equal((Colors.Red, Colors.Blue, 3f, 0.5f), (square.Color, square.FillColor, square.BorderWidth, square.Opacity));
+
+        await app.OnMainAsync(() =>
+        {
+            square.IsLocked = true;
+            Tool(app, "DeleteTool");
+        });
+        Assert.Single(await AnnotationsAsync(app));
+        await app.OnMainAsync(() =>
+        {
+            square.IsLocked = false;
+            Tool(app, "DeleteTool");
+        });
+        Assert.Empty(await AnnotationsAsync(app));
+        Assert.Empty(await app.OnMainAsync(() => Layer(app).Children.OfType<IAnnotationView>().ToList()));
+    }
+
+    [Fact]
+    public async Task A_document_saved_and_reopened_keeps_the_colour_the_palette_gave_and_lacks_the_annotation_deleted()
+    {
+        using var app = await RunningViewer.StartAsync();
+        await app.LoadAsync(MakeAnnotatedPdf(AllKinds[0], AllKinds[1]));
+        await app.OnMainAsync(() =>
+        {
+            Tap(app, 150, 150);
+            Tool(app, "StrokeColorTool");
+            TapSwatch(app, "#2196F3");
+            // The ink's toolbar lists its own tools.
+            Tap(app, 350, 150);
+            Assert.Equal(["FillColorTool", "OpacityTool", "DeleteTool"], VisibleTools(app));
+            Tool(app, "DeleteTool");
+        });
+        await app.LoadAsync(await SaveAsync(app));
+        var reopened = Assert.IsType<SquareAnnotation>(Assert.Single(await AnnotationsAsync(app)));
+        // The file holds the colour as fractions, to the precision of its numbers.
+        var blue = Color.FromArgb("#2196F3");
+        Assert.InRange(Math.Abs(reopened.Color!.Red - blue.Red) + Math.Abs(reopened.Color.Green - blue.Green) + Math.Abs(reopened.Color.Blue - blue.Blue), 0, 0.01);
     }
 
     [Fact]

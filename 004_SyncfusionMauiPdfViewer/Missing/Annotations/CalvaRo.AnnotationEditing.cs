@@ -122,7 +122,7 @@ namespace Syncfusion.Maui.PdfViewer
             this.AnnotationsLoader.RenderFormFields(pageView);
         }
 
-        /// <summary>Follows the document's annotations, the mode and the values the secondary toolbars pick, once for the viewer.</summary>
+        /// <summary>Follows the document's annotations, the selection, the mode and the values the secondary toolbars pick, once for the viewer.</summary>
         private void HookAnnotationEvents()
         {
             if (this.areAnnotationEventsHooked)
@@ -135,6 +135,9 @@ namespace Syncfusion.Maui.PdfViewer
             this.AnnotationsLoader.AnnotationAdded += (sender, e) => this.ChangeTracker.RegisterChange(new AnnotationAddRemoveCommand(e.Annotation, this.RemoveAnnotation, this.RestoreAnnotation));
             this.TextInfoManager.TextMarkupRequested += (sender, e) => this.AddTextMarkup(e.TextMarkupAnnotationType, e.PageNumber, e.TextBoundsInPixels);
             this.SecondaryAnnotationSelector.ValueChanged += (sender, name) => this.EditSelectedAnnotation(name);
+            // A selected annotation shows its kind's toolbar; deselected, the picked tool's toolbar shows again.
+            this.AnnotationsLoader.AnnotationSelected += (sender, e) => this.ShowAnnotationKindToolbar(GetAnnotationType(e.Annotation));
+            this.AnnotationsLoader.AnnotationDeselected += (sender, e) => this.ShowAnnotationKindToolbar(this.AnnotationToolbarHelper.AnnotationType);
             this.PropertyChanged += (sender, e) =>
             {
                 if (e.PropertyName == nameof(this.AnnotationMode))
@@ -419,16 +422,31 @@ namespace Syncfusion.Maui.PdfViewer
 
         /// <summary>
         /// A value the secondary toolbars picked ("StrokeColor", "FillColor", "Thickness" or "Opacity")
-        /// changes the selected annotation, unless it is locked. The change can be undone.
+        /// changes the selected annotation, unless it is locked. The change can be undone. With none
+        /// selected, the thickness and opacity are those the annotations drawn next take.
         /// </summary>
         internal void EditSelectedAnnotation(string valueName)
         {
-            if (this.SelectedAnnotation is not Annotation annotation || annotation.IsLocked)
+            var selector = this.SecondaryAnnotationSelector;
+            if (this.SelectedAnnotation is not Annotation annotation)
+            {
+                if (valueName == "Thickness")
+                {
+                    this.AnnotationSettings.StrokeThickness = selector.CurrentStrokeThickness;
+                }
+                else if (valueName == "Opacity")
+                {
+                    this.AnnotationSettings.Opacity = selector.CurrentOpacity * 100;
+                }
+
+                return;
+            }
+
+            if (annotation.IsLocked)
             {
                 return;
             }
 
-            var selector = this.SecondaryAnnotationSelector;
             if (valueName == "Thickness")
             {
                 float oldThickness = AnnotationGeometry.GetThickness(annotation), newThickness = selector.CurrentStrokeThickness;

@@ -25,9 +25,6 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>The form fields, while a signature field waits for a signature; null otherwise.</summary>
         internal FormFieldsModule? formFieldsModule;
 
-        /// <summary>The annotation selected on the pages, which the delete tool removes.</summary>
-        internal Annotation? SelectedAnnotation { get; set; }
-
         /// <summary>True while the signature drawn is to be set as a form field's value.</summary>
         internal bool isSetValue;
 
@@ -47,34 +44,28 @@ namespace Syncfusion.Maui.PdfViewer
             (this.annotationToolbarView.Parent as Layout)?.Remove(this.annotationToolbarView);
         }
 
-        /// <summary>Gives the annotations drawn from now on the colour, e.g. "#FFE3504F".</summary>
+        /// <summary>
+        /// Gives the colour, e.g. "#FFE3504F", to what the palette shown picks, the fill or the
+        /// stroke: of the annotations the tool draws from now on, and of the selected annotation.
+        /// </summary>
         internal void ApplyColor(string color)
         {
             var annotationColor = Color.FromArgb(color);
             var settings = this.pdfViewer.AnnotationSettings;
-            AnnotationAppearanceSettings? appearance = this.pdfViewer.AnnotationMode switch
+            if (this.pdfViewer.ViewModel.IsFillColorToolbarVisible)
             {
-                AnnotationMode.Square => settings.Square,
-                AnnotationMode.Circle => settings.Circle,
-                AnnotationMode.Line => settings.Line,
-                AnnotationMode.Arrow => settings.Arrow,
-                AnnotationMode.Polyline => settings.Polyline,
-                AnnotationMode.Polygon => settings.Polygon,
-                AnnotationMode.Ink => settings.Ink,
-                AnnotationMode.Highlight => settings.Highlight,
-                AnnotationMode.Underline => settings.Underline,
-                AnnotationMode.StrikeOut => settings.StrikeOut,
-                AnnotationMode.Squiggly => settings.Squiggly,
-                AnnotationMode.FreeText => settings.FreeText,
-                AnnotationMode.StickyNote => settings.StickyNote,
-                _ => null,
-            };
-            if (appearance != null)
-            {
-                appearance.Color = annotationColor;
-            }
+                if (settings.AppearanceSettings is ShapeAnnotationSettings shape)
+                {
+                    shape.FillColor = annotationColor;
+                }
 
-            settings.StrokeColor = annotationColor;
+                settings.FillColor = annotationColor;
+            }
+            else
+            {
+                settings.AppearanceSettings.Color = annotationColor;
+                settings.StrokeColor = annotationColor;
+            }
         }
 
         /// <summary>Adds the drawn strokes to the current page as an ink annotation.</summary>

@@ -113,12 +113,13 @@ namespace Syncfusion.Maui.PdfViewer
             }
         }
 
-        /// <summary>Picks the tool and turns annotation mode on with it.</summary>
+        /// <summary>Picks the tool, turns annotation mode on with it and shows the tool's toolbar.</summary>
         private void EnableAnnotationMode(AnnotationType annotationType, bool isSignature = false)
         {
             this.isSignature = isSignature;
             this.toolbarHelper.AnnotationType = annotationType;
             this.SwitchAnnotationMode(true);
+            this.pdfViewer.ShowAnnotationKindToolbar(annotationType);
         }
 
         /// <summary>Turns the viewer's mode to the picked tool, or off with the tool cleared.</summary>
@@ -132,15 +133,10 @@ namespace Syncfusion.Maui.PdfViewer
             this.pdfViewer.SetAnnotationMode(this.toolbarHelper.AnnotationType);
         }
 
-        /// <summary>Removes the selected annotation from the document.</summary>
+        /// <summary>Removes the selected annotation from the document, unless it is locked.</summary>
         private void DeleteAnnotation()
         {
-            var annotation = this.pdfViewer.annotationModule?.SelectedAnnotation;
-            if (annotation != null)
-            {
-                this.pdfViewer.RemoveAnnotation(annotation);
-                this.pdfViewer.annotationModule!.SelectedAnnotation = null;
-            }
+            this.pdfViewer.DeleteSelectedAnnotation();
         }
 
         /// <summary>Shows an entry for a typed signature; saving needs some text.</summary>

@@ -44,7 +44,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>The text selection, while the viewer selects text; null otherwise.</summary>
         internal TextSelectionModule? textSelectionModule;
 
-        /// <summary>The annotation tools of the desktop toolbar, while annotations are on; null otherwise.</summary>
+        /// <summary>The annotation tools of the desktop toolbar, made with the annotation toolbar.</summary>
         internal AnnotationModule? annotationModule;
 
         internal bool isAnnotationMoreOptionEnabled;
@@ -272,12 +272,25 @@ namespace Syncfusion.Maui.PdfViewer
             this.dialogService.ShowAnnotationPropertiesView(this.annotationSelectorView ??= new ShapeAnnotationsToolbarView(this));
         }
 
-        /// <summary>Shows the colour palette: "BackgroundColor" picks the fill, anything else the stroke.</summary>
+        /// <summary>
+        /// Shows the colour palette, a swatch of each of the palette's colours: "BackgroundColor"
+        /// picks the fill, anything else the stroke.
+        /// </summary>
         internal void ShowPalatte(string colorType)
         {
             this.ViewModel.IsFillColorToolbarVisible = colorType == "BackgroundColor";
             this.ViewModel.IsStrokeColorToolbarVisible = !this.ViewModel.IsFillColorToolbarVisible;
-            this.colorToolbarView ??= new ColorToolbarView(this);
+            if (this.colorToolbarView == null)
+            {
+                this.colorToolbarView = new ColorToolbarView(this);
+                foreach (var color in ColorPalette.PaletteColors.Select(Color.FromArgb))
+                {
+                    var swatch = new ColorGrid(this);
+                    swatch.CircleFrame.BackgroundColor = swatch.CircleFrame.Content.BackgroundColor = color;
+                    this.colorToolbarView.AddItemInToolbar(new ToolbarItem(new ToolbarColorIcon(color) { Color = color, Content = swatch }, color.ToHex()).AsStripItem(), -1);
+                }
+            }
+
             this.colorToolbarView.IsFillColorToolbarVisible = this.ViewModel.IsFillColorToolbarVisible;
             this.colorToolbarView.IsStrokeColorToolbarVisible = this.ViewModel.IsStrokeColorToolbarVisible;
             this.dialogService.ShowAnnotationPropertiesView(this.colorToolbarView);

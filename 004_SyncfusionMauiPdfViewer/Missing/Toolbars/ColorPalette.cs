@@ -11,7 +11,7 @@ namespace Syncfusion.Maui.PdfViewer
     internal partial class ColorPalette
     {
         /// <summary>The colours of the palette's middle row; the other rows are their dark and light shades.</summary>
-        private static readonly string[] PaletteColors = { "#E3504F", "#F7A43B", "#F7D743", "#4CAF50", "#2196F3", "#673AB7", "#9E9E9E" };
+        internal static readonly string[] PaletteColors = { "#E3504F", "#F7A43B", "#F7D743", "#4CAF50", "#2196F3", "#673AB7", "#9E9E9E" };
 
         private readonly ColorSwatchGrid colorGrid1 = new ColorSwatchGrid();
 

@@ -25,9 +25,10 @@ namespace MenuMakerDesktop.Common
         static void OnIsVisibleChanged(BindableObject bindable, object oldvalue, object newvalue)
         {
             BindableToolbarItem item = bindable as BindableToolbarItem;
-            // Only works when the item's grandparent is a ContentPage; otherwise the change is
+            // Only works when the item's parent or grandparent is a ContentPage; otherwise the change is
             // ignored.
-            if (item is null || item.Parent is null || item.Parent.Parent is null || item.Parent.Parent is not ContentPage contentPage)
+            ContentPage contentPage = item?.Parent as ContentPage ?? item?.Parent?.Parent as ContentPage;
+            if (contentPage is null)
                 return;
             IList<ToolbarItem> toolbarItems = contentPage.ToolbarItems;
             // Contains checks prevent adding a duplicate or removing an absent item; the change

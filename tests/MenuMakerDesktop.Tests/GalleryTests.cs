@@ -184,6 +184,12 @@ public class GalleryTests
 
         await app.OnMainAsync(() => { vm.Menus[0].Title = "Dinner"; vm.SaveCommand.Execute(null); });
         Assert.Equal("Dinner", JsonFile.Read<List<Menu>>(Path.Combine(app.AppFolder, "menus.json")).Single().Title);
+
+        // A menu made after the edit is a new one, not the menu edited last.
+        await app.OnMainAsync(() => vm.AddCommand.Execute(null));
+        await app.OnMainAsync(() => vm.ChooseTemplateCommand.Execute(vm.Templates.First(t => t.Name == "Seafood")));
+        await app.WaitForAsync(() => vm.Menus.Count == 2);
+        Assert.Equal(2, JsonFile.Read<List<Menu>>(Path.Combine(app.AppFolder, "menus.json")).Count);
     }
 
     [Fact]

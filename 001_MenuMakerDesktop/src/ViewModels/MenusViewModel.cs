@@ -406,6 +406,7 @@ public partial class MenusViewModel : BaseViewModel
                 }
             }
             CurrentState = MenuState.PaperItem;
+            LastSelectedMenuId = null;
             // Replaces the collection with a new one loaded for this filter, so the paper list
             // rebinds to the new instance.
             PaperItems = DataServiceProvider.FileOperationService.LoadPaperItems(Path.Combine(FileMgmtService.LocalDirectory, "Images", "Paper.json"), filter);
@@ -414,6 +415,7 @@ public partial class MenusViewModel : BaseViewModel
         AddCommand = new Command(() =>
         {
             CurrentState = MenuState.Templates;
+            LastSelectedMenuId = null;
             // Clearing the cache makes addTemplates reload Templates.json every time Add is
             // pressed.
             AllTemplates = null;

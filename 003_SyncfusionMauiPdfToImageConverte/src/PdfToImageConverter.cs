@@ -86,7 +86,11 @@ namespace Syncfusion.Maui.PdfToImageConverter
             // Unlock is attempted only when a password was given and the document is encrypted.
             if (m_password != null && m_document.IsEncrypted)
             {
-                m_document.Unlock(m_password);
+                if (!m_document.Unlock(m_password))
+                {
+                    m_pageCount = 0;
+                    throw new ArgumentException("The password could not unlock the document.", "password");
+                }
             }
             if (m_document != null)
             {

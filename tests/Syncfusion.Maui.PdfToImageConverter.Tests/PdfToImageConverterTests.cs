@@ -54,6 +54,9 @@ public class PdfToImageConverterTests
 
         Assert.Equal(0, locked.PageCount);
         Assert.Equal(2, converter.PageCount);
+        // A wrong password is refused, and no pages of the earlier document are left to convert.
+        Assert.Throws<ArgumentException>(() => converter.Load(MakePdf("secret", (100, 50)), "wrong"));
+        Assert.Equal(0, converter.PageCount);
     }
 
     [Fact]

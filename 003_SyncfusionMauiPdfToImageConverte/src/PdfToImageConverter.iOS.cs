@@ -284,9 +284,10 @@ namespace Syncfusion.Maui.PdfToImageConverter
                         imageContext.ScaleCTM(1.0f, -1.0f);
                         imageContext.InterpolationQuality = CGInterpolationQuality.High;
 
-                        // Maps the crop box onto the target rectangle with no added rotation and
-                        // without keeping the aspect ratio.
-                        imageContext.ConcatCTM(pageObject.GetDrawingTransform(CGPDFBox.Crop, rect, 0, false));
+                        // Scales by scaleFactor, then maps the crop box onto a page-sized rectangle
+                        // with no added rotation and without keeping the aspect ratio.
+                        imageContext.ScaleCTM(scaleFactor, scaleFactor);
+                        imageContext.ConcatCTM(pageObject.GetDrawingTransform(CGPDFBox.Crop, new CGRect(0, 0, pageWidth, pageheight), 0, false));
 
                         imageContext.DrawPDFPage(pageObject);
 

@@ -116,11 +116,15 @@ namespace CoreGraphics
             return new CGRect(0, 0, page.GetPageWidth(), page.GetPageHeight());
         }
 
-        // Maps the box onto rect, stretched to fill it; the caller passes rotate 0 and keepAspect false.
+        // Maps the box into rect as CoreGraphics does: scaled down to fit, never up, and centred;
+        // the caller passes rotate 0.
         public CGAffineTransform GetDrawingTransform(CGPDFBox box, CGRect rect, int rotate, bool keepAspect)
         {
             CGRect from = GetBoxRect(box);
-            return new CGAffineTransform(SKMatrix.CreateScaleTranslation((float)(rect.Width / from.Width), (float)(rect.Height / from.Height), (float)rect.X, (float)rect.Y));
+            float sx = Math.Min(1f, (float)(rect.Width / from.Width)), sy = Math.Min(1f, (float)(rect.Height / from.Height));
+            if (keepAspect) sx = sy = Math.Min(sx, sy);
+            float tx = (float)(rect.X + ((rect.Width - (from.Width * sx)) / 2)), ty = (float)(rect.Y + ((rect.Height - (from.Height * sy)) / 2));
+            return new CGAffineTransform(SKMatrix.CreateScaleTranslation(sx, sy, tx, ty));
         }
 
         // The page rendered top down at scale pixels a point, over a transparent background.

@@ -403,7 +403,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         /// <summary>
         /// Builds one 24x24 ContentView per icon entry, in dictionary order. A view reaches the
-        /// toolbar only through a button setter in the switch below.
+        /// toolbar through a button setter, or (close, more, undo, redo) through Add, in the switch below.
         /// </summary>
         internal void AddItems(Dictionary<string, string> ToolbarIconsItems, bool isLeadingItems, bool isTrailing)
         {
@@ -595,6 +595,12 @@ namespace Syncfusion.Maui.PdfViewer
                         break;
                     case "CloseIcon":
                         view.AutomationId = closeText;
+                        this.Add(view);
+                        break;
+                    case "MoreIcon":
+                    case "UndoIcon":
+                    case "RedoIcon":
+                        this.Add(view);
                         break;
                 }
             }
@@ -960,7 +966,7 @@ namespace Syncfusion.Maui.PdfViewer
 
                             if (customStamp.TextSignature != null)
                             {
-                                pdfViewer.annotationModule.AddTextAnnotation("");
+                                pdfViewer.annotationModule.AddTextAnnotation(customStamp.TextSignature);
                             }
 
                             isSignature = false;

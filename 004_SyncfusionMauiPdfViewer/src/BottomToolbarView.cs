@@ -203,6 +203,8 @@ namespace Syncfusion.Maui.PdfViewer
                 streamFromScreenshot.Position = 0;
             }
 
+            byte[] screenshotBytes = streamFromScreenshot is MemoryStream memoryStream ? memoryStream.ToArray() : Array.Empty<byte>();
+
             // The event's StampType selects the collection. The new item is appended and becomes
             // the selected one.
             if (pdfViewer != null && pdfViewer.StampSettings != null) 
@@ -213,7 +215,7 @@ namespace Syncfusion.Maui.PdfViewer
                 
                     StampStandardItem stampStandardItem = new StampStandardItem(settings);
                     stampStandardItem.Type = e.CustomStampType;
-                    stampStandardItem.ThumbnailImage = ImageSource.FromStream(() => streamFromScreenshot);
+                    stampStandardItem.ThumbnailImage = ImageSource.FromStream(() => new MemoryStream(screenshotBytes));
 
                     settings.StampStandardItemsSource.Add(stampStandardItem);
                     settings.SelectedStampStandardItem = stampStandardItem;
@@ -224,7 +226,7 @@ namespace Syncfusion.Maui.PdfViewer
 
                     StampCustomItem stampCustomItem = new StampCustomItem(settings);
                     stampCustomItem.Type = e.CustomStampType;
-                    stampCustomItem.ThumbnailImage = ImageSource.FromStream(() => streamFromScreenshot);
+                    stampCustomItem.ThumbnailImage = ImageSource.FromStream(() => new MemoryStream(screenshotBytes));
 
                     settings.StampCustomItemsSource.Add(stampCustomItem);
                     settings.SelectedStampCustomItem = stampCustomItem;

@@ -83,6 +83,10 @@ namespace Syncfusion.Maui.PdfViewer
         internal override void Reset()
         {
             UpdateImportedValue();
+            if (this.LoadedField is PdfLoadedComboBoxField loadedField && (loadedField.SelectedIndex < 0 || loadedField.SelectedIndex >= loadedField.Items.Count))
+            {
+                this.SelectedItem = null;
+            }
             // Only the first widget is considered, and only if it is a choice widget.
             ChoiceFormWidget? widget = this.FormWidgets.FirstOrDefault() as ChoiceFormWidget;
             if (widget != null)

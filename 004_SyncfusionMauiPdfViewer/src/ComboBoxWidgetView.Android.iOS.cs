@@ -164,10 +164,12 @@ namespace Syncfusion.Maui.PdfViewer
                     else
                         canvas.FillColor = comboBoxField.BorderColor;
                 }
-                // The arrow sits 8.524 in from the right edge. This Translate also applies to the
-                // label drawn below until ResetState.
+                // The arrow sits 8.524 in from the right edge. This Translate applies only to the
+                // arrow and is restored before the label is drawn.
+                canvas.SaveState();
                 canvas.Translate((float)(dirtyRect.X + dirtyRect.Width - 8.524f), (float)triangle_y);
                 canvas.FillPath(trianglePath!);
+                canvas.RestoreState();
             }
             if(comboBoxField.IsSelected || !comboBoxField.IsSelected)
             {
@@ -245,7 +247,7 @@ namespace Syncfusion.Maui.PdfViewer
                     Initialize();
                 }
             }
-            // This undoes the Translate and fill settings, so later drawing starts from the
+            // This undoes the fill settings, so later drawing starts from the
             // default state.
             canvas.ResetState();
         }

@@ -266,9 +266,9 @@ namespace Syncfusion.Maui.PdfViewer
             };
 
             _contentGrid.Add(this._customStampDialogLayout, 0, 0);
-            _contentGrid.Add(_backButton, 4, 1);
-            _contentGrid.Add(_applyButton, 1, 1);
             _contentGrid.Add(_dialogBottomBorder, 0, 1);
+            _contentGrid.Add(_backButton, 4, 1);
+            _contentGrid.Add(_applyButton, 5, 1);
             Grid.SetColumnSpan(this._customStampDialogLayout, 7);
             Grid.SetColumnSpan(_dialogBottomBorder, 7);
             _contentGrid.SetDynamicResource(Grid.BackgroundColorProperty!, nameof(PdfViewerThemeKeys.CustomStampDialogBackgroundColor));

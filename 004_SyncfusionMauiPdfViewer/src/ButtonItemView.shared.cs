@@ -18,8 +18,8 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         internal void Dispose()
         {          
-            // This only forwards to FormWidgetView.Dispose, which suppresses finalization and
-            // nothing more.
+            // This only forwards to FormWidgetView.Dispose, which detaches the field handler and
+            // suppresses finalization.
             base.Dispose();
         }
 

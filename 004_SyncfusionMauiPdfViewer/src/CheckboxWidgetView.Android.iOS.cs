@@ -244,8 +244,9 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         internal void Dispose()
         {            
-            // This suppresses finalization only.
-            GC.SuppressFinalize(this);
+            // This forwards to FormWidgetView.Dispose, which detaches the field handler and
+            // suppresses finalization.
+            base.Dispose();
         }
 
 

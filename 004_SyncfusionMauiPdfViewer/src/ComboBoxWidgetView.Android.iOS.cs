@@ -285,6 +285,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         internal void Dispose()
         {
+            base.Dispose();
         }
 
         #endregion

@@ -104,7 +104,8 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         internal void Dispose()
         {         
-            // This suppresses finalization only.
+            // This detaches the field handler and suppresses finalization.
+            this.Widget.Field.PropertyChanged -= Field_PropertyChanged;
             GC.SuppressFinalize(this);
         }
 

@@ -300,6 +300,8 @@ namespace Syncfusion.Maui.PdfViewer
                 float pageHeightDiff = newBounds.Height - this.InitialBounds.Height;
                 float pageWidthDiff = newBounds.Width - this.InitialBounds.Width;
 
+				RectF oldBounds = this.bounds;
+
 				// This is written to the field, so the property setter's UpdateOffset and Bounds
 				// notification do not run.
 				this.bounds = newBounds;
@@ -307,7 +309,7 @@ namespace Syncfusion.Maui.PdfViewer
                 // Floor makes a growth of under one unit count as no change, while any shrink
                 // counts. Example: a width difference of 0.4 floors to 0, but one of -0.4 floors
                 // to -1.
-                if (Math.Floor(pageWidthDiff) != 0 || Math.Floor(pageHeightDiff) != 0 || (Math.Floor(this.Bounds.X) != Math.Floor(newBounds.X) || Math.Floor(this.Bounds.Y) != Math.Floor(newBounds.Y)))
+                if (Math.Floor(pageWidthDiff) != 0 || Math.Floor(pageHeightDiff) != 0 || (Math.Floor(oldBounds.X) != Math.Floor(newBounds.X) || Math.Floor(oldBounds.Y) != Math.Floor(newBounds.Y)))
                 {
                     List<List<float>> collection = new List<List<float>>();
 
@@ -331,9 +333,9 @@ namespace Syncfusion.Maui.PdfViewer
                                         // 150 give 150 + 50 * 20 / 200 = 155.
                                         actualPoint = actualPoint + ((actualPoint - newBounds.X) * pageWidthDiff) / newBounds.Width;
                                     }
-                                    else if (Math.Floor(this.Bounds.X) != Math.Floor(newBounds.X))
+                                    else if (Math.Floor(oldBounds.X) != Math.Floor(newBounds.X))
                                     {
-                                        actualPoint = actualPoint + this.Bounds.X - newBounds.X;
+                                        actualPoint = actualPoint + newBounds.X - oldBounds.X;
                                     }
 
                                     values.Add(actualPoint);
@@ -347,9 +349,9 @@ namespace Syncfusion.Maui.PdfViewer
                                         // the height difference.
                                         actualPoint = actualPoint + ((actualPoint - newBounds.Y) * pageHeightDiff) / newBounds.Height;
                                     }
-                                    else if (Math.Floor(this.Bounds.Y) != Math.Floor(newBounds.Y))
+                                    else if (Math.Floor(oldBounds.Y) != Math.Floor(newBounds.Y))
                                     {
-                                        actualPoint = actualPoint + this.Bounds.Y - newBounds.Y;
+                                        actualPoint = actualPoint + newBounds.Y - oldBounds.Y;
                                     }
 
                                     values.Add(actualPoint);
@@ -382,9 +384,9 @@ namespace Syncfusion.Maui.PdfViewer
         /// <param name="thickness">The thickness value.</param>
         internal void SetThickness(float thickness)
         {
-            // The || binds last: the && group is one alternative, and InitialBounds.X != -1 is the
-            // other, which alone lets the shift run.
-            if ((this.pointsCollection != null && !this.isBoundsChanging && this.borderWidth != thickness && this.Bounds.X != -1) || this.InitialBounds.X != -1)
+            // The shift needs points, no bounds change in progress, a new thickness, and either
+            // Bounds.X or InitialBounds.X other than -1.
+            if (this.pointsCollection != null && !this.isBoundsChanging && this.borderWidth != thickness && (this.Bounds.X != -1 || this.InitialBounds.X != -1))
             {
                 // This uses the same shift rule as UpdateBoundsWithThickness: the full difference,
                 // or half of it for a signature.
@@ -478,11 +480,11 @@ namespace Syncfusion.Maui.PdfViewer
 						{
 							// PDF y grows upward, so the distance from the top edge is taken
 							// before scaling. Example: page height 792, y 692 and zoom 1.5 give 0
-							// - (int)150 = -150.
+							// + (int)150 = 150.
 							var pointValue = pageHeight - inkPointsValues[i];
 							multiplier = pageHeightDiff * Renderer.ZoomLevel;
 							var point = 0;
-							values.Add(point - (int)(pointValue * Renderer.ZoomLevel));
+							values.Add(point + (int)(pointValue * Renderer.ZoomLevel));
 						}
 					}
 				}

@@ -42,7 +42,7 @@ namespace Syncfusion.Maui.PdfViewer
         {
             // This finds the first multi-select list box being edited; it is null when there is
             // none or the field list is empty.
-            FormField? textBox = (m_pdfViewer!.m_docLayout!.FormFields != null &&
+            FormField? textBox = (m_pdfViewer!.m_docLayout?.FormFields != null &&
                 m_pdfViewer.m_docLayout.FormFields.Count > 0 ? (m_pdfViewer.m_docLayout.FormFields.Where(
                 e => e is ListBoxFormField && (e as ListBoxFormField)!.IsInEditMode && (e as ListBoxFormField)!.IsMultiSelect)).FirstOrDefault(default(FormField)!) : null);
             if (m_pdfViewer.m_docLayout != null)

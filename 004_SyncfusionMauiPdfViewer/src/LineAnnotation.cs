@@ -143,11 +143,12 @@ namespace Syncfusion.Maui.PdfViewer
 				this.points[i] = this.points[i] + (i % 2 != 0 ? ymultiplier : xmultiplier);
             }
 
-            this.bounds = this.GetBoundsFromPointCollection(this.points);
-            this.bounds.Inflate(xmultiplier, ymultiplier);
-            // The Points setter runs last, recomputes the bounds from the points and raises
-            // Points.
+            // The Points setter runs first, recomputes the bounds from the points and raises
+            // Points; the bounds are then inflated.
             this.Points = this.points;
+            this.bounds = this.GetBoundsFromPointCollection(this.points);
+            this.bounds = this.bounds.Inflate(xmultiplier, ymultiplier);
+            this.BorderWidth = thickness;
             this.OnPropertyChanged("BorderWidth");
             this.OnPropertyChanged("Points");
             this.OnPropertyChanged("Bounds");

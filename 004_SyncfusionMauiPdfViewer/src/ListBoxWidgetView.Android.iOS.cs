@@ -69,8 +69,8 @@ namespace Syncfusion.Maui.PdfViewer
                 Spacing = 0, 
                 BackgroundColor = Colors.White,               
             };
-            // The scroll view is horizontal and anchored at the start on both axes.
-            this.scrollView = new Microsoft.Maui.Controls.ScrollView { Content = stackLayout, HorizontalOptions = LayoutOptions.Start, VerticalOptions = LayoutOptions.Start,Orientation = ScrollOrientation.Horizontal };                    
+            // The scroll view is vertical and anchored at the start on both axes.
+            this.scrollView = new Microsoft.Maui.Controls.ScrollView { Content = stackLayout, HorizontalOptions = LayoutOptions.Start, VerticalOptions = LayoutOptions.Start,Orientation = ScrollOrientation.Vertical };                    
             this.Add(scrollView);
             
             // One row per item: Y is ItemHeight × i and height is fixed at 25. With ItemHeight 20,

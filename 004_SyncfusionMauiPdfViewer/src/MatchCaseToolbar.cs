@@ -81,6 +81,8 @@ namespace Syncfusion.Maui.PdfViewer
             tapGestureRecognizer.Tapped += (s, e) 
                 => { if (pdfviewer.TextSearchHelper != null) { pdfviewer.TextSearchHelper.IsCaseSensitive = checkBoxBtn.IsChecked ? true : false; } };
             matchcaseLabel.GestureRecognizers.Add(tapGestureRecognizer);
+            checkBoxBtn.CheckedChanged += (s, e)
+                => { if (pdfviewer.TextSearchHelper != null) { pdfviewer.TextSearchHelper.IsCaseSensitive = e.Value; } };
 
             // A 1-unit bottom separator in a fixed grey that does not follow the theme.
             Grid tabbase = new Grid();

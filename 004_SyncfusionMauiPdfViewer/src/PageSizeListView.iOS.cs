@@ -54,9 +54,12 @@ namespace Syncfusion.Maui.PdfViewer
                 // localized choices never hit this check.
                 if (item == null || typeof(string).IsInstanceOfType(item) == false || string.Compare((item as string)?.Trim(), "Page Size", StringComparison.InvariantCulture) == 0)
                     return;
-                // ActualSize has no branch, so tapping it leaves ZoomMode as it is but still
-                // updates the highlight.
-                if (item.ToString() == this.pdfViewerBase.LocalizationResourceAccessor.GetLocalizedContent("FitPage"))
+                // ActualSize resets ZoomMode to its default value and updates the highlight.
+                if (item.ToString() == this.pdfViewerBase.LocalizationResourceAccessor.GetLocalizedContent("ActualSize"))
+                {
+                    this.pdfViewerBase.ZoomMode = default(ZoomMode);
+                }
+                else if (item.ToString() == this.pdfViewerBase.LocalizationResourceAccessor.GetLocalizedContent("FitPage"))
                 {
                     this.pdfViewerBase.ZoomMode = ZoomMode.FitToPage;
                 }

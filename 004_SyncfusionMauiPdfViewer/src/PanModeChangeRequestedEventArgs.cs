@@ -18,8 +18,8 @@ namespace Syncfusion.Maui.PdfViewer
             PointerType = pointerType;
         }
 
-        internal bool EnablePan { set => enablePan=value; }
+        internal bool EnablePan { get => enablePan; set => enablePan=value; }
 
-        internal PointerDeviceType PointerType { set => pointerType = value; }
+        internal PointerDeviceType PointerType { get => pointerType; set => pointerType = value; }
     }
 }

@@ -67,10 +67,9 @@ namespace Syncfusion.Maui.PdfViewer
 
         internal PasswordDialog()
         {
-            // Not awaited, so the border sizing may run before or after the content below is
-            // created.
-            Task.Run(() => SetContentBorderSize());
             this.Content = this.CreateDialogContent();
+            // The border is sized on the calling thread, after the content above is created.
+            SetContentBorderSize();
             PasswordEntry.TextChanged += this.PasswordEntry_TextChanged;
             PasswordEntry.Completed += this.PasswordEntryCompleted;
             (Buttons[1] as Button)!.Clicked += this.CancelButton_Clicked;

@@ -492,12 +492,13 @@ namespace Syncfusion.Maui.PdfViewer
         }
 
         /// <summary>
-        /// Adds each page's height plus spacing onto m_totalDocumentHeight and leaves m_pageSpacing
+        /// Sums each page's height plus spacing into m_totalDocumentHeight, from zero, and leaves m_pageSpacing
         /// at the last page's value, which LoadPages then uses.
         /// </summary>
         private void RealignPageBounds()
         {
             double total = 0;
+            m_totalDocumentHeight = 0;
 
             for (int i = 0; i < PageCount; i++)
             {

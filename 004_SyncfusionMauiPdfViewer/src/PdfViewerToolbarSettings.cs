@@ -15,8 +15,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public ToolbarItem(View view, string name)
         {
-            // Items start hidden; set IsVisible to true before Add, because the flag is copied to
-            // the view only when the item is added.
+            // Items start hidden; set IsVisible to true to show them, before or after Add.
             this.Name = name;
             IsVisible = false;
             this.View = view;
@@ -40,9 +39,10 @@ namespace Syncfusion.Maui.PdfViewer
             }
             set
             {
-                // Only the stored flag changes here; the view keeps the visibility it was given at
-                // add time.
+                // The stored flag changes, and an attached view takes the new visibility at once.
                 isVisible = value;
+                if (View != null)
+                    View.IsVisible = value;
             }
         }
 
@@ -98,10 +98,10 @@ namespace Syncfusion.Maui.PdfViewer
             viewItem.IsVisible = toolbarItem.IsVisible;
             Toolbar.AddItem(this, viewItem, toolbarItem.Name);
             // The counter is raised before Index is set, so adding to an empty collection gives
-            // Count 1 and Index 1.
+            // Count 1 and Index 0.
             index++;
             Count = index;
-            toolbarItem.Index = index;
+            toolbarItem.Index = index - 1;
             toolbarItems.Add(toolbarItem);
         }
 
@@ -167,7 +167,7 @@ namespace Syncfusion.Maui.PdfViewer
             Toolbar.AddItem(this, viewItem, toolbarItem.Name);
             index++;
             Count = index;
-            toolbarItem.Index = index;
+            toolbarItem.Index = index - 1;
         }
 
         /// <summary>

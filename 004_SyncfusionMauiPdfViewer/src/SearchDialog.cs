@@ -382,8 +382,8 @@ namespace Syncfusion.Maui.PdfViewer
             // Update status based on the search occurrences
             this.ClearStatus();
 
-            // A count of zero raises NoMatchesFound every time the status is refreshed.
-            if (this.searchHelper.SearchOccurrences == 0)
+            // A count of zero raises NoMatchesFound when the status is refreshed for the completed search of the entered text.
+            if (this.searchHelper.SearchOccurrences == 0 && !this.isSearchInProgress && !string.IsNullOrEmpty(this.TextEntry.Text) && this.TextEntry.Text == this.currentSearchText)
             {
                 this.NotifyNoMatchesFound();
             }
@@ -430,6 +430,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         private void SearchHelperTextSearchProgress(object? sender, TextSearchProgressEventArgs e)
         {
+            isSearchInProgress = !e.IsSearchCompleted;
             this.RefreshNavigation();
             if (e.IsSearchCompleted)
             {
@@ -447,13 +448,13 @@ namespace Syncfusion.Maui.PdfViewer
         }
 
         /// <summary>
-        /// Runs on every progress report, so NoMatchesFound can be raised more than once while the
-        /// count is still zero. The text entry layout is enabled only while at least one occurrence
+        /// Runs on every progress report; NoMatchesFound is raised only once the search has
+        /// completed with a count of zero. The text entry layout is enabled only while at least one occurrence
         /// exists.
         /// </summary>
         private void RefreshNavigation()
         {
-            if (this.searchHelper!.SearchOccurrences <= 0)
+            if (this.searchHelper!.SearchOccurrences <= 0 && !this.isSearchInProgress)
             {
                 this.NotifyNoMatchesFound();
                 // If Progressively search is stopped in between no overlay and no searched text pages are available. Bydefault enabled.

@@ -98,8 +98,8 @@ namespace Syncfusion.Maui.PdfViewer
         #region Helper methods
 
         /// <summary>
-        /// Relies on fixed positions: index 1 is the more-options toggle and the items from index 2
-        /// are the ones added or removed. Expanding adds two items and collapsing removes two.
+        /// Index 1 is the more-options toggle. Expanding adds two items (IDs MoreOptionsAction and
+        /// DownAction) and collapsing removes those two.
         /// </summary>
         private void Toolbar_PropertyChanged(object? sender, PropertyChangedEventArgs e)
         {
@@ -118,8 +118,8 @@ namespace Syncfusion.Maui.PdfViewer
                 {
                     this.Toolbar.ToolbarItems[1].Text = "Show more options";
                     this.Toolbar.ToolbarItems[1].Icon = "Vector/showmoreoptions.svg";
-                    this.Toolbar.Remove(this.Toolbar.ToolbarItemCollection[2]);
-                    this.Toolbar.Remove(this.Toolbar.ToolbarItemCollection[3]);
+                    this.Toolbar.Remove(this.Toolbar.ToolbarItemCollection.First(toolbarItem => toolbarItem.ID == "MoreOptionsAction"));
+                    this.Toolbar.Remove(this.Toolbar.ToolbarItemCollection.First(toolbarItem => toolbarItem.ID == "DownAction"));
                     this.Toolbar.ToolbarItemTextView[2].Text = "Go To Previous Search Result";
                 }
             }   
@@ -194,7 +194,7 @@ namespace Syncfusion.Maui.PdfViewer
                         // only after text has been entered. Any running search is cancelled first.
                         this.IsMatchCase = !this.isMatchCase;
                         item.BackgroundColor = this.isMatchCase ? Color.FromArgb("#FFEDF3") : Colors.Transparent;
-                        if (!isTextEntered) return;
+                        if (!isTextEntered || this.currentSearchText == null) return;
                         if (this.SearchResult != null)
                             this.SearchResult.Cancel();
                         this.pdfViewer.ViewModel.TextSearchHelper.SearchEntry.Dispose();
@@ -396,6 +396,7 @@ namespace Syncfusion.Maui.PdfViewer
                 AutomationId = "SearchBusyIndicator"
             };
             this.Toolbar.ToolbarItems[2].ToolbarItemView = this.SearchBusyIndicator;
+            this.Toolbar.ToolbarItems[2].IsVisible = true;
             this.Toolbar.ToolbarItems[3].IsVisible = false;
             this.Toolbar.ToolbarItems[4].IsVisible = false;
             this.SearchBusyIndicator.IsRunning = true;

@@ -19,6 +19,11 @@ public class SearchTests
         Assert.InRange(first.X, 70, 74);
         Assert.InRange(first.Bottom, 85, 100);
 
+        // Showing and hiding more options leaves the bar's items as they were.
+        var items = await app.OnMainAsync(() => app.Viewer.SearchBar.Toolbar.ToolbarItems.Select(item => item.StyleId).ToList());
+        await app.OnMainAsync(() => { app.TapSearchBar("MoreOptions"); app.TapSearchBar("MoreOptions"); });
+        Assert.Equal(items, await app.OnMainAsync(() => app.Viewer.SearchBar.Toolbar.ToolbarItems.Select(item => item.StyleId).ToList()));
+
         var walk = new List<(int, int)>();
         for (int step = 0; step < 4; step++)
         {

@@ -118,10 +118,10 @@ namespace Syncfusion.Maui.PdfViewer
                         else if (item.Key == "BorderWidth" || item.Key == "BackgroundColor")
                         {
                             // The template's default image behaviors are replaced with a single
-                            // ColorBehavior. The item is added only when a template is returned.
+                            // ColorBehavior. The item is added only when the template is a ToolbarItemView.
                             SfToolbarItemView? toolbarItemView = ToolbarElement.GetTemplate(this.Toolbar, sfToolbarItem);
-                            (toolbarItemView as ToolbarItemView)!.ImageView.Behaviors.Clear();
-                            if (toolbarItemView is not null)
+                            (toolbarItemView as ToolbarItemView)?.ImageView.Behaviors.Clear();
+                            if (toolbarItemView is ToolbarItemView)
                             {
                                 var view = toolbarItemView as ToolbarItemView;
                                 view!.ImageView.Behaviors.Add(new ColorBehavior
@@ -220,12 +220,12 @@ namespace Syncfusion.Maui.PdfViewer
         {
             if (e.Status == ToolbarTouchStatus.Pressed)
             {
-                var item = e.ToolbarItem as ToolbarItem;
+                var item = e.ToolbarItem;
                 item.Opacity = 0.3;
             }
             else
             {
-                var item = e.ToolbarItem as ToolbarItem;
+                var item = e.ToolbarItem;
                 item.Opacity = 1;
             }
         }

@@ -190,12 +190,12 @@ namespace Syncfusion.Maui.PdfViewer
         {
             if (e.Status == ToolbarTouchStatus.Pressed)
             {
-                var item = e.ToolbarItem as ToolbarItem;
+                var item = e.ToolbarItem;
                 item.Opacity = 0.3;
             }
             else
             {
-                var item = e.ToolbarItem as ToolbarItem;
+                var item = e.ToolbarItem;
                 item.Opacity = 1;
             }
         }
@@ -243,11 +243,11 @@ namespace Syncfusion.Maui.PdfViewer
 
                 else
                 {
-                    // For identities that are not strings, the sender's first ColorBehavior is
+                    // For identities that are not strings, the tapped item's first ColorBehavior is
                     // recoloured unless it already holds #DDDDDD.
-                    if ((sender as ToolbarItem)!.Behaviors.Count != 0)
+                    if (item.Behaviors.Count != 0)
                     {
-                        if ((sender as ToolbarItem)!.Behaviors[0] is ColorBehavior { } colorBehavior)
+                        if (item.Behaviors[0] is ColorBehavior { } colorBehavior)
                             if (colorBehavior.Color != Color.FromArgb("#DDDDDD"))
                                 colorBehavior.Color = Color.FromArgb("#616B6F");
                     }

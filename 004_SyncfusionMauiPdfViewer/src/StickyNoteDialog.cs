@@ -564,7 +564,7 @@ namespace Syncfusion.Maui.PdfViewer
                 }
             };
 
-            SaveButton = new Button
+            SaveButton = new CustomButton
             {
                 Text = _annotationSettings.SaveButtonLabel ?? "Save",
                 StyleId = "SaveButton"

@@ -43,9 +43,8 @@ namespace Syncfusion.Maui.PdfViewer
         protected override void OnSizeAllocated(double width, double height)
         {
             base.OnSizeAllocated(width, height);
-            // Sizes are copied only when width and height differ; a 30×30 allocation leaves the
-            // input's size unchanged.
-            if (this.textInputView!=null && width != height)
+            // Sizes are copied to the input view on every allocation.
+            if (this.textInputView!=null)
             {
                 textInputView.WidthRequest = (float)width;
                 textInputView.HeightRequest = (float)height;

@@ -63,6 +63,11 @@ namespace Syncfusion.Maui.PdfViewer
         private Dictionary<int, TextLineCollection> pageText;
 
         /// <summary>
+        /// Guards updates of the text collection.
+        /// </summary>
+        private readonly object pageTextLock = new object();
+
+        /// <summary>
         /// Holds the start character index value for selected text.
         /// </summary>
         private int _currentStartCharacterIndex;
@@ -356,14 +361,14 @@ namespace Syncfusion.Maui.PdfViewer
                         {
                             pageText.Orientation = TextOrientation.Horizontal;
                             pageText.IsMergeTableElements = false;
-                            if (this.pageText == null)
+                            lock (this.pageTextLock)
                             {
-                                this.pageText = new Dictionary<int, TextLineCollection>();
-                            }
-
-                            if (!this.pageText.ContainsKey(pageNumber))
-                            {
-                                this.pageText.Add(pageNumber, pageText);
+                                if (this.pageText == null || !this.pageText.ContainsKey(pageNumber))
+                                {
+                                    var texts = this.pageText == null ? new Dictionary<int, TextLineCollection>() : new Dictionary<int, TextLineCollection>(this.pageText);
+                                    texts.Add(pageNumber, pageText);
+                                    this.pageText = texts;
+                                }
                             }
                         }
                     }

@@ -54,8 +54,8 @@ internal class TextInputView : Microsoft.Maui.Controls.Editor
             else {
 
                 // The old value is recorded only for fields already tracked in
-                // OldPendingFormFieldValues.
-                if (this.Text != null && pdfViewer.OldPendingFormFieldValues!=null && pdfViewer.OldPendingFormFieldValues .ContainsKey((textFormWidget as FormWidget)!.Field))
+                // OldPendingFormFieldValues, and only while none is recorded.
+                if (this.Text != null && pdfViewer.OldPendingFormFieldValues!=null && pdfViewer.OldPendingFormFieldValues .ContainsKey((textFormWidget as FormWidget)!.Field) && pdfViewer.OldPendingFormFieldValues[(textFormWidget as FormWidget)!.Field] == null)
                 {
                     pdfViewer.OldPendingFormFieldValues[(textFormWidget as FormWidget)!.Field] = e.OldTextValue;
                 }

@@ -15,10 +15,10 @@ namespace Syncfusion.Maui.PdfViewer
     public abstract partial class Toolbar : ToolbarCollection
     {
         /// <summary>
-        /// This starts as false, so setting IsVisible to false first does not call
-        /// ChangeVisibility. The strips keep their own visibility until the value actually changes.
+        /// This starts as true, matching the toolbar being shown by default, so setting IsVisible
+        /// to true first does not call ChangeVisibility. The strips keep their own visibility until the value actually changes.
         /// </summary>
-        private bool isVisible;
+        private bool isVisible = true;
 
         private string name = default!;
 

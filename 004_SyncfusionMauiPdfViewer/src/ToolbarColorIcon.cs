@@ -131,7 +131,7 @@ namespace Syncfusion.Maui.PdfViewer
         {
             if (newTheme == "Fluent")
             {
-                if (newTheme == "Dark")
+                if (Application.Current?.RequestedTheme == global::Microsoft.Maui.ApplicationModel.AppTheme.Dark)
                 {
                     this.ControlThemeName = "FluentDark";
                 }

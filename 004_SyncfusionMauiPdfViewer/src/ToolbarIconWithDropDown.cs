@@ -60,6 +60,7 @@ namespace Syncfusion.Maui.PdfViewer
             };
             this.grid.Children.Add(this.IconLabel);
             this.grid.Children.Add(this.dropDown);
+            Grid.SetColumn(this.dropDown, 1);
             this.Content = grid;
             this.PropertyChanging += this.MaterialButton_PropertyChanging;
         }
@@ -176,7 +177,7 @@ namespace Syncfusion.Maui.PdfViewer
         {
             if (newTheme == "Fluent")
             {
-                if (newTheme == "Dark")
+                if (Application.Current?.RequestedTheme == AppTheme.Dark)
                 {
                     this.ControlThemeName = "FluentDark";
                 }

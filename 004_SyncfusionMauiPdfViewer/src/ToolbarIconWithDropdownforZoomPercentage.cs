@@ -1,6 +1,7 @@
 namespace Syncfusion.Maui.PdfViewer
 {
     using System;
+    using Microsoft.Maui.ApplicationModel;
     using Microsoft.Maui.Controls;
     using Microsoft.Maui.Controls.Shapes;
     using Microsoft.Maui.Graphics;
@@ -66,7 +67,7 @@ namespace Syncfusion.Maui.PdfViewer
                 InputTransparent = true
             };
             this.grid.Add(this.IconLabel);
-            this.grid.Add(this.dropDown);
+            this.grid.Add(this.dropDown, 1, 0);
             this.Content = grid;
             this.PropertyChanging += this.MaterialButton_PropertyChanging;
         }
@@ -226,7 +227,7 @@ namespace Syncfusion.Maui.PdfViewer
         {
             if (newTheme == "Fluent")
             {
-                if (newTheme == "Dark")
+                if (Application.Current?.RequestedTheme == AppTheme.Dark)
                 {
                     this.ControlThemeName = "FluentDark";
                 }

@@ -218,6 +218,7 @@ namespace Syncfusion.Maui.PdfViewer
                             m_pagesChangedEventArgs.CurrentEndPageIndex = m_pagesChangedEventArgs.PreviousEndPageIndex;
                             m_pagesChangedEventArgs.ViewportPages = viewportPages;
                             CreatePageChangedEventArgs();
+                            return;
                         }
                     }
                 }
@@ -364,14 +365,14 @@ namespace Syncfusion.Maui.PdfViewer
                 viewPortPages.Add(pageIndex, new Rect(-m_horizontalOffset, bound.Top - m_verticalOffset, bound.Width, bound.Height));
                 if (m_startPageIndex - 1 > 0)
                 {
-                    viewPortPages.Add(m_startPageIndex - 1, m_bounds[m_startPageIndex - 1]);
+                    viewPortPages.TryAdd(m_startPageIndex - 1, m_bounds[m_startPageIndex - 1]);
                 }
 
                 if (pageIndex + 1 < m_pageCount)
                 {
-                    viewPortPages.Add(pageIndex + 1, m_bounds[pageIndex + 1]);
+                    viewPortPages.TryAdd(pageIndex + 1, m_bounds[pageIndex + 1]);
                 }
-                else
+                else if (pageIndex + 1 <= m_pageCount)
                 {
                     viewPortPages.Add(pageIndex + 1, m_bounds[pageIndex + 1]);
                 }
@@ -403,7 +404,7 @@ namespace Syncfusion.Maui.PdfViewer
         }
 
         /// <summary>
-        /// Offsets are computed relative to the current scroll position and then filtered by
+        /// Offsets are taken from the bounds as absolute scroll positions and then filtered by
         /// SetScrollData. YCenter, Fill, Uniform and None leave the view unchanged.
         /// </summary>
         internal void GoToPageAndBounds(int pageIndex, Rect bounds, DisplayPosition boundsDisplayLocation = DisplayPosition.Auto)
@@ -419,11 +420,11 @@ namespace Syncfusion.Maui.PdfViewer
                             // SetScrollData never applies an offset of 0 or less, so only the
                             // vertical position moves.
                             m_visibleImageWidth = bounds.Width * m_zoomFactor;
-                            SetScrollData(0, bounds.Top - m_verticalOffset, m_viewportWidth, m_viewportHeight);
+                            SetScrollData(0, bounds.Top, m_viewportWidth, m_viewportHeight);
                         }
                         else
                         {
-                            SetScrollData((bounds.Left - ((m_viewportWidth - bounds.Width) / 2)) - m_horizontalOffset, bounds.Top - m_verticalOffset, m_viewportWidth, m_viewportHeight);
+                            SetScrollData(bounds.Left - ((m_viewportWidth - bounds.Width) / 2), bounds.Top, m_viewportWidth, m_viewportHeight);
                         }
 
                         break;
@@ -434,10 +435,10 @@ namespace Syncfusion.Maui.PdfViewer
                     case DisplayPosition.Uniform:
                         break;
                     case DisplayPosition.Start:
-                        SetScrollData((int)bounds.X - m_horizontalOffset, (int)bounds.Y - m_verticalOffset, m_viewportWidth, m_viewportHeight);
+                        SetScrollData((int)bounds.X, (int)bounds.Y, m_viewportWidth, m_viewportHeight);
                         break;
                     case DisplayPosition.End:
-                        SetScrollData((int)(bounds.X + bounds.Width) - m_horizontalOffset, (int)(bounds.Y + bounds.Height) - m_verticalOffset, m_viewportWidth, m_viewportHeight);
+                        SetScrollData((int)(bounds.X + bounds.Width), (int)(bounds.Y + bounds.Height), m_viewportWidth, m_viewportHeight);
                         break;
                     case DisplayPosition.Center:
                         // Example: viewport 400×800 and bounds left 100, width 200, top 1000,
@@ -447,11 +448,11 @@ namespace Syncfusion.Maui.PdfViewer
                         if (bounds.Width > m_viewportWidth)
                         {
                             m_visibleImageWidth = (int)(bounds.Width * m_zoomFactor);
-                            SetScrollData(0, top - m_verticalOffset, m_viewportWidth, m_viewportHeight);
+                            SetScrollData(0, top, m_viewportWidth, m_viewportHeight);
                         }
                         else
                         {
-                            SetScrollData(left - m_horizontalOffset, top - m_verticalOffset, m_viewportWidth, m_viewportHeight);
+                            SetScrollData(left, top, m_viewportWidth, m_viewportHeight);
                         }
 
                         break;
@@ -463,7 +464,7 @@ namespace Syncfusion.Maui.PdfViewer
             {
                 // Auto only targets the top of the bounds; the horizontal value is the negated
                 // current offset.
-                SetScrollData(-m_horizontalOffset, bounds.Top - m_verticalOffset, m_viewportWidth, m_viewportHeight);
+                SetScrollData(-m_horizontalOffset, bounds.Top, m_viewportWidth, m_viewportHeight);
             }
         }
 
@@ -518,9 +519,9 @@ namespace Syncfusion.Maui.PdfViewer
                 isScrolled = true;
             }
 
-            // The vertical extent is (last page height + first page top) × zoom. Pages 1 and
+            // The vertical extent is (last page bottom + first page top) × zoom. Pages 1 and
             // m_pageCount must both exist in the bounds.
-            if (verticalOffset > 0 && verticalOffset + viewportHeight < ((m_bounds[m_pageCount].Height + m_bounds[1].Top) * m_zoomFactor) + (viewportHeight / 2))
+            if (verticalOffset > 0 && verticalOffset + viewportHeight < ((m_bounds[m_pageCount].Top + m_bounds[m_pageCount].Height + m_bounds[1].Top) * m_zoomFactor) + (viewportHeight / 2))
             {
                 VerticalOffset = verticalOffset;
                 isScrolled = true;
@@ -556,9 +557,9 @@ namespace Syncfusion.Maui.PdfViewer
             m_verticalOffset = verticalOffset;
             m_viewportHeight = viewportHeight;
             m_viewportWidth = viewportWidth;
-            // The screen rect is placed at the scroll offsets, while page rects are shifted by
+            // The screen rect is placed at the origin, while page rects are shifted by
             // minus the offsets. Changing only one side changes which pages count as visible.
-            var screenBounds = new Rect(m_horizontalOffset, m_verticalOffset, viewportWidth, viewportHeight);
+            var screenBounds = new Rect(0, 0, viewportWidth, viewportHeight);
 
             var viewportPages = new Dictionary<int, Rect>();
             var pageNumber = 1;
@@ -624,7 +625,7 @@ namespace Syncfusion.Maui.PdfViewer
             // Keeps the start index from before this call for the final-scroll branch below.
             var tempStartIndex = m_startPageIndex;
 
-            if (!isIntermediate && m_startPageIndex != pageNumber)
+            if (!isIntermediate && m_startPageIndex != pageNumber && pageNumber != 1)
             {
                 m_startPageIndex = pageNumber;
                 if (pageNumber != 1)
@@ -648,11 +649,11 @@ namespace Syncfusion.Maui.PdfViewer
                         if (startIndex == -1)
                         {
                             pageNumber++;
-                            viewportPages.Add(pageNumber, m_bounds[pageNumber]);
+                            viewportPages.TryAdd(pageNumber, m_bounds[pageNumber]);
 
                             if (pageNumber != m_pageCount)
                             {
-                                viewportPages.Add(pageNumber + 1, m_bounds[pageNumber + 1]);
+                                viewportPages.TryAdd(pageNumber + 1, m_bounds[pageNumber + 1]);
                             }
 
                             CurrentViewportInfo = viewportPages;
@@ -715,15 +716,17 @@ namespace Syncfusion.Maui.PdfViewer
             }
             else
             {
-                // Reached on a final scroll whose start page did not change. When the earlier
-                // start was page 1, the two pages after the start are added as well.
+                // Reached on a final scroll whose start page did not change or that returns to
+                // page 1. When the earlier start was page 1, the two pages after the start are
+                // added as well.
+                m_startPageIndex = pageNumber;
                 if (tempStartIndex == 1)
                 {
                     pageNumber = m_startPageIndex + 1;
-                    viewportPages.Add(pageNumber, m_bounds[pageNumber]);
-                    if (m_startPageIndex != m_pageCount)
+                    viewportPages.TryAdd(pageNumber, m_bounds[pageNumber]);
+                    if (m_startPageIndex + 2 <= m_pageCount)
                     {
-                        viewportPages.Add(m_startPageIndex + 2, m_bounds[m_startPageIndex + 2]);
+                        viewportPages.TryAdd(m_startPageIndex + 2, m_bounds[m_startPageIndex + 2]);
                     }
                 }
 
@@ -774,8 +777,8 @@ namespace Syncfusion.Maui.PdfViewer
                 isScrolled = true;
             }
 
-            // The vertical extent here uses the start page's height, not the last page's.
-            if (scrollY > 0 && scrollY + m_viewportHeight < ((m_bounds[m_startPageIndex].Height + m_bounds[1].Top) * m_zoomFactor) + (m_viewportHeight / 2))
+            // The vertical extent here ends at the shown page's bottom, not the last page's.
+            if (scrollY > 0 && scrollY + m_viewportHeight < ((m_bounds[pageNumber].Top + m_bounds[pageNumber].Height + m_bounds[1].Top) * m_zoomFactor) + (m_viewportHeight / 2))
             {
                 VerticalOffset = scrollY;
                 isScrolled = true;

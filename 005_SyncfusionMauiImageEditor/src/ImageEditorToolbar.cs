@@ -151,6 +151,7 @@ namespace Syncfusion.Maui.ImageEditor
         /// <inheritdoc/>
         protected override void OnBindingContextChanged()
         {
+            base.OnBindingContextChanged();
             // Pushes this object's context down so item bindings resolve against the same source.
             // This only runs when the context changes, so items added to the list later keep their
             // own context until the next change. The cast throws InvalidCastException for an item

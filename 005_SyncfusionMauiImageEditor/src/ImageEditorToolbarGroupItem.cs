@@ -99,6 +99,7 @@ namespace Syncfusion.Maui.ImageEditor
         /// <inheritdoc/>
         protected override void OnBindingContextChanged()
         {
+            base.OnBindingContextChanged();
             // Pushes the group's context to each child. Children added after a change keep their
             // own context until the next change.
             if (Items != null)

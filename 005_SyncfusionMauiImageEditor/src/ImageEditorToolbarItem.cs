@@ -209,6 +209,7 @@ namespace Syncfusion.Maui.ImageEditor
         /// <inheritdoc/>
         protected override void OnBindingContextChanged()
         {
+            base.OnBindingContextChanged();
             // Both the item view and every sub toolbar share this item's context. Each sub toolbar
             // then passes it on to its own items.
             if (View != null)

@@ -81,7 +81,7 @@ namespace Syncfusion.Maui.ImageEditor
         /// Identifies the <see cref="TextStyle"/> bindable property.
         /// </summary>
         public static readonly BindableProperty TextStyleProperty =
-            BindableProperty.Create(nameof(TextStyle), typeof(ImageEditorTextStyle), typeof(ImageEditorToolbarSettings), new ImageEditorTextStyle(), BindingMode.TwoWay);
+            BindableProperty.Create(nameof(TextStyle), typeof(ImageEditorTextStyle), typeof(ImageEditorToolbarSettings), null, BindingMode.TwoWay, defaultValueCreator: bindable => new ImageEditorTextStyle());
 
         /// <summary>
         /// Identifies the <see cref="SeparatorIconColor"/> bindable property.
@@ -233,8 +233,8 @@ namespace Syncfusion.Maui.ImageEditor
         /// </summary>
         public ImageEditorTextStyle TextStyle
         {
-            // The default ImageEditorTextStyle is one instance shared by every settings object
-            // that never assigns its own.
+            // The default ImageEditorTextStyle is created per settings object by the property's
+            // default value creator.
             get { return (ImageEditorTextStyle)GetValue(TextStyleProperty); }
             set { SetValue(TextStyleProperty, value); }
         }
@@ -350,8 +350,8 @@ namespace Syncfusion.Maui.ImageEditor
             var textColorBrush = StyleResourceHelper.GetResourceValue(newTheme, SfThemeResources.SyncfusionTextBrushKey) as Brush;
             if (textColorBrush != null)
             {
-                if ((this.TextColor == null && this.GetValue(TextColorProperty) == TextColorProperty.DefaultValue) || this.GetValue(TextColorProperty) ==
-                        StyleResourceHelper.GetResourceValue(oldTheme, SfThemeResources.SyncfusionTextBrushKey) as Brush)
+                if ((this.TextColor == null && this.GetValue(TextColorProperty) == TextColorProperty.DefaultValue) || object.Equals(this.GetValue(TextColorProperty),
+                        (StyleResourceHelper.GetResourceValue(oldTheme, SfThemeResources.SyncfusionTextBrushKey) as Brush)?.ToColor()))
                 {
                     SetValue(TextColorProperty, textColorBrush.ToColor(), true);
                 }
@@ -404,7 +404,7 @@ namespace Syncfusion.Maui.ImageEditor
         private static void OnTextColorPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
             // Falls back to a fixed colour when the current theme has no text brush.
-            bindable.SetMappedPropertyValue(ImageEditorTextStyle.TextColorProperty, StyleResourceHelper.GetResourceValue(StyleResourceHelper.GetCurrentTheme(bindable), SfThemeResources.SyncfusionTextBrushKey)?.ToColor() ?? Color.FromArgb("#DE000000"));
+            bindable.SetMappedPropertyValue(ImageEditorTextStyle.TextColorProperty, newValue as Color ?? StyleResourceHelper.GetResourceValue(StyleResourceHelper.GetCurrentTheme(bindable), SfThemeResources.SyncfusionTextBrushKey)?.ToColor() ?? Color.FromArgb("#DE000000"));
         }
 
         /// <summary>

@@ -13,7 +13,7 @@ namespace Syncfusion.Maui.ImageEditor
         /// Identifies the <see cref="TextStyle"/> bindable property.
         /// </summary>
         public static readonly BindableProperty TextStyleProperty =
-            BindableProperty.Create(nameof(TextStyle), typeof(ImageEditorTextStyle), typeof(ImageEditorTextSettings), new ImageEditorTextStyle(), BindingMode.TwoWay);
+            BindableProperty.Create(nameof(TextStyle), typeof(ImageEditorTextStyle), typeof(ImageEditorTextSettings), null, BindingMode.TwoWay, defaultValueCreator: bindable => new ImageEditorTextStyle());
 
         /// <summary>
         /// Identifies the <see cref="TextAlignment"/> bindable property.
@@ -45,9 +45,8 @@ namespace Syncfusion.Maui.ImageEditor
         /// </summary>
         public ImageEditorTextStyle TextStyle
         {
-            // The default ImageEditorTextStyle is created once, in the static property
-            // declaration. Every settings object that never assigns its own style therefore shares
-            // that one instance, and changing its members changes them all.
+            // The default ImageEditorTextStyle is created per settings object by the property's
+            // default value creator, so changing its members affects only that object.
             get { return (ImageEditorTextStyle)GetValue(TextStyleProperty); }
             set { SetValue(TextStyleProperty, value); }
         }

@@ -745,7 +745,7 @@ namespace Syncfusion.Maui.ImageEditor
         /// <param name="filePath">The file path.</param>
         /// <param name="fileName">Name of the file.</param>
         /// <param name="imageSize">Size of the image.</param>
-        /// <exception cref="Exception">The file path and file name was empty</exception>
+        /// <remarks>A failure is written to the debug output, and ImageSaved is not raised.</remarks>
         [UnconditionalSuppressMessage("Trimming", "IL2026:RequiresUnreferencedCode", Justification = "<Pending>")]
         public async void Save(ImageFileType? fileType = null, string filePath = null, string fileName = null, Size? imageSize = null)
         {
@@ -838,9 +838,9 @@ namespace Syncfusion.Maui.ImageEditor
 
                 this.OnImageSaved();
             }
-            catch
+            catch (Exception ex)
             {
-                throw new Exception("FilePath and FileName should not be empty");
+                System.Diagnostics.Debug.WriteLine(ex);
             }
         }
 
@@ -1239,6 +1239,16 @@ namespace Syncfusion.Maui.ImageEditor
             if (editor.Renderer == null)
             {
                 return;
+            }
+
+            if (oldValue is ImageEditorToolbarSettings oldSettings)
+            {
+                oldSettings.PropertyChanged -= editor.OnToolbarSettingsPropertyChanged;
+            }
+
+            if (newValue is ImageEditorToolbarSettings newSettings)
+            {
+                newSettings.PropertyChanged += editor.OnToolbarSettingsPropertyChanged;
             }
 
             editor.tooltipHelper.OnToolbarSettingsUpdate();

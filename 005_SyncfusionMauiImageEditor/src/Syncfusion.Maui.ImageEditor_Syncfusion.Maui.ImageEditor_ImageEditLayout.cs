@@ -353,7 +353,8 @@ namespace Syncfusion.Maui.ImageEditor
                 this.InitializeScrollView();
                 this.InitializeImageLayout();
                 this.scrollView.Content = this.imageLayout;
-                this.Children.Add(this.scrollView);
+                if (!this.Children.Contains(this.scrollView))
+                    this.Children.Add(this.scrollView);
             }
         }
 
@@ -391,6 +392,10 @@ namespace Syncfusion.Maui.ImageEditor
 
         private void WireScrollViewEvents()
         {
+            scrollView.ZoomStarted -= OnScrollViewZoomStarted;
+            scrollView.ZoomChanged -= OnScrollViewZoomChanged;
+            scrollView.ZoomEnded -= OnScrollViewZoomEnded;
+            scrollView.ScrolledEvent -= ScrollView_ScrolledEvent;
             scrollView.ZoomStarted += OnScrollViewZoomStarted;
             scrollView.ZoomChanged += OnScrollViewZoomChanged;
             scrollView.ZoomEnded += OnScrollViewZoomEnded;
@@ -612,7 +617,10 @@ namespace Syncfusion.Maui.ImageEditor
 
             using (Stream imageStream = await imageEditorInfo!.SaveAsEditedSource(source, fileType, cropRect, Math.Max(imageEditorInfo.FlipX, imageEditorInfo.FlipY), imageEditorInfo.Angle, false, default, default, default))
             {
-                imageEditorInfo.UpdateSource(ImageSource.FromStream(() => imageStream), this.cropingPanel!.CropWidth * this.imageLayout.ImageScale, this.cropingPanel.CropHeight * this.imageLayout.ImageScale, this.imageLayout.Frame.Width, this.imageLayout.Frame.Height, 0, 0, false);
+                MemoryStream memoryStream = new MemoryStream();
+                imageStream.CopyTo(memoryStream);
+                byte[] imageBytes = memoryStream.ToArray();
+                imageEditorInfo.UpdateSource(ImageSource.FromStream(() => new MemoryStream(imageBytes)), this.cropingPanel!.CropWidth * this.imageLayout.ImageScale, this.cropingPanel.CropHeight * this.imageLayout.ImageScale, this.imageLayout.Frame.Width, this.imageLayout.Frame.Height, 0, 0, false);
                 imageEditorInfo.ImageCropRect = new Rect(0, 0, this.cropingPanel.CropWidth, this.cropingPanel.CropHeight);
                 PushUndoStack(ActionState.Crop);
             }

@@ -89,7 +89,7 @@ namespace RenviTra.Google.MobileAds {
 		protected internal AdLoaderOptions (NativeHandle handle) : base (handle) {}
 	}
 
-	// The definition GADMediationAdConfiguration (src/GADMediationAdapter_.cs) is built as the class
+	// The definition GADMediationAdConfiguration (src/GADMediationAdapter.cs) is built as the class
 	// that the configuration classes in src/ derive from; these are its base constructors.
 	public partial class GADMediationAdConfiguration {
 		public GADMediationAdConfiguration () {}

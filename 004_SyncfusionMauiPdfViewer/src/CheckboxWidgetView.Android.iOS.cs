@@ -187,14 +187,14 @@ namespace Syncfusion.Maui.PdfViewer
             {
                 var centerPoint = new PointF(checkboxX + (checkboxSize / 2), checkboxY + (checkboxSize / 2));
                 var topLeft = new PointF(checkboxX + (checkboxSize / 9), checkboxY + (checkboxSize / 2));
-                var bottamLeft = new PointF(centerPoint.X, centerPoint.Y + (checkboxSize / 9));
-                var bottamRight = new PointF(checkboxX + (checkboxSize - checkboxSize / 9), centerPoint.Y);
-                var teopRight = new PointF(centerPoint.X, checkboxY + (checkboxSize / 9));                
+                var bottomLeft = new PointF(centerPoint.X, centerPoint.Y + (checkboxSize / 9));
+                var bottomRight = new PointF(checkboxX + (checkboxSize - checkboxSize / 9), centerPoint.Y);
+                var topRight = new PointF(centerPoint.X, checkboxY + (checkboxSize / 9));                
                 var path = new PathF();
-                path.AppendLine(topLeft, bottamLeft);
-                path.AppendLine(bottamLeft, bottamRight);
-                path.AppendLine(bottamRight, teopRight);
-                path.AppendLine(teopRight, topLeft);
+                path.AppendLine(topLeft, bottomLeft);
+                path.AppendLine(bottomLeft, bottomRight);
+                path.AppendLine(bottomRight, topRight);
+                path.AppendLine(topRight, topLeft);
                 path.Close();
                 canvas.FillColor = color;
                 canvas.FillPath(path);               

@@ -181,8 +181,8 @@ namespace Syncfusion.Maui.PdfViewer
         {
             // The sender must be a CheckBox, or the cast throws. Its BindingContext must be a
             // FormListItem, or source is null and reading IsChecked throws.
-            var checkan = (CheckBox)sender;
-            var source = (checkan.BindingContext as FormListItem);
+            var checkBox = (CheckBox)sender;
+            var source = (checkBox.BindingContext as FormListItem);
             if (source.IsChecked)
             {
                 // A brush that is not a SolidColorBrush, including null, becomes null. Only solid

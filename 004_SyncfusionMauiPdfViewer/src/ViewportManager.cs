@@ -265,7 +265,7 @@ namespace Syncfusion.Maui.PdfViewer
                             pageNumber = m_pagesChangedEventArgs.CurrentStartPageIndex - 1;
                             viewportPages.Add(pageNumber, m_bounds[pageNumber]);
 
-                            var sinleScrollArgs = new SinglePageScrollEventArgs(new SinglePageScrollArgs(pageNumber, 0), false, true);
+                            var singleScrollArgs = new SinglePageScrollEventArgs(new SinglePageScrollArgs(pageNumber, 0), false, true);
                             m_pagesChangedEventArgs.CurrentStartPageIndex = m_pagesChangedEventArgs.PreviousStartPageIndex;
                             m_pagesChangedEventArgs.CurrentEndPageIndex = m_pagesChangedEventArgs.PreviousEndPageIndex;
                             m_pagesChangedEventArgs.ViewportPages = viewportPages;
@@ -274,7 +274,7 @@ namespace Syncfusion.Maui.PdfViewer
                                 // The scroll arguments are passed as the sender and the page
                                 // arguments as the event data. Handlers must read both in that
                                 // order.
-                                SinglePageScrollRequested(sinleScrollArgs, m_pagesChangedEventArgs);
+                                SinglePageScrollRequested(singleScrollArgs, m_pagesChangedEventArgs);
                             }
                         }
                     }

@@ -97,7 +97,7 @@ internal partial class ComboBoxListView : SfView
             // stack without gaps.
             ComboBoxItemView itemView = new ComboBoxItemView(comboBoxField,
                 comboBoxField.Items[i] as string,
-                new Rect(0, (double)((FormConstants.DefaultItemHeight) * i), comboBoxField.ItemBounds.Width, ItemHeight));
+                new Rect(0, FormConstants.DefaultItemHeight * i, comboBoxField.ItemBounds.Width, ItemHeight));
             stackLayout.Add(itemView);
             itemView.PropertyChanged += ComboBoxItemView_PropertyChanged;
             if (i >= listItemCount)

@@ -36,7 +36,7 @@ namespace Syncfusion.Maui.PdfViewer
         private void InitializeComponent()
         {
             SfListView fontSizeListView = new SfListView();
-            fontSizeListView.ItemSize = 35;
+            fontSizeListView.ItemSize = ToolbarConstants.FontSizeListView;
             fontSizeListView.SelectionMode = ListViewSelectionMode.SingleDeselect;
             fontSizeListView.ItemTapped += SfListView_ItemTapped;
             fontSizeListView.ItemTemplate = new DataTemplate(() => this.pdfViewerBase.PdfViewer.TemplateContext.GetViewTemplate(this.pdfViewerBase.PdfViewer, CalvaRo.listViewTemplateKey)?.View);

@@ -239,7 +239,7 @@ namespace Syncfusion.Maui.PdfViewer
             {
                 this.pdfViewer.SecondaryAnnotationSelector.CurrentStrokeThickness = Convert.ToSingle(newValue);
                 // The value label must be the next child after the slider in fixedToolbarView.
-                var ThicknessValueLabel = this.fixedToolbarView.Children[this.fixedToolbarView.Children.IndexOf((this.slider as Syncfusion.Maui.Sliders.SfSlider)!) + 1] as Label;
+                var ThicknessValueLabel = this.fixedToolbarView.Children[this.fixedToolbarView.Children.IndexOf(this.slider!) + 1] as Label;
                 ThicknessValueLabel!.Text = newValue.ToString();
                 // The eraser thickness is updated only while the ink tool is in eraser mode.
                 if (this.pdfViewer.Ink.ToolMode == InkToolMode.Eraser)

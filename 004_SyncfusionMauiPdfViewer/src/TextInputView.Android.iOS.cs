@@ -40,7 +40,7 @@ internal class TextInputView : Microsoft.Maui.Controls.Editor
     /// <param name="e">The <see cref="TextChangedEventArgs"/> instance containing the event data.</param>
     private void TextInputView_TextChanged(object? sender, TextChangedEventArgs e)
     {
-        CalvaRo? pdfViewer = (this.Parent as CalvaRo) as CalvaRo;
+        CalvaRo? pdfViewer = this.Parent as CalvaRo;
 
         if (pdfViewer != null)
         {
@@ -48,16 +48,16 @@ internal class TextInputView : Microsoft.Maui.Controls.Editor
             // nothing itself.
             if (pdfViewer.pendingFormText != null)
             {
-                (this as Editor)!.Text = pdfViewer.pendingFormText;
+                this.Text = pdfViewer.pendingFormText;
                 pdfViewer.pendingFormText = null;
             }
             else {
 
                 // The old value is recorded only for fields already tracked in
                 // OldPendingFormFieldValues, and only while none is recorded.
-                if (this.Text != null && pdfViewer.OldPendingFormFieldValues!=null && pdfViewer.OldPendingFormFieldValues .ContainsKey((textFormWidget as FormWidget)!.Field) && pdfViewer.OldPendingFormFieldValues[(textFormWidget as FormWidget)!.Field] == null)
+                if (this.Text != null && pdfViewer.OldPendingFormFieldValues!=null && pdfViewer.OldPendingFormFieldValues .ContainsKey(textFormWidget!.Field) && pdfViewer.OldPendingFormFieldValues[textFormWidget!.Field] == null)
                 {
-                    pdfViewer.OldPendingFormFieldValues[(textFormWidget as FormWidget)!.Field] = e.OldTextValue;
+                    pdfViewer.OldPendingFormFieldValues[textFormWidget!.Field] = e.OldTextValue;
                 }
                 // Otherwise the field is saved on every text change.
                 textField!.IntermediateText = this.Text;

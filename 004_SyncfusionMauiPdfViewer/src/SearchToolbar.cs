@@ -300,7 +300,11 @@ namespace Syncfusion.Maui.PdfViewer
                 this.IsTextEntered = false;
                 this.pdfViewer.TextSearchHelper.CurrentPageIndex = 0;
                 if (this.SearchResult != null)
+                {
                     this.SearchResult.Cancel();
+                    // A cancelled search never completes, so its busy indicator is hidden here.
+                    this.HideBusyIndicator();
+                }
                 this.Toolbar.ToolbarItems[4].IsVisible = false;            
             }
             else {

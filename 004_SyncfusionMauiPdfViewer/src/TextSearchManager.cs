@@ -51,7 +51,7 @@ namespace Syncfusion.Maui.PdfViewer
         internal void GoToNextMatch()
         {
             // The next match on the same page is taken first, without parsing any other page.
-            if (CurrentInstanceItemIndex + 1 < MatchCollection[CurrentInstancePageIndex].Count)
+            if (MatchCollection.TryGetValue(CurrentInstancePageIndex, out var matches) && CurrentInstanceItemIndex + 1 < matches.Count)
             {
                 PreviousInstancePageIndex = CurrentInstancePageIndex;
                 PreviousInstanceItemIndex = CurrentInstanceItemIndex;
@@ -125,8 +125,8 @@ namespace Syncfusion.Maui.PdfViewer
                         var totalInstances = extractor.Find(SearchResults.PreviousSearchText, SearchResults.PreviousSearchOption);
                         if (totalInstances.Count != 0)
                         {
-                            SearchResults.TotalMatchesCount += totalInstances.Count;
-                            SearchResults.CurrentMatchIndex = SearchResults.TotalMatchesCount;
+                            // The matches are counted when searched; the index is that of the page's last match.
+                            SearchResults.CurrentMatchIndex = MatchCollection.Where(page => page.Key <= parsedPageIndex).Sum(page => page.Value.Count);
                             CurrentInstancePageIndex = parsedPageIndex;
                             CurrentInstanceItemIndex = totalInstances.Count - 1;
                             break;
@@ -138,6 +138,10 @@ namespace Syncfusion.Maui.PdfViewer
 
                         parsedPageIndex--;
                     }
+
+                    // With no earlier page with matches, the current match stays.
+                    if (parsedPageIndex < 0)
+                        parsedPageIndex = CurrentInstancePageIndex;
                 }
 
                 PreviousInstancePageIndex = CurrentInstancePageIndex;

@@ -37,6 +37,21 @@ public class SearchTests
         await app.OnMainAsync(() => app.TapSearchBar("Upwards"));
         Assert.Equal((0, 2), await app.OnMainAsync(() => (manager.CurrentInstancePageIndex, manager.CurrentInstanceItemIndex)));
         Assert.Equal(1, await app.OnMainAsync(() => app.Viewer.PageNumber));
+        // Going back keeps the total: the match is the third of four.
+        Assert.Equal((4, 3), await app.OnMainAsync(() => (result.TotalMatchesCount, result.CurrentMatchIndex)));
+    }
+
+    [Fact]
+    public async Task Going_back_from_the_first_match_after_the_walk_started_again_stays_on_it()
+    {
+        using var app = await RunningViewer.StartAsync();
+        await app.LoadAsync(RunningViewer.MakeTextPdf(["pear"], ["apple"], ["plum"], ["apple"]));
+        await app.SearchAsync("apple");
+        var manager = await app.OnMainAsync(() => app.Viewer.TextSearchHelper.Manager);
+        await app.OnMainAsync(() => { app.TapSearchBar("Downwards"); app.TapSearchBar("Downwards"); app.TapSearchBar("Upwards"); });
+        Assert.Equal((1, 0), await app.OnMainAsync(() => (manager.CurrentInstancePageIndex, manager.CurrentInstanceItemIndex)));
+        await app.OnMainAsync(() => app.TapSearchBar("Downwards"));
+        Assert.Equal((3, 0), await app.OnMainAsync(() => (manager.CurrentInstancePageIndex, manager.CurrentInstanceItemIndex)));
     }
 
     [Fact]
@@ -48,6 +63,8 @@ public class SearchTests
         Assert.Equal(1, (await app.SearchAsync("Apple")).TotalMatchesCount);
         Assert.Equal(0, (await app.SearchAsync("zebra")).TotalMatchesCount);
         await app.WaitForAsync(() => app.Viewer.Children.OfType<Label>().Any(label => label.Text == "No Matches"));
+        // With no matches the next button does nothing.
+        await app.OnMainAsync(() => app.TapSearchBar("Downwards"));
     }
 
     [Fact]
@@ -58,6 +75,17 @@ public class SearchTests
         await app.SearchAsync("apple");
         await app.OnMainAsync(() => app.Viewer.TextSearchHelper.SearchEntry!.Text = "");
         Assert.Empty(await app.OnMainAsync(() => app.Viewer.TextSearchHelper.SearchResults));
+
+        // Cleared before it ran, a search is dropped, and the busy indicator with it.
+        await app.OnMainAsync(() =>
+        {
+            var entry = app.Viewer.TextSearchHelper.SearchEntry!;
+            entry.Text = "cherry";
+            entry.SendCompleted();
+            entry.Text = "";
+        });
+        var items = await app.OnMainAsync(() => app.Viewer.SearchBar.Toolbar.ToolbarItems);
+        Assert.Equal((false, true), await app.OnMainAsync(() => (items[2].IsVisible, items[3].IsVisible)));
     }
 
     [Fact]

@@ -149,8 +149,12 @@ namespace Syncfusion.Maui.PdfViewer
                     Radius = 40
                 }
             };
-            // Only the shadow is set here; content comes from derived classes or AddBody.
+            // The grid holds the content border, which derived classes or AddBody fill, and is
+            // the dialog's content.
+            if (_dialogContent != null)
+                grid.Children.Add(_dialogContent);
             _dialog = grid;
+            Content = grid;
         }
 
         /// <summary>

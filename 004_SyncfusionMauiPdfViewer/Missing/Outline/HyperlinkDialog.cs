@@ -10,7 +10,6 @@ namespace Syncfusion.Maui.PdfViewer
             if (this.BackgroundContent == null)
             {
                 this.BackgroundContent = new Border { StrokeThickness = 0 };
-                this.Content = this.BackgroundContent;
                 this.SetContent("Open this link?", string.Empty);
                 ((Layout)this.Header).FindByName<Label>("title").Text = this.Title;
             }

@@ -665,11 +665,11 @@ namespace Syncfusion.Maui.PdfViewer
                          this.LoadAnnotations(loadedPage, page.PageNumber);
                      }
                  }
-                 
-                 // The page counts as parsed only when a loaded document exists. With no document
-                 // the page stays in the parsing list and never reaches the parsed list.
-                 this.parsedAnnotationPageNumbers.Add(page.PageNumber); 
              }
+
+             // The page counts as parsed once its annotations are loaded, or at once when there is
+             // no document to load them from, so that no wait for it is left spinning.
+             this.parsedAnnotationPageNumbers.Add(page.PageNumber);
          }
         #endregion
         

@@ -494,7 +494,8 @@ namespace Syncfusion.Maui.PdfViewer
                 case Direction.Left when this.PdfViewer.PageNumber < this.PdfViewer.PageCount:
                     if (this.PdfViewer.PageNumber == 1)
                     {
-                        this.ViewController!.GoToPreviousPage(this.viewportManager);
+                        if (this.ViewController!.GoToNextPage(this.viewportManager))
+                            await this.PageSwipeEnd(translatedPageView, translationXDirection);
                     }
                     else if (this.ViewController!.GoToNextPage(this.viewportManager))
                     {
@@ -535,7 +536,8 @@ namespace Syncfusion.Maui.PdfViewer
                 case Direction.Left when this.PdfViewer.PageNumber != ViewController!.PageCount && ((!this.PdfViewer.IsCurrentPageFit && velocity > 50) || velocity > 1500 || (this.ZoomMode == Core.Internals.ZoomMode.Disable && velocity > 1500)):
                     if (this.PdfViewer.PageNumber == 1)
                     {
-                        this.ViewController!.GoToPreviousPage(this.viewportManager);
+                        if (this.ViewController!.GoToNextPage(this.viewportManager))
+                            await PageSwipeEnd(translatedPageView, translationXDirection, velocity);
                     }
                     else if (this.ViewController!.GoToNextPage(this.viewportManager))
                     {
@@ -573,7 +575,8 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>
         /// Resets widget drawing. While the current page is not fully off screen, the neighbour on
         /// the drag side is placed flush against it, e.g. viewport 400 and current −100 put the
-        /// previous page at −400 − (−100) = −300. translatedPageView must be set.
+        /// previous page at −400 − (−100) = −300. With no translated page view (a pan at a zoom
+        /// above 1), only the drawing is reset and the pages are settled.
         /// </summary>
         void RestorePageTranslationIfNeeded()
         {
@@ -583,7 +586,7 @@ namespace Syncfusion.Maui.PdfViewer
             var baseWidgetDrawingController = this.PdfViewer?.DrawingCanvas?.BaseWidgetDrawingController;
             baseWidgetDrawingController?.Reset();
 
-            if (Math.Abs(translatedPageView!.TranslationX) < this.Canvas!.ViewportSize.Width)
+            if (translatedPageView != null && Math.Abs(translatedPageView.TranslationX) < this.Canvas!.ViewportSize.Width)
             {
                 var pageView = ViewController.PageViews.FirstOrDefault(page => page.PageNumber == PdfViewer.PageNumber - 1);
                 if (pageView != null && this.translationXDirection is Direction.Left)

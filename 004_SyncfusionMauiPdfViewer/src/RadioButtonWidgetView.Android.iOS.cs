@@ -43,7 +43,8 @@ namespace Syncfusion.Maui.PdfViewer
             canvas.StrokeColor = radioButton.BorderColor;
             canvas.StrokeSize = radioButton.BorderWidth;
             canvas.DrawCircle((float)Width / 2, (float)Height / 2, (float)Width / 2);
-            if (radioButton.Checked)
+            // Each button of the group shows the dot when its own item is the field's selection.
+            if (radioButton.SelectedItem == (Widget as RadioButtonWidget)!.Value)
             {
                 canvas.FillColor = Widget.Field.ForeColor;
                 canvas.FillCircle((float)Width / 2, (float)Height / 2, (float)(Width / 4));
@@ -77,9 +78,10 @@ namespace Syncfusion.Maui.PdfViewer
             else
                 Unfocus();
             // A tap only ever sets Checked and never clears it, so a checked button stays checked
-            // on further taps.
+            // on further taps. It selects this button's item in the field.
             if (!Widget.Field.Checked)
                 Widget.Field.Checked = true;
+            (Widget.Field as RadioButtonFormField)!.SelectedItem = (Widget as RadioButtonWidget)!.Value;
         }
 
         #endregion

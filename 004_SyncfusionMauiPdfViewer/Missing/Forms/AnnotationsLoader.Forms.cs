@@ -50,7 +50,7 @@ namespace Syncfusion.Maui.PdfViewer
             {
                 TextFormField => new TextBoxWidgetView(widget),
                 CheckboxFormField => new CheckboxWidgetView(widget),
-                RadioButtonFormField => new RadioButtonFormWidgetView(widget),
+                RadioButtonFormField => new RadioButtonWidgetView(widget),
                 ComboBoxFormField => new ComboBoxWidgetView(widget),
                 ListBoxFormField => new ListBoxFormWidgetView(widget),
                 SignatureFormField => new SignatureWidgetView(widget),

@@ -8,25 +8,6 @@ using Microsoft.Maui.Graphics;
 namespace Syncfusion.Maui.PdfViewer
 {
     /// <summary>
-    /// A radio button of a group: a tap selects its item in the group's field.
-    /// </summary>
-    internal class RadioButtonFormWidgetView : RadioButtonWidgetView
-    {
-        internal RadioButtonFormWidgetView(FormWidget widget)
-            : base(widget)
-        {
-        }
-
-        internal override void OnTap(Point tapPoint)
-        {
-            if (!this.Widget.Field.ReadOnly)
-            {
-                ((RadioButtonFormField)this.Widget.Field).SelectedItem = ((RadioButtonWidget)this.Widget).Value;
-            }
-        }
-    }
-
-    /// <summary>
     /// A list box on the page: a tap on a row selects its item alone, or, where several may be
     /// selected, adds it to the selection or takes it out.
     /// </summary>

@@ -951,7 +951,8 @@ namespace Syncfusion.Maui.PdfViewer
                             // The post-increment passes the current stampCount and then advances
                             // it. For example, 0 is passed and the count becomes 1.
                             AddDeviceCustomStamp(stampCount++);
-                            AddImageIcon(customStamp.SignaturePaths.Cast<Shape>().ToList(), true, "Stamp");
+                            // Each drawn path shows in the icon as a line through its points, in the pad's black.
+                            AddImageIcon(customStamp.SignaturePaths.Select(path => (Shape)new Polyline { Points = new PointCollection(path.Points.Select(point => (Point)point).ToArray()), Stroke = Colors.Black }).ToList(), true, "Stamp");
                         }
                         else
                         {

@@ -228,6 +228,16 @@ public class AnnotationTests
         var next = Assert.IsType<SquareAnnotation>(added[1]);
         Assert.Equal(("#2196F3", 5f, 0.4f), (next.Color?.ToHex(), next.BorderWidth, next.Opacity));
 
+        // A stamp drawn on the pad is saved, and the pad is cleared for the next.
+        await app.OnMainAsync(() =>
+        {
+            var stroke = new PathF(10, 10);
+            stroke.LineTo(30, 40);
+            app.Viewer.signatureView.SignaturePaths = [stroke];
+            app.Viewer.AnnotationToolbar.Tap("Save");
+            Assert.Empty(app.Viewer.signatureView.SignaturePaths);
+        });
+
         // Hidden again, the toolbar ends the mode.
         app.Tap("Annotation_Id");
         Assert.Equal(AnnotationMode.None, await app.OnMainAsync(() => app.Viewer.AnnotationMode));

@@ -190,7 +190,7 @@ namespace Syncfusion.Maui.ImageEditor
                 {
                     isImageUpdated = UpdateImageView(flipDirection, flipViewWidth, flipViewHeight, originalScaleX, originalScaleY, isImageUpdated);
 
-                    if (imageFlip == ImageFlipDirection.Horizontal)
+                    if (flipDirection != ImageFlipDirection.Horizontal)
                     {
                         this.imageView.RotationX = value;
                     }
@@ -863,7 +863,7 @@ namespace Syncfusion.Maui.ImageEditor
 
                     if (action.IsCropApplied)
                     {
-                        int index = actionsCacheCount - 3;
+                        int index = actionsCacheCount - 2;
                         var cropActionCache = this.imageEditorInfo.ActionsCache.EditorActionsCollection![actionsCacheCount - 1];
                         while (index >= 0 && cropActionCache.ActionState is not ActionState.Crop)
                         {

@@ -205,11 +205,12 @@ namespace Syncfusion.Maui.PdfViewer
 
         private void UpdateSearchInfo(string text, TextSearchOptions searchOption, PdfLoadedDocument pdfLoadedDocument, int startPageIndex, int endPageIndex)
         {
-            // Reruns the search when there is no earlier text or the text differs ignoring case.
-            // It also reruns when the option changed and either the texts are equal ignoring case
-            // or the earlier option was not MatchCase and the texts differ. For example, "Pdf"
-            // after "pdf" with the same option returns early and keeps the stored matches.
-            if (SearchResults.PreviousSearchText == null || (SearchResults.PreviousSearchOption != searchOption && (SearchResults.PreviousSearchText.ToLower() == text.ToLower() || (SearchResults.PreviousSearchOption != TextSearchOptions.MatchCase && SearchResults.PreviousSearchText != text))) || (SearchResults.PreviousSearchText.ToLower() != text.ToLower()))
+            // Reruns the search when there is no earlier text, the text differs ignoring case, or
+            // a MatchCase search differs in case. It also reruns when the option changed and either
+            // the texts are equal ignoring case or the earlier option was not MatchCase and the
+            // texts differ. For example, "Pdf" after "pdf" with None returns early and keeps the
+            // stored matches, which are the same.
+            if (SearchResults.PreviousSearchText == null || (SearchResults.PreviousSearchOption != searchOption && (SearchResults.PreviousSearchText.ToLower() == text.ToLower() || (SearchResults.PreviousSearchOption != TextSearchOptions.MatchCase && SearchResults.PreviousSearchText != text))) || (SearchResults.PreviousSearchText.ToLower() != text.ToLower()) || (searchOption == TextSearchOptions.MatchCase && SearchResults.PreviousSearchText != text))
             {
                 Reset();
                 SearchResults.PreviousSearchText = text;

@@ -61,6 +61,7 @@ public class SearchTests
         await app.LoadAsync(Fruit);
         await app.OnMainAsync(() => app.TapSearchBar("MatchAction"));
         Assert.Equal(1, (await app.SearchAsync("Apple")).TotalMatchesCount);
+        Assert.Equal(3, (await app.SearchAsync("apple")).TotalMatchesCount);
         Assert.Equal(0, (await app.SearchAsync("zebra")).TotalMatchesCount);
         await app.WaitForAsync(() => app.Viewer.Children.OfType<Label>().Any(label => label.Text == "No Matches"));
         // With no matches the next button does nothing.

@@ -732,7 +732,7 @@ namespace Syncfusion.Maui.PdfViewer
 
                 CurrentViewportInfo = viewportPages;
                 m_pagesChangedEventArgs.ViewportPages = viewportPages;
-                m_pagesChangedEventArgs.CurrentStartPageIndex = pageNumber;
+                m_pagesChangedEventArgs.CurrentStartPageIndex = m_startPageIndex;
                 m_pagesChangedEventArgs.CurrentEndPageIndex = m_endPageIndex;
                 CreatePageInstanceEventArgs();
                 CreatePageChangedEventArgs();
